@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class IncludeFeatureListText : MonoBehaviour
+{
+    public Text m_kLabel;
+}

@@ -1,0 +1,309 @@
+using System;
+
+[Serializable]
+public enum ArtificialIntelligence
+{
+    None,
+    Low,
+    Mid,
+    High,
+    Gamemaster
+}
+
+[Serializable]
+public enum BoxType
+{
+    LowCase,
+    HighCase,
+    LowBox,
+    MidBox,
+    HighBox
+}
+
+[Serializable]
+public enum Budget
+{
+    Low,
+    Middle,
+    High,
+    None
+}
+
+[Serializable]
+public enum ContractType
+{
+    None,
+    Publisher,
+    Distributor,
+    Online,
+    PublisherJob
+}
+
+[Serializable]
+public enum Difficulty
+{
+    None,
+    Easy,
+    Hard
+}
+
+[Serializable]
+public enum EmployeeContract
+{
+    None,
+    Freelancer,
+    Employee,
+    Projectbased
+}
+
+[Serializable]
+public enum EmployeePopUpState
+{
+    None,
+    AlertForHire,
+    AlertForPromotion,
+    Education,
+    Hire,
+    Promotion,
+    Return,
+    AddQuality,
+    AddSpeed,
+    FullyEducated,
+    FullyPromoted,
+    Patch
+}
+
+[Serializable]
+public enum EmployeeScrollListState
+{
+    Programmer,
+    GraphicArtists,
+    SoundDesigner
+}
+
+[Serializable]
+public enum EngineLicense
+{
+    None,
+    Complete,
+    Projectbased
+}
+
+[Serializable]
+public enum Fade
+{
+    In,
+    Out
+}
+
+[Serializable]
+public enum FeatureTechnology
+{
+    Graphic,
+    Controls,
+    Sound,
+    Multiplayer,
+    Browser,
+    Misc,
+    None
+}
+
+[Serializable]
+public enum FinancialType
+{
+    None,
+    Credit,
+    Investment,
+    Share = 4
+}
+
+[Serializable]
+public enum GameState
+{
+    Running,
+    Pause,
+    None
+}
+
+[Serializable]
+public enum Genre
+{
+    None,
+    ShooterFirstPerson,
+    ShooterThirdPerson,
+    BeatEmUp,
+    Adventure,
+    JumpNRun,
+    Roleplay,
+    Strategy,
+    Racer,
+    Sports,
+    Music,
+    Erotic,
+    BuildingStrategy,
+    EcoStrategy,
+    Simulation
+}
+
+[Serializable]
+public enum Goodies
+{
+    Sticker,
+    Poster,
+    Shirt,
+    Card,
+    ActionFigure,
+    Soundtrack
+}
+
+[Serializable]
+public enum InformationMessageStop
+{
+    All,
+    ImportantOnly,
+    None
+}
+
+[Serializable]
+public enum ManualType
+{
+    Low,
+    Mid,
+    High,
+    None
+}
+
+[Serializable]
+public enum MiddleNodeType
+{
+    None,
+    SystemAnnouncment,
+    SystemRelease,
+    SystemDisappear,
+    GameWin,
+    GameLose,
+    ProductReleased,
+    ProductInCharts,
+    ProductGetsTrophy,
+    BalanceSheet
+}
+
+[Serializable]
+public enum PauseState
+{
+    Menu,
+    Message,
+    Shares,
+    EmployeeSettings,
+    None
+}
+
+[Serializable]
+public enum PopUpState
+{
+    None,
+    Market,
+    SellOffCheap,
+    Delete
+}
+
+[Serializable]
+public enum Position
+{
+    None,
+    Newbie,
+    Junior,
+    Intermediate,
+    Professional,
+    Expert,
+    Senior
+}
+
+[Serializable]
+public enum ProductPlatform
+{
+    None,
+    PC,
+    Console,
+    Handheld,
+    Smartphone,
+    Browser,
+    Arcade
+}
+
+[Serializable]
+public enum ProductionState
+{
+    Pattern,
+    Production,
+    Released,
+    ReProduction
+}
+
+[Serializable]
+public enum Quality
+{
+    None,
+    Simple,
+    Complex
+}
+
+[Serializable]
+public enum Skills
+{
+    None,
+    Difficulty,
+    Speed,
+    Story,
+    Gameplay
+}
+
+[Serializable]
+public enum State
+{
+    Pattern,
+    Production,
+    BetaPhase,
+    Paused,
+    Released,
+    None,
+    Published,
+    Sold,
+    Online,
+    MobileBrowser
+}
+
+[Serializable]
+public enum Statistics
+{
+    None,
+    AveragePriceLevel,
+    AmountOfSoldProducts,
+    AmountOfAllSoldCopies
+}
+
+[Serializable]
+public enum TradefairCountry
+{
+    None,
+    USA,
+    Germany
+}
+
+[Serializable]
+public enum TradefairQuality
+{
+    None,
+    Low,
+    Mid,
+    High
+}
+
+[Serializable]
+public enum TradefairStandSize
+{
+    None,
+    Small,
+    Medium,
+    Huge
+}

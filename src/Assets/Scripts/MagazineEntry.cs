@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class MagazineEntry : MonoBehaviour
+{
+    public Text kTitle;
+    public GameObject kProgressbar;
+    public Image kProgress;
+}

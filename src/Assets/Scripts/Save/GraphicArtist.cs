@@ -1,0 +1,45 @@
+using System;
+
+[Serializable()]
+public class GraphicArtist : Employee
+{
+    public GraphicArtist(string sName, Position ePosition, EmployeeContract eContract, int nBirthdayDay, int nBirthdayMonth, int nBirthdayYear,
+                    int nWage, int nQuality, int nSpeed) : base(sName, ePosition, eContract, nBirthdayDay, nBirthdayMonth, nBirthdayYear, nWage,
+                    nQuality, nSpeed)
+    {
+      
+    }
+    public void dismiss()
+    {
+        if (m_bInProject || m_sAssignedProject != string.Empty)
+        {
+            foreach (Game pGame in GameData.Instance.Games)
+            {
+                if (pGame.Name == m_sAssignedProject)
+                {
+                    if (pGame.GraphicArtist.Contains(this))
+                    {
+                        pGame.GraphicArtist.Remove(this);
+                        break;
+                    }
+
+                    break;
+                }
+            }
+
+            foreach (Engine pEngine in GameData.Instance.Engines)
+            {
+                if (pEngine.Name == m_sAssignedProject)
+                {
+                    if (pEngine.GraphicArtist.Contains(this))
+                    {
+                        pEngine.GraphicArtist.Remove(this);
+                            break;
+                    }
+
+                    break;
+                }
+            }
+        }
+    }
+}
