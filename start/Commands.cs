@@ -1,0 +1,120 @@
+// The start's typed commands, the player's clicks and keys:
+//   call <object> <method> [args]   a click on a control wired to that method (object by name or path a/b)
+//   type <object path> <text>        typing into an InputField (ends the edit)
+//   toggle <object path>             a click on a Toggle
+//   key <KeyCode>[+<KeyCode>...]     keys pressed together in the next frame
+//   wait <seconds>                   frames for that much game time
+//   show [<object>]                  the active texts under the object (all when none): what the screen shows
+//   quit                             ends the program
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Commands
+{
+    public static bool Quit;
+
+    /// <summary>Does Unity's part: wires the scene and prefab tables into the stand-in and loads StartScene.</summary>
+    public static void boot()
+    {
+        Quit = false;
+        UnityEngine.Engine.Reset();
+        UnityEngine.Engine.Scenes = SceneTable.Names;
+        UnityEngine.Engine.SceneBuilder = SceneTable.build;
+        UnityEngine.Engine.PrefabBuilder = SceneTable.buildPrefab;
+        UnityEngine.Engine.Quit = () => Quit = true;
+        UnityEngine.Engine.LoadScene("StartScene");
+        UnityEngine.Engine.Frame(0f);
+    }
+
+    public static void execute(string sLine, TextWriter kOut)
+    {
+        string[] asWords = sLine.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+        string sRest = asWords.Length > 2 ? sLine.Trim().Substring(sLine.Trim().IndexOf(' ', sLine.Trim().IndexOf(' ') + 1) + 1) : string.Empty;
+        try
+        {
+            switch (asWords[0])
+            {
+                case "call": call(asWords[1], asWords[2], asWords.Skip(3).ToArray()); break;
+                case "type": find<InputField>(asWords[1]).type(sRest); break;
+                case "toggle": find<Toggle>(asWords[1]).OnPointerClick(null); break;
+                case "key": Input.press(asWords[1].Split('+').Select(s => (KeyCode)Enum.Parse(typeof(KeyCode), s)).ToArray()); break;
+                case "wait": UnityEngine.Engine.Run(float.Parse(asWords[1], CultureInfo.InvariantCulture)); return;
+                case "show": show(asWords.Length > 1 ? GameObject.Find(asWords[1]) : null, kOut); return;
+                case "quit": Quit = true; return;
+                default: kOut.WriteLine("unknown command: " + asWords[0]); return;
+            }
+        }
+        catch (Exception e)
+        {
+            kOut.WriteLine("! " + (e is TargetInvocationException ? e.InnerException : e));
+        }
+        UnityEngine.Engine.Run(0.1f);
+    }
+
+    private static T find<T>(string sPath) where T : Component
+    {
+        GameObject go = GameObject.Find(sPath);
+        if (go == null) throw new ArgumentException("no active object " + sPath);
+        return go.GetComponent<T>() ?? go.GetComponentInChildren<T>();
+    }
+
+    /// <summary>Calls the method on the first component of the object that has it, the arguments converted to its parameters.</summary>
+    public static void call(string sObject, string sMethod, params string[] asArgs)
+    {
+        GameObject go = GameObject.Find(sObject);
+        if (go == null) throw new ArgumentException("no active object " + sObject);
+        foreach (Component k in go.GetComponents<Component>())
+        {
+            MethodInfo m = k.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
+                .FirstOrDefault(x => x.Name == sMethod && x.GetParameters().Length == asArgs.Length);
+            if (m == null) continue;
+            ParameterInfo[] ak = m.GetParameters();
+            object[] ao = new object[ak.Length];
+            for (int i = 0; i < ak.Length; i++) ao[i] = convert(asArgs[i], ak[i].ParameterType);
+            object o = m.Invoke(k, ao);
+            if (o is System.Collections.IEnumerator && k is MonoBehaviour) ((MonoBehaviour)k).StartCoroutine((System.Collections.IEnumerator)o);
+            return;
+        }
+        throw new ArgumentException("no method " + sMethod + " with " + asArgs.Length + " arguments on " + sObject);
+    }
+
+    private static object convert(string s, Type t)
+    {
+        if (t.IsEnum) return Enum.Parse(t, s);
+        if (t == typeof(string)) return s;
+        if (typeof(UnityEngine.Object).IsAssignableFrom(t))
+        {
+            GameObject go = GameObject.Find(s);
+            return t == typeof(GameObject) ? (object)go : go.GetComponent(t);
+        }
+        return Convert.ChangeType(s, t, CultureInfo.InvariantCulture);
+    }
+
+    /// <summary>Prints "path: text" for each active, non-empty Text and InputField under the object (or in the scene).</summary>
+    public static void show(GameObject goRoot, TextWriter kOut)
+    {
+        foreach (GameObject go in roots(goRoot))
+        {
+            foreach (Text k in go.GetComponentsInChildren<Text>())
+                if (k.enabled && k.text.Trim().Length > 0) kOut.WriteLine(path(k.transform) + ": " + k.text.Replace("\n", " / "));
+            foreach (InputField k in go.GetComponentsInChildren<InputField>())
+                kOut.WriteLine(path(k.transform) + " [input]: " + k.text);
+        }
+    }
+
+    private static GameObject[] roots(GameObject go)
+    {
+        if (go != null) return new[] { go };
+        return UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null).Select(t => t.gameObject).ToArray();
+    }
+
+    private static string path(Transform k)
+    {
+        return k.parent == null ? k.name : path(k.parent) + "/" + k.name;
+    }
+}
