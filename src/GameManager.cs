@@ -485,7 +485,7 @@ public class GameManager : MonoBehaviour
         m_kArcade.newReleases();
     }
 
-    public void state(GameState eGameState, PauseState ePauseState)
+    public void state(GameState eGameState, PauseState ePauseState = PauseState.None)
     {
         m_eGameState = eGameState;
         m_ePauseState = ePauseState;

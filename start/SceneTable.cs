@@ -1,6 +1,6 @@
 // The start's scene and prefab tables: what Unity's scenes and prefabs would hold for the scripts. Each scene lists its
-// objects as "path: Component, Component" ("!" before the path: inactive), field links as "Type.field = path" and array
-// lengths as "Type.field # n". Components are found by name in the game's scripts and in the Unity stand-in; a name
+// objects as "path: Component, Component" ("!" before the path: inactive), field links as "Type.field = path" (an array's
+// elements: "path | path"), array lengths as "Type.field # n". Components are found by name in the game's scripts and in the Unity stand-in; a name
 // that is not in the build yet is passed over.
 using System;
 using System.Collections.Generic;
@@ -134,17 +134,27 @@ public static class SceneTable
         return s_akArrayLengths.TryGetValue(k.GetType().Name + "." + f.Name, out n) ? n : DEFAULT_ARRAY_LENGTH;
     }
 
+    private static object target(GameObject go, Type t)
+    {
+        if (t == typeof(GameObject)) return go;
+        if (typeof(Transform).IsAssignableFrom(t)) return go.transform;
+        return go.GetComponent(t) ?? go.AddComponent(t);
+    }
+
     // a field linked in the table points at the object (or its component of the field's type) at that path
     private static void link(Component k, List<GameObject> akRoots)
     {
         foreach (KeyValuePair<string, string> kLink in s_akLinks)
         {
-            string[] a = kLink.Key.Split('.');
-            if (a[0] != k.GetType().Name) continue;
-            FieldInfo f = k.GetType().GetField(a[1], BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+            string[] asKey = kLink.Key.Split('.');
+            if (asKey[0] != k.GetType().Name) continue;
+            FieldInfo f = k.GetType().GetField(asKey[1], BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
             if (f == null) continue;
-            GameObject go = create(kLink.Value, null, akRoots);
-            f.SetValue(k, f.FieldType == typeof(GameObject) ? (object)go : typeof(Transform).IsAssignableFrom(f.FieldType) ? go.transform : go.GetComponent(f.FieldType) ?? go.AddComponent(f.FieldType));
+            if (!f.FieldType.IsArray) { f.SetValue(k, target(create(kLink.Value, null, akRoots), f.FieldType)); continue; }
+            string[] asPaths = kLink.Value.Split('|').Select(x => x.Trim()).ToArray();
+            Array a = Array.CreateInstance(f.FieldType.GetElementType(), asPaths.Length);
+            for (int i = 0; i < asPaths.Length; i++) a.SetValue(target(create(asPaths[i], null, akRoots), f.FieldType.GetElementType()), i);
+            f.SetValue(k, a);
         }
     }
 }

@@ -94,7 +94,8 @@ namespace UnityEngine
 
         private static Object fresh(Component k, Type t, string sName)
         {
-            if (t.Assembly != typeof(Prefab).Assembly)
+            // a script's own UI control (a namespaced component such as Talmevia.uGUI.ComboBox) is made like Unity's
+            if (t.Assembly != typeof(Prefab).Assembly && (t.Namespace == null || !typeof(Component).IsAssignableFrom(t)))
             {
                 Object[] ak = GameObject.components(t, true).ToArray();
                 return ak.Length > 0 ? ak[0] : null;

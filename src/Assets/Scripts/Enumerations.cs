@@ -1,3 +1,5 @@
+global using Genres = Genre;
+global using ProductState = ProductionState;
 using System;
 
 [Serializable]
@@ -7,7 +9,8 @@ public enum ArtificialIntelligence
     Low,
     Mid,
     High,
-    Gamemaster
+    Gamemaster,
+    Dull = Low
 }
 
 [Serializable]
@@ -105,7 +108,8 @@ public enum FeatureTechnology
     Multiplayer,
     Browser,
     Misc,
-    None
+    None,
+    Off = None
 }
 
 [Serializable]
@@ -122,7 +126,14 @@ public enum GameState
 {
     Running,
     Pause,
-    None
+    None,
+    Intro
+}
+
+[Serializable]
+public enum Gender
+{
+    Male
 }
 
 [Serializable]
@@ -142,7 +153,9 @@ public enum Genre
     Erotic,
     BuildingStrategy,
     EcoStrategy,
-    Simulation
+    Simulation,
+    Action = ShooterFirstPerson,
+    Archaeological = None
 }
 
 [Serializable]
@@ -161,7 +174,8 @@ public enum InformationMessageStop
 {
     All,
     ImportantOnly,
-    None
+    None,
+    Importent = ImportantOnly
 }
 
 [Serializable]
@@ -198,6 +212,15 @@ public enum PauseState
     None
 }
 
+// keys of Game.Platforms (ProductPlatform values)
+[Serializable]
+public enum Platforms
+{
+    PC = 1,
+    Mobile = 4,
+    Browser = 5
+}
+
 [Serializable]
 public enum PopUpState
 {
@@ -216,7 +239,9 @@ public enum Position
     Intermediate,
     Professional,
     Expert,
-    Senior
+    Senior,
+    Intern = Junior,
+    WorldClassTalent = Senior
 }
 
 [Serializable]
@@ -237,7 +262,9 @@ public enum ProductionState
     Pattern,
     Production,
     Released,
-    ReProduction
+    ReProduction,
+    None = Pattern,
+    Creation = Production
 }
 
 [Serializable]
@@ -246,6 +273,13 @@ public enum Quality
     None,
     Simple,
     Complex
+}
+
+// values of Game.Resolution and EnemyProduct.Resolution
+public static class Resolutions
+{
+    public const int Medium = 2;
+    public const int High = 3;
 }
 
 [Serializable]
@@ -270,7 +304,8 @@ public enum State
     Published,
     Sold,
     Online,
-    MobileBrowser
+    MobileBrowser,
+    Idle = Pattern, Planned = Pattern, Mass_producing = Production, Finalized = Released, Produced = Released
 }
 
 [Serializable]
@@ -306,4 +341,10 @@ public enum TradefairStandSize
     Small,
     Medium,
     Huge
+}
+
+// ids of Localization/Map/Overview for Hud.onHover
+public static class verbs
+{
+    public const int ENTER = 13;
 }

@@ -2,18 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 
-public enum State
-{
-    Idle,
-    Production,
-    Released,
-    Pattern,
-    Paused,
-    BetaPhase
-}
-
-
-
 public abstract class Product  {
 
 	

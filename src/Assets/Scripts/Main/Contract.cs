@@ -22,7 +22,7 @@ public class Contract {
 	public bool bUsed;
 	public string sMilestone;
     
-	public Contract(string _sName, Company _kCompany, ContractType _eType, DateTime _dtDeadline, Genre _eGenre, ProductPlatform _ePlatform, int _nSystem, float _fQuality, float _fShare, float _fPurchase, float _fPenalty) {
+	public Contract(string _sName, Company _kCompany, ContractType _eType, DateTime _dtDeadline, Genre _eGenre, ProductPlatform _ePlatform, int _nSystem, float _fQuality = 0f, float _fShare = 0f, float _fPurchase = 0f, float _fPenalty = 0f) {
 		// main infomation
 		this.sContractName  = _sName;
 		this.kCompany       = _kCompany;

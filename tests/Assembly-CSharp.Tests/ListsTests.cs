@@ -1,0 +1,131 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Talmevia.uGUI;
+using UnityEngine;
+using Xunit;
+
+// The scroll lists (CreateScrollList and its subclasses) and the menus' ComboBox, driven as the player clicks them.
+public class ListsTests
+{
+    // the row prefabs these tests load, for as long as the start's prefab table doesn't give them
+    static readonly Dictionary<string, Type> s_kRows = new Dictionary<string, Type>
+    {
+        { "Prefabs/SharesScrollViewItem", typeof(ShareListButton) }, { "Prefabs/EmployeeListButton", typeof(ListButton) },
+    };
+
+    static void usePrefabs()
+    {
+        UnityEngine.Engine.Reset();
+        UnityEngine.Engine.PrefabBuilder = sPath => SceneTable.buildPrefab(sPath) ?? row(sPath);
+    }
+
+    static GameObject row(string sPath)
+    {
+        Type t;
+        if (!s_kRows.TryGetValue(sPath, out t)) return null;
+        GameObject go = new GameObject(sPath.Substring(sPath.LastIndexOf('/') + 1));
+        Prefab.fill(go.AddComponent(t), f => 0);
+        return go;
+    }
+
+    // the scene's component of that object, else one added as the scene would hold it
+    static T sceneComponent<T>(string sObject) where T : Component
+    {
+        GameObject go = GameObject.Find(sObject) ?? new GameObject(sObject);
+        T k = go.GetComponent<T>();
+        if (k != null) return k;
+        k = go.AddComponent<T>();
+        Prefab.fill(k, f => 10);
+        return k;
+    }
+
+    static List<string[]> shares()
+    {
+        // type, name, value, count, available.max, multiplier (as the save data holds them)
+        return new List<string[]>
+        {
+            new[] { "sh", "Alpha", "2", "10", "5.100", "3.1" },
+            new[] { "cr", "Loan", "1000", "2", "5", "1990.1.1" },
+            new[] { "sh", "Beta", "4", "20", "8.100", "1.1" },
+        };
+    }
+
+    [Fact]
+    public void AShareListAddsRowsWiresTheirButtonsHighlightsOneAndClears()
+    {
+        usePrefabs();
+        Transform kParent = new GameObject("Shares").transform;
+        List<string> asClicked = new List<string>();
+        ShareScrollList kList = new ShareScrollList(new List<FinancialItem>(), kParent, s => asClicked.Add(s));
+
+        kList.add(s => asClicked.Add(s), shares());
+        ShareListButton[] akRows = kParent.GetComponentsInChildren<ShareListButton>();
+        Assert.Equal(new[] { "Alpha", "Beta" }, akRows.Select(k => k.m_kName.text));
+
+        akRows[1].m_kButton.OnPointerClick(null);
+        akRows[0].m_kButton.OnPointerClick(null);
+        Assert.Equal(new[] { "Beta", "Alpha" }, asClicked);
+
+        kList.setActive("Beta");
+        Assert.Null(akRows[0].m_kImage.overrideSprite);
+        Assert.NotNull(akRows[1].m_kImage.overrideSprite);
+
+        kList.clear();
+        Assert.Equal(0, kParent.childCount);
+        kList.add(s => asClicked.Add(s), shares());
+        Assert.Equal(2, kParent.childCount);
+        kList.setActive("Alpha");
+        Assert.NotNull(kParent.GetComponentsInChildren<ShareListButton>()[0].m_kImage.overrideSprite);
+    }
+
+    [Fact]
+    public void AListThatKeepsTheDefaultAddLabelsAndWiresItsRowsAndRemovesThemByName()
+    {
+        usePrefabs();
+        Transform kParent = new GameObject("Employees").transform;
+        List<string> asClicked = new List<string>();
+        EmployeeScrollList kList = new EmployeeScrollList(new List<Employee>(), kParent, n => { });
+
+        kList.add(s => asClicked.Add(s), "Ann", "Bob", "Cem");
+        ListButton[] akRows = kParent.GetComponentsInChildren<ListButton>();
+        Assert.Equal(new[] { "Ann", "Bob", "Cem" }, akRows.Select(k => k.m_kNameLabel.text));
+        akRows[1].m_kButton.OnPointerClick(null);
+        Assert.Equal(new[] { "Bob" }, asClicked);
+
+        kList.highlightRow(1);
+        Assert.Equal("developer_menu_stripe_highlighted", akRows[1].m_kImage.sprite.name);
+
+        kList.remove("Ann");
+        Assert.Equal(2, kList.count());
+        Assert.Equal(new[] { "Bob", "Cem" }, kParent.GetComponentsInChildren<ListButton>().Select(k => k.m_kNameLabel.text));
+    }
+
+    [Fact]
+    public void TheLanguageComboBoxSelectsAnItemAndRunsItsAction()
+    {
+        Commands.boot();
+        GameData.Instance.Language = 0;
+        MainMenuHelper kHelper = sceneComponent<MainMenuHelper>("MainMenuScripts");
+        sceneComponent<MainMenuButtonFunctions>("MainMenuScripts");
+        if (kHelper.m_kLanguageComboBox == null)
+        {
+            // a field of a script's type is only filled from the scene
+            kHelper.m_kLanguageComboBox = new GameObject("CbxLanguage").AddComponent<ComboBox>();
+            kHelper.m_kMonetarySystemComboBox = new GameObject("CbxMonetary").AddComponent<ComboBox>();
+            kHelper.m_kResolutionComboBox = new GameObject("CbxResolution").AddComponent<ComboBox>();
+        }
+        kHelper.initializeComboxBoxes();
+
+        ComboBox kBox = kHelper.m_kLanguageComboBox;
+        Assert.Equal(4, kBox.Items.Length);
+        Assert.Equal(0, kBox.SelectedIndex);
+
+        // French, the fourth item, is language 4
+        kBox.SelectItem(3);
+        Assert.Equal(3, kBox.SelectedIndex);
+        Assert.Equal(4, GameData.Instance.Language);
+        Assert.Equal(Texts.Menu("French"), kBox.Items[3].Caption);
+        GameData.Instance.Language = 0;
+    }
+}

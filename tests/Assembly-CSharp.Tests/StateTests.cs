@@ -1,0 +1,72 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// GameData and Timeline: a new world and the calendar's months.
+public class StateTests
+{
+    // StartScene (GameManager, Sound, Initializer) and a new endless game of 1980 on it
+    static GameManager newWorld()
+    {
+        Commands.boot();
+        Timeline.Instance = new Timeline(1980);
+        GameData.Instance.Difficulty = Difficulty.Easy;
+        GameData.Instance.CompanyName = "Test Games";
+        GameData.Instance.initGame();
+        GameData.Instance.CorporateAccount = 275000;
+        return Tools.findGameObject<GameManager>("GameManager");
+    }
+
+    [Fact]
+    public void ANewWorldHoldsTheJobMarketCompaniesSharesContractsEnginesLicencesAndPlatforms()
+    {
+        GameManager kGameManager = newWorld();
+        GameData kData = GameData.Instance;
+
+        Assert.Equal(1980, kData.StartDate.SaveData.Year);
+        Assert.Equal(6, kData.AvailableProgrammer.Count);
+        Assert.Equal(9, kData.AdditionalAvailableSoundDesigner.Count);
+        Assert.All(kData.AvailableGraphicArtists, o => Assert.InRange(o.Quality, 1, o.GetMaxStars(o.Position)));
+
+        Assert.Contains(kData.Companies, o => o.IsEnemy);
+        Assert.Contains(kData.Companies, o => !o.IsEnemy);
+        Assert.Contains(kData.Financials, o => o.Type == FinancialType.Share && o.MaxShareOwnable > 0);
+        foreach (ContractType eType in new[] { ContractType.Publisher, ContractType.Distributor, ContractType.Online, ContractType.PublisherJob })
+            Assert.Contains(kData.Contracts, o => o.eType == eType && !o.bSigned && o.fQuality > 0.25f && o.fShare >= 0.05f);
+        Assert.Contains(kData.PublicEngines, o => o.State == State.Released && !o.SelfDevelopment && o.Price > 0);
+        Assert.NotEmpty(kData.Licenses);
+        Assert.Single(kData.BalanceSheets);
+
+        // Pc 1 (1977) and Console 1 (1977) are on the market in January 1980
+        Assert.Contains("1", kGameManager.Pc.m_asReleasedPlatforms);
+        Assert.Contains("1", kGameManager.Console.m_asReleasedPlatforms);
+    }
+
+    [Fact]
+    public void AtSpeedOneTheDatePassesTheMonthEndAndNewMonthAddsOneBalanceSheet()
+    {
+        GameManager kGameManager = newWorld();
+
+        // the Hud newMonth reports to, its fields filled as a scene would hold them
+        UnityEngine.Engine.BeginLoad();
+        Hud kHud = new GameObject("Hud").AddComponent<Hud>();
+        Prefab.fill(kHud, f => 10);
+        UnityEngine.Engine.EndLoad();
+        kGameManager.Hud = kHud;
+
+        Assert.Equal(0, Timeline.Instance.Speed);   // a new calendar is paused
+        Timeline.Instance.Speed = 1;
+
+        // StartScene's GameManager leaves the calendar alone: it is driven here, frame by frame
+        while (Timeline.Instance.Time < new System.DateTime(1980, 2, 10))
+        {
+            Timeline.Instance.update(1f / 60f);
+            UnityEngine.Engine.Frame(1f / 60f);
+        }
+
+        Assert.Equal(2, Timeline.Instance.Month);
+        Assert.Equal(2, GameData.Instance.BalanceSheets.Count);
+        Assert.Equal(2, GameData.Instance.BalanceSheets.Last().Month);
+        Assert.Equal(1980, GameData.Instance.BalanceSheets.Last().Year);
+    }
+}
