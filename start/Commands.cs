@@ -1,16 +1,19 @@
 // The start's typed commands, the player's clicks and keys:
 //   call <object> <method> [args]   a click on a control wired to that method (object by name or path a/b)
-//   type <object path> <text>        typing into an InputField (ends the edit)
+//   type <object path> <text>        typing into an InputField (ends the edit), or a value for a Slider
 //   toggle <object path>             a click on a Toggle
 //   key <KeyCode>[+<KeyCode>...]     keys pressed together in the next frame
 //   wait <seconds>                   frames for that much game time
 //   show [<object>]                  the active texts under the object (all when none): what the screen shows
 //   quit                             ends the program
+// An object name that holds blanks is written in double quotes.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -33,18 +36,17 @@ public static class Commands
 
     public static void execute(string sLine, TextWriter kOut)
     {
-        string[] asWords = sLine.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-        string sRest = asWords.Length > 2 ? sLine.Trim().Substring(sLine.Trim().IndexOf(' ', sLine.Trim().IndexOf(' ') + 1) + 1) : string.Empty;
+        List<string> asWords = words(sLine);
         try
         {
             switch (asWords[0])
             {
                 case "call": call(asWords[1], asWords[2], asWords.Skip(3).ToArray()); break;
-                case "type": find<InputField>(asWords[1]).type(sRest); break;
+                case "type": type(asWords[1], string.Join(" ", asWords.Skip(2))); break;
                 case "toggle": find<Toggle>(asWords[1]).OnPointerClick(null); break;
                 case "key": Input.press(asWords[1].Split('+').Select(s => (KeyCode)Enum.Parse(typeof(KeyCode), s)).ToArray()); break;
                 case "wait": UnityEngine.Engine.Run(float.Parse(asWords[1], CultureInfo.InvariantCulture)); return;
-                case "show": show(asWords.Length > 1 ? GameObject.Find(asWords[1]) : null, kOut); return;
+                case "show": show(asWords.Count > 1 ? find<Transform>(asWords[1]).gameObject : null, kOut); return;
                 case "quit": Quit = true; return;
                 default: kOut.WriteLine("unknown command: " + asWords[0]); return;
             }
@@ -54,6 +56,23 @@ public static class Commands
             kOut.WriteLine("! " + (e is TargetInvocationException ? e.InnerException : e));
         }
         UnityEngine.Engine.Run(0.1f);
+    }
+
+    // words split on blanks; "a b" in double quotes is one word (object names may hold blanks)
+    private static List<string> words(string sLine)
+    {
+        List<string> asWords = new List<string>();
+        foreach (Match m in Regex.Matches(sLine, "\"([^\"]*)\"|(\\S+)"))
+            asWords.Add(m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value);
+        return asWords;
+    }
+
+    // typing into an InputField (the edit ends), or setting a Slider to a value
+    private static void type(string sPath, string sText)
+    {
+        Slider kSlider = find<Slider>(sPath);
+        if (kSlider != null) kSlider.value = float.Parse(sText, CultureInfo.InvariantCulture);
+        else find<InputField>(sPath).type(sText);
     }
 
     private static T find<T>(string sPath) where T : Component

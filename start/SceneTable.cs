@@ -1,6 +1,6 @@
 // The start's scene and prefab tables: what Unity's scenes and prefabs would hold for the scripts. Each scene lists its
-// objects as "path: Component, Component" ("!" before the path: inactive), field links as "Type.field = path" (an array's
-// elements: "path | path"), array lengths as "Type.field # n". Components are found by name in the game's scripts and in the Unity stand-in; a name
+// objects as "path: Component, Component" ("!" before the path: inactive; "path @ x,y,z": its position), field links as "Type.field = path" (an array's
+// elements: "path | path", where "path#3" stands for path0, path1, path2), array lengths as "Type.field # n". Components are found by name in the game's scripts and in the Unity stand-in; a name
 // that is not in the build yet is passed over.
 using System;
 using System.Collections.Generic;
@@ -19,50 +19,186 @@ public static class SceneTable
     {
         { "StartScene", @"
             Main Camera: Camera
+            Initializer: Initializer
             Sound: Sound
             GameManager: GameManager
-            Initializer: Initializer
             Status: Text
-            Menu Canvas: Canvas
+            !Map Canvas
+            Map: Map, MissionMap
+            Map.m_kCanvas = Map Canvas
+            Menu Canvas: Canvas, DontDestroyOnLoad
+            Menu Canvas/Splash: Splash
             !Menu Canvas/Main Menu Panel
             Menu Canvas/Main Menu Panel/GoMainMenu
             !Menu Canvas/Main Menu Panel/GoGameMenu
-            Menu Canvas/BtnResume: Button
-            Menu Canvas/Splash: Splash
+            !Menu Canvas/Main Menu Panel/BtnResume: Button
+            !Menu Canvas/Main Menu Panel/Options
+            !Menu Canvas/Main Menu Panel/Quit
+            !Menu Canvas/Main Menu Panel/Credits @ 0,-1,0
+            Menu Canvas/Main Menu Panel/Chars
+            !Menu Canvas/SubMenuBackground: Image
+            !Menu Canvas/TutorialSettings
+            !Menu Canvas/MissionSettings
+            !Menu Canvas/GameSettings: GameSettingFunctions
+            !Menu Canvas/GameSettings/Character1
+            !Menu Canvas/SavePanel
+            !Menu Canvas/LoadPanel
+            !Menu Canvas/AlertPanel
+            !Menu Canvas/LoadingScreen
+            Menu Canvas/LoadingScreen/Progress: Image
+            Menu Canvas/MainMenuScripts: MainMenuButtonFunctions, MainMenuHelper
+            Menu Canvas/SettingScripts: MissionSettingFunctions
+            GameManager.m_kMenuPanel = Menu Canvas/Main Menu Panel
             Splash.m_kMainMenuPanel = Menu Canvas/Main Menu Panel
+            MainMenuButtonFunctions.m_kMainMenuPanel = Menu Canvas/Main Menu Panel
+            MainMenuButtonFunctions.akSubPanels = Menu Canvas/Main Menu Panel/Options | Menu Canvas/Main Menu Panel/Quit
+            MainMenuButtonFunctions.akSubMenus = Menu Canvas/TutorialSettings | Menu Canvas/MissionSettings | Menu Canvas/GameSettings
+            MainMenuButtonFunctions.akBtnGamePanel = Menu Canvas/Main Menu Panel/GoGameMenu/BtnNew | Menu Canvas/Main Menu Panel/GoGameMenu/BtnLoad | Menu Canvas/Main Menu Panel/GoGameMenu/BtnSave
+            MainMenuButtonFunctions.kImgSubMenuBackground = Menu Canvas/SubMenuBackground
+            MainMenuButtonFunctions.m_kLoadingScreen = Menu Canvas/LoadingScreen
+            MainMenuButtonFunctions.kCredits = Menu Canvas/Main Menu Panel/Credits
+            MainMenuButtonFunctions.akLbCredits = Menu Canvas/Main Menu Panel/Credits/Line#35
+            MainMenuButtonFunctions.m_kChars = Menu Canvas/Main Menu Panel/Chars
+            MainMenuButtonFunctions.m_kVersionInfo = Menu Canvas/Main Menu Panel/Version
+            MainMenuButtonFunctions.m_kSfxSlider = Menu Canvas/Main Menu Panel/Options/SFX
+            MainMenuButtonFunctions.m_kMusicSlider = Menu Canvas/Main Menu Panel/Options/Music
+            MainMenuButtonFunctions.kPanelSave = Menu Canvas/SavePanel
+            MainMenuButtonFunctions.kSaveListParent = Menu Canvas/SavePanel/List
+            MainMenuButtonFunctions.kNewSaveSlot = Menu Canvas/SavePanel/NewSlot
+            MainMenuButtonFunctions.kNewSaveName = Menu Canvas/SavePanel/NewSlot/Name
+            MainMenuButtonFunctions.kLbSaveHeader = Menu Canvas/SavePanel/Header
+            MainMenuButtonFunctions.kLbSaveCount = Menu Canvas/SavePanel/Count
+            MainMenuButtonFunctions.kBtnSave = Menu Canvas/SavePanel/BtnSave
+            MainMenuButtonFunctions.kPanelLoad = Menu Canvas/LoadPanel
+            MainMenuButtonFunctions.kLoadListParent = Menu Canvas/LoadPanel/List
+            MainMenuButtonFunctions.kLbLoadHeader = Menu Canvas/LoadPanel/Header
+            MainMenuButtonFunctions.kLbLoadCount = Menu Canvas/LoadPanel/Count
+            MainMenuButtonFunctions.m_kAlertPanel = Menu Canvas/AlertPanel
+            MainMenuButtonFunctions.m_kAlertImg = Menu Canvas/AlertPanel/Image
+            MainMenuButtonFunctions.m_kAlertHeader = Menu Canvas/AlertPanel/Header
+            MainMenuButtonFunctions.m_kAlertBody = Menu Canvas/AlertPanel/Body
+            MainMenuButtonFunctions.m_akAlertBtn = Menu Canvas/AlertPanel/BtnOverwrite | Menu Canvas/AlertPanel/BtnOK | Menu Canvas/AlertPanel/BtnCancel
+            MainMenuButtonFunctions.m_kAlertBtnVariable = Menu Canvas/AlertPanel/BtnOverwrite
+            MainMenuHelper.akBtnTexts = Menu Canvas/Main Menu Panel/GoMainMenu/BtnTutorial | Menu Canvas/Main Menu Panel/GoMainMenu/BtnCampaign | Menu Canvas/Main Menu Panel/GoMainMenu/BtnEndless | Menu Canvas/Main Menu Panel/GoMainMenu/BtnOptions | Menu Canvas/Main Menu Panel/GoMainMenu/BtnCredits | Menu Canvas/Main Menu Panel/GoMainMenu/BtnQuit
+            MainMenuHelper.kLbGameMenuHeader = Menu Canvas/Main Menu Panel/GoGameMenu/Header
+            MainMenuHelper.akBtnLbGameMenu = Menu Canvas/Main Menu Panel/GoGameMenu/BtnNew | Menu Canvas/Main Menu Panel/GoGameMenu/BtnLoad | Menu Canvas/Main Menu Panel/GoGameMenu/BtnSave | Menu Canvas/Main Menu Panel/GoGameMenu/BtnMainMenu
+            MainMenuHelper.m_kResumeButtonText = Menu Canvas/Main Menu Panel/BtnResume/Text
+            MainMenuHelper.m_kLanguageComboBox = Menu Canvas/Main Menu Panel/Options/Language
+            MainMenuHelper.m_kMonetarySystemComboBox = Menu Canvas/Main Menu Panel/Options/Currency
+            MainMenuHelper.m_kResolutionComboBox = Menu Canvas/Main Menu Panel/Options/Resolution
+            MainMenuHelper.m_kMessageSystemAll = Menu Canvas/Main Menu Panel/Options/AllMessages
+            MainMenuHelper.m_kMessageSystemImportantOnly = Menu Canvas/Main Menu Panel/Options/ImportantMessages
+            MainMenuHelper.m_kHelpSystem = Menu Canvas/Main Menu Panel/Options/HelpSystem
+            MainMenuHelper.m_kAntiAliasingToggle = Menu Canvas/Main Menu Panel/Options/AntiAliasing
+            MainMenuHelper.m_kSfxSlider = Menu Canvas/Main Menu Panel/Options/SFX
+            MainMenuHelper.m_kMusicSlider = Menu Canvas/Main Menu Panel/Options/Music
+            MainMenuHelper.m_kGameplaySettingsText = Menu Canvas/Main Menu Panel/Options/GameplaySettings
+            MainMenuHelper.m_kGraphicSettingsText = Menu Canvas/Main Menu Panel/Options/GraphicSettings
+            MainMenuHelper.m_kAudioSettingsText = Menu Canvas/Main Menu Panel/Options/AudioSettings
+            MainMenuHelper.m_kSubTextLanguage = Menu Canvas/Main Menu Panel/Options/LanguageLabel
+            MainMenuHelper.m_kSubTextMessageSystemHeader = Menu Canvas/Main Menu Panel/Options/MessagesLabel
+            MainMenuHelper.m_kSubTextMessageSystem1 = Menu Canvas/Main Menu Panel/Options/AllMessages/Label
+            MainMenuHelper.m_kSubTextMessageSystem2 = Menu Canvas/Main Menu Panel/Options/ImportantMessages/Label
+            MainMenuHelper.m_kSubTextHelpSystemHeader = Menu Canvas/Main Menu Panel/Options/HelpSystemLabel
+            MainMenuHelper.m_kSubTextHelpSystem = Menu Canvas/Main Menu Panel/Options/HelpSystem/Label
+            MainMenuHelper.m_kSubTextMonetarySystem = Menu Canvas/Main Menu Panel/Options/CurrencyLabel
+            MainMenuHelper.m_kSubTextResolution = Menu Canvas/Main Menu Panel/Options/ResolutionLabel
+            MainMenuHelper.m_kSubTextAntiAliasing = Menu Canvas/Main Menu Panel/Options/AntiAliasingLabel
+            MainMenuHelper.m_kSubTextAntiAliasingToogle = Menu Canvas/Main Menu Panel/Options/AntiAliasing/Label
+            MainMenuHelper.m_kSubTextSFX = Menu Canvas/Main Menu Panel/Options/SfxLabel
+            MainMenuHelper.m_kSubTextMusic = Menu Canvas/Main Menu Panel/Options/MusicLabel
+            MainMenuHelper.kBtnLbSubPanelOption1 = Menu Canvas/Main Menu Panel/Quit/BtnYes
+            MainMenuHelper.kBtnLbSubPanelOption2 = Menu Canvas/Main Menu Panel/Quit/BtnNo
+            MainMenuHelper.m_kLbCompanyName = Menu Canvas/GameSettings/CompanyLabel
+            MainMenuHelper.m_kLbCompanyLogo = Menu Canvas/GameSettings/LogoLabel
+            MainMenuHelper.m_kLbStartyear = Menu Canvas/GameSettings/StartYearLabel
+            MainMenuHelper.m_kLbDifficulty = Menu Canvas/GameSettings/DifficultyLabel
+            MainMenuHelper.m_kLbStartyearContent = Menu Canvas/GameSettings/StartYear
+            MainMenuHelper.m_kBtnLbHard = Menu Canvas/GameSettings/BtnHard
+            MainMenuHelper.m_kBtnLbEasy = Menu Canvas/GameSettings/BtnEasy
+            MainMenuHelper.akBtnLbBack = Menu Canvas/GameSettings/BtnBack | Menu Canvas/TutorialSettings/BtnBack | Menu Canvas/MissionSettings/BtnBack | Menu Canvas/SavePanel/BtnBack | Menu Canvas/LoadPanel/BtnBack
+            MainMenuHelper.akBtnLbStart = Menu Canvas/GameSettings/BtnStart | Menu Canvas/TutorialSettings/BtnStart | Menu Canvas/MissionSettings/BtnStart
+            MainMenuHelper.kBtnLbLoad = Menu Canvas/LoadPanel/BtnLoad
+            MainMenuHelper.kBtnLbSave = Menu Canvas/SavePanel/BtnSave
+            MainMenuHelper.m_kAlertBtnOK = Menu Canvas/AlertPanel/BtnOK
+            MainMenuHelper.m_kAlertBtnOverwrite = Menu Canvas/AlertPanel/BtnOverwrite
+            MainMenuHelper.m_kAlertBtnCancel = Menu Canvas/AlertPanel/BtnCancel
+            MissionSettingFunctions.m_kTutorialSettingsPanel = Menu Canvas/TutorialSettings
+            MissionSettingFunctions.m_kMissionsSettingsPanel = Menu Canvas/MissionSettings
+            MissionSettingFunctions.kImgBackground = Menu Canvas/SubMenuBackground
+            MissionSettingFunctions.m_kMainMenuPanel = Menu Canvas/Main Menu Panel
+            MissionSettingFunctions.akMissionHeader = Menu Canvas/TutorialSettings/Header | Menu Canvas/MissionSettings/Header
+            MissionSettingFunctions.akMissionTitle = Menu Canvas/TutorialSettings/Title | Menu Canvas/MissionSettings/Title
+            MissionSettingFunctions.akMissionDesc = Menu Canvas/TutorialSettings/Description | Menu Canvas/MissionSettings/Description
+            MissionSettingFunctions.m_kMissionButtons = Menu Canvas/TutorialSettings/Mission#5 | Menu Canvas/MissionSettings/Mission#20
+            GameSettingFunctions.m_kLoadingScreen = Menu Canvas/LoadingScreen
+            GameSettingFunctions.kImgBackground = Menu Canvas/SubMenuBackground
+            GameSettingFunctions.m_kGameSettingsPanel = Menu Canvas/GameSettings
+            GameSettingFunctions.m_kMainMenuPanel = Menu Canvas/Main Menu Panel
+            GameSettingFunctions.m_akCharacters = Menu Canvas/GameSettings/Character0 | Menu Canvas/GameSettings/Character1
+            GameSettingFunctions.m_kCompanyNameField = Menu Canvas/GameSettings/CompanyName
+            GameSettingFunctions.m_kCompanyImage = Menu Canvas/GameSettings/Logo
+            GameSettingFunctions.m_kEasyButton = Menu Canvas/GameSettings/BtnEasy
+            GameSettingFunctions.m_kHardButton = Menu Canvas/GameSettings/BtnHard
+            GameSettingFunctions.kBtnStartEndless = Menu Canvas/GameSettings/BtnStart
+            GameSettingFunctions.m_kLbStartyear = Menu Canvas/GameSettings/StartYear
+            GameSettingFunctions.m_kImgStartyearLock = Menu Canvas/GameSettings/StartYearLock
+        " },
+        { "Office", @"
+            Hud Canvas: Canvas
+            Hud Canvas/Hud: Hud
         " },
     };
 
-    /// <summary>Prefab path -> the components its root carries ("Child/Path: Component" lines for its children).</summary>
+    /// <summary>Prefab path -> its objects, as a scene's ("." is the prefab's root), links and array lengths.</summary>
     private static readonly Dictionary<string, string> s_akPrefabs = new Dictionary<string, string>
     {
+        { "Prefabs/SharesScrollViewItem", ".: ShareListButton" },
+        { "Prefabs/GoSaveEntry", ".: SaveEntry" },
+        { "Prefabs/EmployeeListButton", ".: ListButton" },
+        { "Prefabs/IncludeFeaturesListText", ".: IncludeFeatureListText" },
+        { "Prefabs/LawEngineListButton", ".: LawEngineListButton" },
+        { "Prefabs/LawLicenseListButton", ".: LawLicenseListButton" },
+        { "Prefabs/GoMarketAnalysisEntry", ".: MarketAnalysisEntry" },
+        { "Prefabs/GoMagazine", ".: MagazineEntry" },
+        { "Prefabs/InfoLine", ".: InfoListButton" },
+        { "Prefabs/GameListButton", ".: GameListButton, LayoutElement" },
+        { "Prefabs/FinancialPanelEntry", @"
+            .: FinancialListButton
+            m_kButton/Text: Text
+            FinancialListButton.m_kButton = m_kButton" },
+        { "Prefabs/FeaturesListToggle", @"
+            .: FeaturesListButton, Toggle
+            FeaturesListButton.m_kButton = ." },
+        { "Prefabs/Project List Button", @"
+            .: ProjectListButton, Button
+            Image Mask/Image: Image
+            ProjectListButton.m_kButton = .
+            ProjectListButton.m_kImage = Image Mask/Image" },
+        { "Prefabs/GameStatsEntryOverview", @"
+            .: GameStatsEntryOverview, LayoutElement
+            kImgProductUSK/Text: Text
+            GameStatsEntryOverview.kImgProductUSK = kImgProductUSK" },
+        { "Prefabs/GameStatsEntry", @"
+            .: GameStatsEntry
+            kStatisticLine: Image
+            GameStatsEntry.kStatisticLine = kStatisticLine
+            GameStatsEntry.akLbOutgoingsSubHeader # 5
+            GameStatsEntry.akLbOutgoingsContent # 5
+            GameStatsEntry.akLbIncomeSubHeader # 4
+            GameStatsEntry.akLbIncomeContent # 4
+            GameStatsEntry.akLbDates1 # 12
+            GameStatsEntry.akLbDates2 # 12" },
     };
 
     private const int DEFAULT_ARRAY_LENGTH = 10;
-    private static readonly Dictionary<string, int> s_akArrayLengths = new Dictionary<string, int>();
-    private static readonly Dictionary<string, string> s_akLinks = new Dictionary<string, string>();
 
     public static void build(string sScene)
     {
         string sTable;
         if (!s_akScenes.TryGetValue(sScene, out sTable)) return;
         UnityEngine.Engine.BeginLoad();
-        List<GameObject> akInactive = new List<GameObject>();
-        List<Component> akScripts = new List<Component>();
-        List<GameObject> akRoots = new List<GameObject>();
-        foreach (string sLine in lines(sTable))
-        {
-            if (sLine.Contains(" = ")) { string[] a = sLine.Split(new[] { " = " }, 2, StringSplitOptions.None); s_akLinks[a[0].Trim()] = a[1].Trim(); continue; }
-            if (sLine.Contains(" # ")) { string[] a = sLine.Split(new[] { " # " }, 2, StringSplitOptions.None); s_akArrayLengths[a[0].Trim()] = int.Parse(a[1]); continue; }
-            bool bInactive = sLine.StartsWith("!");
-            string[] asParts = sLine.TrimStart('!').Split(new[] { ':' }, 2);
-            GameObject go = create(asParts[0].Trim(), null, akRoots);
-            if (bInactive) akInactive.Add(go);
-            if (asParts.Length > 1) akScripts.AddRange(addComponents(go, asParts[1]));
-        }
-        foreach (Component k in akScripts) link(k, akRoots);
-        foreach (Component k in akScripts) Prefab.fill(k, f => arrayLength(k, f));
-        foreach (GameObject go in akInactive) go.SetActive(false);
+        assemble(sTable, null, new List<GameObject>());
         UnityEngine.Engine.EndLoad();
     }
 
@@ -70,17 +206,42 @@ public static class SceneTable
     {
         string sTable;
         if (!s_akPrefabs.TryGetValue(sPath, out sTable)) return null;
-        string sName = sPath.Substring(sPath.LastIndexOf('/') + 1);
-        GameObject goRoot = new GameObject(sName);
+        GameObject goRoot = new GameObject(sPath.Substring(sPath.LastIndexOf('/') + 1));
+        assemble(sTable, goRoot.transform, null);
+        return goRoot;
+    }
+
+    // builds a table's objects under kRoot (a prefab; "." is its root) or as scene roots (akRoots)
+    private static void assemble(string sTable, Transform kRoot, List<GameObject> akRoots)
+    {
+        List<GameObject> akInactive = new List<GameObject>();
         List<Component> akScripts = new List<Component>();
+        Dictionary<string, string> akLinks = new Dictionary<string, string>();
+        Dictionary<string, int> akLengths = new Dictionary<string, int>();
+        Func<string, GameObject> find = sPath => sPath == "." ? kRoot.gameObject : create(sPath, kRoot, akRoots);
         foreach (string sLine in lines(sTable))
         {
-            string[] asParts = sLine.Split(new[] { ':' }, 2);
-            GameObject go = asParts.Length > 1 && asParts[0].Trim().Length > 0 ? create(asParts[0].Trim(), goRoot.transform, null) : goRoot;
-            akScripts.AddRange(addComponents(go, asParts.Length > 1 ? asParts[1] : asParts[0]));
+            if (sLine.Contains(" = ")) { string[] a = sLine.Split(new[] { " = " }, 2, StringSplitOptions.None); akLinks[a[0].Trim()] = a[1].Trim(); continue; }
+            if (sLine.Contains(" # ")) { string[] a = sLine.Split(new[] { " # " }, 2, StringSplitOptions.None); akLengths[a[0].Trim()] = int.Parse(a[1]); continue; }
+            bool bInactive = sLine.StartsWith("!");
+            string[] asParts = sLine.TrimStart('!').Split(new[] { ':' }, 2);
+            string[] asPosition = asParts[0].Split('@');
+            GameObject go = find(asPosition[0].Trim());
+            if (asPosition.Length > 1)
+            {
+                float[] af = asPosition[1].Split(',').Select(x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+                go.transform.position = new Vector3(af[0], af[1], af[2]);
+            }
+            if (bInactive) akInactive.Add(go);
+            if (asParts.Length > 1) akScripts.AddRange(addComponents(go, asParts[1]));
         }
-        foreach (Component k in akScripts) Prefab.fill(k, f => arrayLength(k, f));
-        return goRoot;
+        foreach (Component k in akScripts) link(k, akLinks, find);
+        foreach (Component k in akScripts)
+        {
+            Component kScript = k;
+            Prefab.fill(k, f => { int n; return akLengths.TryGetValue(kScript.GetType().Name + "." + f.Name, out n) ? n : DEFAULT_ARRAY_LENGTH; });
+        }
+        foreach (GameObject go in akInactive) go.SetActive(false);
     }
 
     private static IEnumerable<string> lines(string s)
@@ -128,10 +289,11 @@ public static class SceneTable
         return null;
     }
 
-    private static int arrayLength(Component k, FieldInfo f)
+    // "a/b#3" stands for a/b0, a/b1, a/b2
+    private static IEnumerable<string> expand(string sPath)
     {
-        int n;
-        return s_akArrayLengths.TryGetValue(k.GetType().Name + "." + f.Name, out n) ? n : DEFAULT_ARRAY_LENGTH;
+        string[] a = sPath.Trim().Split('#');
+        return a.Length == 1 ? a : Enumerable.Range(0, int.Parse(a[1])).Select(i => a[0] + i);
     }
 
     private static object target(GameObject go, Type t)
@@ -142,18 +304,18 @@ public static class SceneTable
     }
 
     // a field linked in the table points at the object (or its component of the field's type) at that path
-    private static void link(Component k, List<GameObject> akRoots)
+    private static void link(Component k, Dictionary<string, string> akLinks, Func<string, GameObject> find)
     {
-        foreach (KeyValuePair<string, string> kLink in s_akLinks)
+        foreach (KeyValuePair<string, string> kLink in akLinks)
         {
             string[] asKey = kLink.Key.Split('.');
             if (asKey[0] != k.GetType().Name) continue;
             FieldInfo f = k.GetType().GetField(asKey[1], BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
             if (f == null) continue;
-            if (!f.FieldType.IsArray) { f.SetValue(k, target(create(kLink.Value, null, akRoots), f.FieldType)); continue; }
-            string[] asPaths = kLink.Value.Split('|').Select(x => x.Trim()).ToArray();
+            if (!f.FieldType.IsArray) { f.SetValue(k, target(find(kLink.Value), f.FieldType)); continue; }
+            string[] asPaths = kLink.Value.Split('|').SelectMany(expand).ToArray();
             Array a = Array.CreateInstance(f.FieldType.GetElementType(), asPaths.Length);
-            for (int i = 0; i < asPaths.Length; i++) a.SetValue(target(create(asPaths[i], null, akRoots), f.FieldType.GetElementType()), i);
+            for (int i = 0; i < asPaths.Length; i++) a.SetValue(target(find(asPaths[i]), f.FieldType.GetElementType()), i);
             f.SetValue(k, a);
         }
     }

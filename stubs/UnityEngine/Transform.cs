@@ -33,6 +33,7 @@ namespace UnityEngine
         public void SetParent(Transform kParent, bool bWorldPositionStays)
         {
             if (m_kParent == kParent) return;
+            if (kParent != null && kParent.IsChildOf(this)) { Debug.LogError("SetParent: " + name + " would become its own child"); return; }
             bool bWas = gameObject.activeInHierarchy;
             if (m_kParent != null) m_kParent.m_akChildren.Remove(this);
             m_kParent = kParent;

@@ -161,7 +161,12 @@ namespace UnityEngine.UI
         public ColorBlock colors = ColorBlock.defaultColorBlock;
         public SpriteState spriteState;
         public Navigation navigation;
-        public Image image { get { return targetGraphic as Image ?? GetComponent<Image>(); } set { targetGraphic = value; } }
+        /// <summary>The control's own Image (a control made in the editor carries one).</summary>
+        public Image image
+        {
+            get { if (targetGraphic == null) targetGraphic = GetComponent<Image>() ?? gameObject.AddComponent<Image>(); return targetGraphic as Image; }
+            set { targetGraphic = value; }
+        }
         public bool IsInteractable() { return m_bInteractable; }
         public virtual void Select() { EventSystem e = EventSystem.current; if (e != null) e.SetSelectedGameObject(gameObject); }
     }

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using Talmevia.uGUI;
@@ -8,38 +7,6 @@ using Xunit;
 // The scroll lists (CreateScrollList and its subclasses) and the menus' ComboBox, driven as the player clicks them.
 public class ListsTests
 {
-    // the row prefabs these tests load, for as long as the start's prefab table doesn't give them
-    static readonly Dictionary<string, Type> s_kRows = new Dictionary<string, Type>
-    {
-        { "Prefabs/SharesScrollViewItem", typeof(ShareListButton) }, { "Prefabs/EmployeeListButton", typeof(ListButton) },
-    };
-
-    static void usePrefabs()
-    {
-        UnityEngine.Engine.Reset();
-        UnityEngine.Engine.PrefabBuilder = sPath => SceneTable.buildPrefab(sPath) ?? row(sPath);
-    }
-
-    static GameObject row(string sPath)
-    {
-        Type t;
-        if (!s_kRows.TryGetValue(sPath, out t)) return null;
-        GameObject go = new GameObject(sPath.Substring(sPath.LastIndexOf('/') + 1));
-        Prefab.fill(go.AddComponent(t), f => 0);
-        return go;
-    }
-
-    // the scene's component of that object, else one added as the scene would hold it
-    static T sceneComponent<T>(string sObject) where T : Component
-    {
-        GameObject go = GameObject.Find(sObject) ?? new GameObject(sObject);
-        T k = go.GetComponent<T>();
-        if (k != null) return k;
-        k = go.AddComponent<T>();
-        Prefab.fill(k, f => 10);
-        return k;
-    }
-
     static List<string[]> shares()
     {
         // type, name, value, count, available.max, multiplier (as the save data holds them)
@@ -54,7 +21,7 @@ public class ListsTests
     [Fact]
     public void AShareListAddsRowsWiresTheirButtonsHighlightsOneAndClears()
     {
-        usePrefabs();
+        Commands.boot();
         Transform kParent = new GameObject("Shares").transform;
         List<string> asClicked = new List<string>();
         ShareScrollList kList = new ShareScrollList(new List<FinancialItem>(), kParent, s => asClicked.Add(s));
@@ -82,7 +49,7 @@ public class ListsTests
     [Fact]
     public void AListThatKeepsTheDefaultAddLabelsAndWiresItsRowsAndRemovesThemByName()
     {
-        usePrefabs();
+        Commands.boot();
         Transform kParent = new GameObject("Employees").transform;
         List<string> asClicked = new List<string>();
         EmployeeScrollList kList = new EmployeeScrollList(new List<Employee>(), kParent, n => { });
@@ -106,15 +73,7 @@ public class ListsTests
     {
         Commands.boot();
         GameData.Instance.Language = 0;
-        MainMenuHelper kHelper = sceneComponent<MainMenuHelper>("MainMenuScripts");
-        sceneComponent<MainMenuButtonFunctions>("MainMenuScripts");
-        if (kHelper.m_kLanguageComboBox == null)
-        {
-            // a field of a script's type is only filled from the scene
-            kHelper.m_kLanguageComboBox = new GameObject("CbxLanguage").AddComponent<ComboBox>();
-            kHelper.m_kMonetarySystemComboBox = new GameObject("CbxMonetary").AddComponent<ComboBox>();
-            kHelper.m_kResolutionComboBox = new GameObject("CbxResolution").AddComponent<ComboBox>();
-        }
+        MainMenuHelper kHelper = Tools.findGameObject<MainMenuHelper>("MainMenuScripts");
         kHelper.initializeComboxBoxes();
 
         ComboBox kBox = kHelper.m_kLanguageComboBox;
