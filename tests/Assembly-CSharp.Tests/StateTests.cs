@@ -45,26 +45,21 @@ public class StateTests
     [Fact]
     public void AtSpeedOneTheDatePassesTheMonthEndAndNewMonthAddsOneBalanceSheet()
     {
-        GameManager kGameManager = newWorld();
-
-        // the Hud newMonth reports to, its fields filled as a scene would hold them
-        UnityEngine.Engine.BeginLoad();
-        Hud kHud = new GameObject("Hud").AddComponent<Hud>();
-        Prefab.fill(kHud, f => 10);
-        UnityEngine.Engine.EndLoad();
-        kGameManager.Hud = kHud;
-
+        // a new endless game of 1980, in the Office, where GameManager drives the calendar frame by frame
+        System.IO.StringWriter kOut = new System.IO.StringWriter();
+        PlayerPrefs.DeleteAll();
+        Commands.boot();
+        foreach (string s in new[] { "key Space", "call MainMenuScripts onShowGamePanel 2", "call MainMenuScripts onBtnGameMenu_New", "call GameSettings onStart" })
+            Commands.execute(s, kOut);
         Assert.Equal(0, Timeline.Instance.Speed);   // a new calendar is paused
-        Timeline.Instance.Speed = 1;
+        Assert.Single(GameData.Instance.BalanceSheets);
 
-        // StartScene's GameManager leaves the calendar alone: it is driven here, frame by frame
-        while (Timeline.Instance.Time < new System.DateTime(1980, 2, 10))
-        {
-            Timeline.Instance.update(1f / 60f);
-            UnityEngine.Engine.Frame(1f / 60f);
-        }
+        Commands.execute("call Hud onPauseGame", kOut);
+        Assert.Equal(1, Timeline.Instance.Speed);
+        Commands.execute("wait 40", kOut);
 
         Assert.Equal(2, Timeline.Instance.Month);
+        Assert.InRange(Timeline.Instance.Day, 5, 15);
         Assert.Equal(2, GameData.Instance.BalanceSheets.Count);
         Assert.Equal(2, GameData.Instance.BalanceSheets.Last().Month);
         Assert.Equal(1980, GameData.Instance.BalanceSheets.Last().Year);
