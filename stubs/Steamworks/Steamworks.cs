@@ -13,8 +13,6 @@ namespace Steamworks
     {
         private static readonly HashSet<string> s_akAchieved = new HashSet<string>();
         private static readonly HashSet<string> s_akPending = new HashSet<string>();
-        /// <summary>Achievements stored by StoreStats, in this run.</summary>
-        public static IEnumerable<string> Stored { get { return s_akAchieved; } }
         public static bool GetAchievement(string sName, out bool bAchieved)
         {
             bAchieved = s_akAchieved.Contains(sName) || s_akPending.Contains(sName);
@@ -27,7 +25,6 @@ namespace Steamworks
             s_akPending.Clear();
             return true;
         }
-        public static void ResetAll() { s_akAchieved.Clear(); s_akPending.Clear(); }
     }
 }
 

@@ -35,10 +35,11 @@ namespace UnityEngine
         public static string[] Scenes = new string[0];
         /// <summary>Called by Application.Quit.</summary>
         public static Action Quit = () => { };
-        /// <summary>Folder that holds Resources/ (beside the build).</summary>
-        public static string ResourcesRoot = AppContext.BaseDirectory;
-        /// <summary>An exception thrown by a script is written here and the frame goes on, as in Unity.</summary>
-        public static Action<Exception> Error = e => Console.Error.WriteLine(e);
+        // folder that holds Resources/ (beside the build)
+        internal static readonly string ResourcesRoot = AppContext.BaseDirectory;
+
+        // an exception thrown by a script is written out and the frame goes on, as in Unity
+        private static void Error(Exception e) { Console.Error.WriteLine(e); }
 
         /// <summary>Runs one frame of dt seconds game time.</summary>
         public static void Frame(float dt)
@@ -234,11 +235,6 @@ namespace UnityEngine
             c.m_bDone = true;
         }
 
-        internal static void stopCoroutine(Coroutine c) { if (c != null) c.m_bDone = true; }
-        internal static void stopCoroutine(MonoBehaviour k, IEnumerator e)
-        {
-            foreach (Coroutine c in s_akCoroutines) if (c.m_kOwner == k && c.m_akStack.Contains(e)) c.m_bDone = true;
-        }
         internal static void stopCoroutines(MonoBehaviour k)
         {
             foreach (Coroutine c in s_akCoroutines) if (c.m_kOwner == k) c.m_bDone = true;
@@ -255,9 +251,7 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         internal string m_sScene;
-        public bool allowSceneActivation = true;
         public bool isDone { get { return Application.s_sLoadedLevelName == m_sScene; } }
         public float progress { get { return isDone ? 1f : 0.9f; } }
-        public int priority;
     }
 }

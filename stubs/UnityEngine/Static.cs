@@ -12,11 +12,8 @@ namespace UnityEngine
     {
         public static float deltaTime { get; private set; }
         public static float time { get; private set; }
-        public static float unscaledDeltaTime { get { return deltaTime; } }
-        public static float timeScale = 1f;
-        public static int frameCount { get; private set; }
-        internal static void advance(float dt) { deltaTime = dt * timeScale; time += deltaTime; frameCount++; }
-        internal static void reset() { deltaTime = 0f; time = 0f; frameCount = 0; }
+        internal static void advance(float dt) { deltaTime = dt; time += dt; }
+        internal static void reset() { deltaTime = 0f; time = 0f; }
     }
 
     public enum KeyCode
@@ -44,125 +41,93 @@ namespace UnityEngine
 
         public static bool GetKeyDown(KeyCode e) { return s_akDown.Contains(e); }
         public static bool GetKey(KeyCode e) { return s_akHeld.Contains(e); }
-        public static bool GetKeyUp(KeyCode e) { return false; }
         public static bool GetMouseButtonDown(int n) { return s_akDown.Contains(KeyCode.Mouse0 + n); }
         public static bool GetMouseButton(int n) { return s_akHeld.Contains(KeyCode.Mouse0 + n); }
-        public static bool GetMouseButtonUp(int n) { return false; }
         public static bool anyKeyDown { get { return s_akDown.Count > 0; } }
-        public static bool anyKey { get { return s_akHeld.Count > 0; } }
-        public static float GetAxis(string s) { return 0f; }
-        public static string inputString { get { return string.Empty; } }
     }
-
-    public enum RuntimePlatform { WindowsPlayer, OSXPlayer, LinuxPlayer, WindowsEditor, OSXEditor, LinuxEditor, Android, IPhonePlayer }
 
     public static class Application
     {
         internal static string s_sLoadedLevelName = string.Empty;
         public static int targetFrameRate = -1;
-        public static bool runInBackground;
         public static string loadedLevelName { get { return s_sLoadedLevelName; } }
         public static int loadedLevel { get { return Array.IndexOf(Engine.Scenes, s_sLoadedLevelName); } }
         public static string persistentDataPath { get { return Directory.GetCurrentDirectory(); } }
-        public static string dataPath { get { return Engine.ResourcesRoot; } }
-        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
-        public static bool isEditor { get { return false; } }
-        public static string version { get { return "1.0.6"; } }
         public static void LoadLevel(string sName) { Engine.LoadScene(sName); }
         public static void LoadLevel(int n) { Engine.LoadScene(Engine.Scenes[n]); }
         public static AsyncOperation LoadLevelAsync(string sName) { Engine.LoadScene(sName); return new AsyncOperation { m_sScene = sName }; }
-        public static AsyncOperation LoadLevelAsync(int n) { return LoadLevelAsync(Engine.Scenes[n]); }
         public static void Quit() { Engine.Quit(); }
-        public static void OpenURL(string s) { }
     }
 
     public struct Resolution
     {
-        public int width, height, refreshRate;
-        public override string ToString() { return width + " x " + height + " @ " + refreshRate + "Hz"; }
+        public int width, height;
     }
 
     public static class Screen
     {
         public static int width = 1920;
         public static int height = 1080;
-        public static bool fullScreen = true;
-        public static Resolution currentResolution { get { return new Resolution { width = width, height = height, refreshRate = 60 }; } }
+        public static Resolution currentResolution { get { return new Resolution { width = width, height = height }; } }
         public static Resolution[] resolutions
         {
             get
             {
-                return new[] { new Resolution { width = 1280, height = 720, refreshRate = 60 }, new Resolution { width = 1600, height = 900, refreshRate = 60 },
-                    new Resolution { width = 1920, height = 1080, refreshRate = 60 } };
+                return new[] { new Resolution { width = 1280, height = 720 }, new Resolution { width = 1600, height = 900 }, new Resolution { width = 1920, height = 1080 } };
             }
         }
-        public static void SetResolution(int w, int h, bool bFull) { width = w; height = h; fullScreen = bFull; }
+        public static void SetResolution(int w, int h, bool bFull) { width = w; height = h; }
     }
 
     public static class QualitySettings
     {
         public static int antiAliasing;
-        private static int s_nLevel = 2;
         public static string[] names { get { return new[] { "Fastest", "Fast", "Simple", "Good", "Beautiful", "Fantastic" }; } }
-        public static void SetQualityLevel(int n) { s_nLevel = n; }
-        public static void SetQualityLevel(int n, bool b) { s_nLevel = n; }
-        public static int GetQualityLevel() { return s_nLevel; }
+        public static void SetQualityLevel(int n) { }
+        public static void SetQualityLevel(int n, bool b) { }
     }
 
     public enum CursorLockMode { None, Locked, Confined }
-    public enum CursorMode { Auto, ForceSoftware }
     public static class Cursor
     {
         public static bool visible = true;
         public static CursorLockMode lockState;
-        public static void SetCursor(Texture2D k, Vector2 v, CursorMode e) { }
     }
 
     /// <summary>Keeps its values in PlayerPrefs.txt in the working directory.</summary>
     public static class PlayerPrefs
     {
         private static Dictionary<string, string> s_akValues;
-        public static string FilePath = Path.Combine(Directory.GetCurrentDirectory(), "PlayerPrefs.txt");
+        private static readonly string s_sFile = Path.Combine(Directory.GetCurrentDirectory(), "PlayerPrefs.txt");
 
         private static Dictionary<string, string> values()
         {
             if (s_akValues != null) return s_akValues;
             s_akValues = new Dictionary<string, string>();
-            if (File.Exists(FilePath))
-                foreach (string s in File.ReadAllLines(FilePath))
+            if (File.Exists(s_sFile))
+                foreach (string s in File.ReadAllLines(s_sFile))
                 {
                     int n = s.IndexOf('=');
                     if (n > 0) s_akValues[s.Substring(0, n)] = s.Substring(n + 1);
                 }
             return s_akValues;
         }
-        public static void Save() { File.WriteAllLines(FilePath, values().Select(k => k.Key + "=" + k.Value)); }
+        public static void Save() { File.WriteAllLines(s_sFile, values().Select(k => k.Key + "=" + k.Value)); }
         private static void set(string k, string v) { values()[k] = v; Save(); }
         public static void SetFloat(string k, float f) { set(k, f.ToString(CultureInfo.InvariantCulture)); }
         public static void SetInt(string k, int n) { set(k, n.ToString(CultureInfo.InvariantCulture)); }
         public static void SetString(string k, string s) { set(k, s); }
         public static float GetFloat(string k) { return GetFloat(k, 0f); }
         public static float GetFloat(string k, float f) { string s; return values().TryGetValue(k, out s) ? float.Parse(s, CultureInfo.InvariantCulture) : f; }
-        public static int GetInt(string k) { return GetInt(k, 0); }
         public static int GetInt(string k, int n) { string s; return values().TryGetValue(k, out s) ? int.Parse(s, CultureInfo.InvariantCulture) : n; }
-        public static string GetString(string k) { return GetString(k, string.Empty); }
         public static string GetString(string k, string d) { string s; return values().TryGetValue(k, out s) ? s : d; }
-        public static bool HasKey(string k) { return values().ContainsKey(k); }
-        public static void DeleteKey(string k) { values().Remove(k); Save(); }
         public static void DeleteAll() { values().Clear(); Save(); }
     }
 
-    public class UnityException : Exception
-    {
-        public UnityException() { }
-        public UnityException(string s) : base(s) { }
-    }
+    public class UnityException : Exception { }
 
     public static class Debug
     {
-        public static bool Quiet = true;
-        public static void Log(object o) { if (!Quiet) Console.Error.WriteLine(o); }
-        public static void LogWarning(object o) { Log(o); }
         public static void LogError(object o) { Console.Error.WriteLine(o); }
         public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
     }
@@ -171,7 +136,6 @@ namespace UnityEngine
     /// named after their path; prefabs come from the start's prefab table.</summary>
     public static class Resources
     {
-        public static Object Load(string sPath) { return Load(sPath, typeof(Object)); }
         public static T Load<T>(string sPath) where T : Object { return Load(sPath, typeof(T)) as T; }
         public static Object Load(string sPath, Type t)
         {
@@ -187,11 +151,10 @@ namespace UnityEngine
             o.name = Path.GetFileName(sPath);
             return o;
         }
+        public static Object Load(string sPath) { return Load(sPath, typeof(Object)); }
         public static T[] FindObjectsOfTypeAll<T>() where T : Object { return FindObjectsOfTypeAll(typeof(T)).Cast<T>().ToArray(); }
         public static Object[] FindObjectsOfTypeAll(Type t) { return GameObject.components(t, true).ToArray(); }
-        public static T GetBuiltinResource<T>(string s) where T : Object, new() { return new T { name = s }; }
         public static Object GetBuiltinResource(Type t, string s) { return Load(s, t); }
-        public static void UnloadUnusedAssets() { }
     }
 
     public class Shader : Object
@@ -199,17 +162,9 @@ namespace UnityEngine
         public static Shader Find(string s) { return new Shader { name = s }; }
     }
 
-    public static class Graphics
-    {
-        public static void DrawTexture(Rect r, Texture t) { }
-    }
-
     public static class GUI
     {
         public static int depth;
-        public static Color color = Color.white;
         public static void DrawTexture(Rect r, Texture t) { }
-        public static void Label(Rect r, string s) { }
-        public static bool Button(Rect r, string s) { return false; }
     }
 }

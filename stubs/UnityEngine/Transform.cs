@@ -13,21 +13,12 @@ namespace UnityEngine
         public Vector3 localPosition;
         public Vector3 localScale = Vector3.one;
         public Quaternion rotation = Quaternion.identity;
-        public Quaternion localRotation = Quaternion.identity;
-        public Vector3 eulerAngles;
-        public Vector3 localEulerAngles;
 
         public Transform parent { get { return m_kParent; } set { SetParent(value); } }
-        public Transform root { get { Transform k = this; while (k.m_kParent != null) k = k.m_kParent; return k; } }
+        internal Transform root { get { Transform k = this; while (k.m_kParent != null) k = k.m_kParent; return k; } }
         public int childCount { get { return m_akChildren.Count; } }
-        public Transform GetChild(int i) { return m_akChildren[i]; }
-        public int GetSiblingIndex() { return m_kParent == null ? 0 : m_kParent.m_akChildren.IndexOf(this); }
-        public void SetSiblingIndex(int i) { if (m_kParent == null) return; m_kParent.m_akChildren.Remove(this); m_kParent.m_akChildren.Insert(System.Math.Min(i, m_kParent.m_akChildren.Count), this); }
-        public void SetAsFirstSibling() { SetSiblingIndex(0); }
-        public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
-        public Vector3 forward { get { return Vector3.forward; } }
-        public Vector3 right { get { return Vector3.right; } }
-        public Vector3 up { get { return Vector3.up; } }
+        internal Transform GetChild(int i) { return m_akChildren[i]; }
+        internal int GetSiblingIndex() { return m_kParent == null ? 0 : m_kParent.m_akChildren.IndexOf(this); }
 
         public void SetParent(Transform kParent) { SetParent(kParent, true); }
         public void SetParent(Transform kParent, bool bWorldPositionStays)
@@ -56,17 +47,10 @@ namespace UnityEngine
             return k;
         }
         public Transform FindChild(string s) { return Find(s); }
-        public bool IsChildOf(Transform k) { for (Transform t = this; t != null; t = t.m_kParent) if (t == k) return true; return false; }
-        public void DetachChildren() { foreach (Transform k in m_akChildren.ToArray()) k.SetParent(null); }
+        internal bool IsChildOf(Transform k) { for (Transform t = this; t != null; t = t.m_kParent) if (t == k) return true; return false; }
 
         public void Translate(Vector3 v) { position += v; localPosition += v; }
         public void Translate(Vector3 v, Space e) { Translate(v); }
-        public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-        public void Rotate(Vector3 v) { eulerAngles += v; localEulerAngles += v; }
-        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-        public void Rotate(Vector3 axis, float angle) { Rotate(axis * angle); }
-        public void LookAt(Transform k) { }
-        public void LookAt(Vector3 v) { }
 
         public IEnumerator GetEnumerator() { return m_akChildren.ToArray().GetEnumerator(); }
 
@@ -79,7 +63,7 @@ namespace UnityEngine
         internal void copyFrom(Transform k)
         {
             position = k.position; localPosition = k.localPosition; localScale = k.localScale;
-            rotation = k.rotation; localRotation = k.localRotation; eulerAngles = k.eulerAngles;
+            rotation = k.rotation;
         }
     }
 
@@ -96,25 +80,14 @@ namespace UnityEngine
 
     public class RectTransform : Transform
     {
-        public enum Axis { Horizontal, Vertical }
-        public enum Edge { Left, Right, Top, Bottom }
 
         public Vector2 sizeDelta;
         public Vector2 anchoredPosition;
-        public Vector3 anchoredPosition3D;
         public Vector2 anchorMin;
         public Vector2 anchorMax;
         public Vector2 pivot = new Vector2(0.5f, 0.5f);
-        public Vector2 offsetMin;
-        public Vector2 offsetMax;
 
         public Rect rect { get { return new Rect(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y); } }
-        public void SetSizeWithCurrentAnchors(Axis eAxis, float fSize)
-        {
-            if (eAxis == Axis.Horizontal) sizeDelta.x = fSize; else sizeDelta.y = fSize;
-        }
-        public void SetInsetAndSizeFromParentEdge(Edge eEdge, float fInset, float fSize) { }
-        public void GetWorldCorners(Vector3[] av) { }
 
         internal new void copyFrom(Transform k)
         {
@@ -122,7 +95,7 @@ namespace UnityEngine
             RectTransform r = k as RectTransform;
             if (r == null) return;
             sizeDelta = r.sizeDelta; anchoredPosition = r.anchoredPosition; anchorMin = r.anchorMin;
-            anchorMax = r.anchorMax; pivot = r.pivot; offsetMin = r.offsetMin; offsetMax = r.offsetMax;
+            anchorMax = r.anchorMax; pivot = r.pivot;
         }
     }
 }
