@@ -23,7 +23,7 @@ public static class SceneTable
             Sound: Sound
             GameManager: GameManager
             Status: Text
-            !Map Canvas
+            !Map Canvas: Canvas
             Map: Map, MissionMap
             Map.m_kCanvas = Map Canvas
             Menu Canvas: Canvas, DontDestroyOnLoad
@@ -145,8 +145,78 @@ public static class SceneTable
             GameSettingFunctions.m_kImgStartyearLock = Menu Canvas/GameSettings/StartYearLock
         " },
         { "Office", @"
+            Main Camera: Camera
             Hud Canvas: Canvas
             Hud Canvas/Hud: Hud
+            Office Canvas: Canvas
+            !Office Canvas/PC
+            Office Canvas/PC/Browser/Start: Toggle
+            Office Canvas/PC/Browser/Jobportal: Toggle
+            Office Canvas/PC/Browser/Stats: Toggle
+            !Office Canvas/PC/Start
+            !Office Canvas/PC/Genre
+            !Office Canvas/PC/Skills
+            !Office Canvas/PC/Technology
+            !Office Canvas/PC/Technology/Features
+            !Office Canvas/PC/Settings
+            !Office Canvas/PC/ProjectOverview
+            !Office Canvas/PC/Jobportal
+            !Office Canvas/PC/Stats
+            Office Canvas/PC/Exit
+            !Office Canvas/Research
+            !Office Canvas/Employee
+            Office Canvas/Employee/List
+            !Office Canvas/PopUp
+            !Office Canvas/Settings
+            Office Canvas/Settings/WorkingType: ToggleGroup
+            Office Canvas/Settings/WorkingType/Normal: Toggle
+            Office Canvas/Settings/WorkingType/Overtime: Toggle
+            Office Canvas/Settings/WorkingType/Crunch: Toggle
+            Office Canvas/Settings/Bonus/Bonus1: Toggle
+            Office Canvas/Settings/Bonus/Bonus2: Toggle
+            Office Canvas/Settings/Bonus/Bonus3: Toggle
+            !Office Canvas/Statistics
+            !Office Canvas/MessageLog
+            !Office Canvas/BalanceSheet
+            !Mission Canvas
+            Monitor1: Animation, UseObject
+            Monitor2: Animation
+            DoorDev: Animation, UseObject
+            DoorResearch: Animation, UseObject
+            Folder: Animation, UseObject
+            Pendulum: Animation, UseObject
+            Scripts: Office, OfficeGUIHelper, MissionOffice
+            Office.kCanvasMission = Mission Canvas
+            Office.akTglBrowser = Office Canvas/PC/Browser/Start | Office Canvas/PC/Browser/Jobportal | Office Canvas/PC/Browser/Stats
+            Office.kPanelPC = Office Canvas/PC
+            Office.kPanelPC_Start = Office Canvas/PC/Start
+            Office.kPanelPC_Genre = Office Canvas/PC/Genre
+            Office.kPanelPC_Skills = Office Canvas/PC/Skills
+            Office.kPanelPC_Technology = Office Canvas/PC/Technology
+            Office.kPanelPC_Technology_Features = Office Canvas/PC/Technology/Features
+            Office.kPanelPC_Settings = Office Canvas/PC/Settings
+            Office.kPanelPC_ProjectOverview = Office Canvas/PC/ProjectOverview
+            Office.kPanelPC_Jobportal = Office Canvas/PC/Jobportal
+            Office.kPanelPC_Stats = Office Canvas/PC/Stats
+            Office.kPanelPC_Exit = Office Canvas/PC/Exit
+            Office.kPanelResearch = Office Canvas/Research
+            Office.kPanelEmployee = Office Canvas/Employee
+            Office.kPanelPopUp = Office Canvas/PopUp
+            Office.kPanelSettings = Office Canvas/Settings
+            Office.kPanelStatistics = Office Canvas/Statistics
+            Office.kPanelMessageLog = Office Canvas/MessageLog
+            Office.kPanelBalanceSheet = Office Canvas/BalanceSheet
+            Office.k3DObjectMonitor1 = Monitor1
+            Office.k3DObjectMonitor2 = Monitor2
+            Office.k3DObjectDoorDev = DoorDev
+            Office.k3DObjectDoorResearch = DoorResearch
+            Office.k3DObjectFolder = Folder
+            Office.k3DObjectPendulum = Pendulum
+            Office.m_kEmployeeListParent = Office Canvas/Employee/List
+            Office.m_kFileToggleGroup = Office Canvas/Settings/WorkingType
+            Office.m_kFileToggleGroup2 = Office Canvas/Settings/Bonus
+            OfficeGUIHelper.kGoMonitor1 = Monitor1
+            OfficeGUIHelper.kGoMonitor2 = Monitor2
         " },
     };
 

@@ -74,7 +74,8 @@ namespace UnityEngine
         public bool Play() { return Play("default"); }
         public bool Play(string sName) { m_sPlaying = sName; m_fStarted = Time.time; return true; }
         public void CrossFade(string sName) { Play(sName); }
-        public bool IsPlaying(string sName) { return m_sPlaying == sName && (wrapMode == WrapMode.Loop || Time.time - m_fStarted < 1f); }
+        public bool IsPlaying(string sName) { return m_sPlaying == sName && isPlaying; }
+        public bool isPlaying { get { return m_sPlaying != null && (wrapMode == WrapMode.Loop || Time.time - m_fStarted < 1f); } }
     }
 
     public class Camera : Behaviour

@@ -49,7 +49,7 @@ public class StateTests
         System.IO.StringWriter kOut = new System.IO.StringWriter();
         PlayerPrefs.DeleteAll();
         Commands.boot();
-        foreach (string s in new[] { "key Space", "call MainMenuScripts onShowGamePanel 2", "call MainMenuScripts onBtnGameMenu_New", "call GameSettings onStart" })
+        foreach (string s in new[] { "key Space", "call MainMenuScripts onShowGamePanel 2", "call MainMenuScripts onBtnGameMenu_New", "call GameSettings onStart", "call Map onOffice" })
             Commands.execute(s, kOut);
         Assert.Equal(0, Timeline.Instance.Speed);   // a new calendar is paused
         Assert.Single(GameData.Instance.BalanceSheets);
