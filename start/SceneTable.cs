@@ -42,6 +42,7 @@ public static class SceneTable
             !Menu Canvas/GameSettings: GameSettingFunctions
             !Menu Canvas/GameSettings/Character1
             !Menu Canvas/SavePanel
+            Menu Canvas/SavePanel/NewSlot: SaveEntry
             !Menu Canvas/LoadPanel
             !Menu Canvas/AlertPanel
             !Menu Canvas/LoadingScreen

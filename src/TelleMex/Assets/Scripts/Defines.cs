@@ -34,6 +34,8 @@ public static class Defines
     #region Initialize
     public static void initialize()
     {
+        LINUX = System.OperatingSystem.IsLinux();
+        MAC = System.OperatingSystem.IsMacOS() || LINUX; // MAC splits the save paths on '/', as Linux writes them
         PixelPerUnityUnitX = AspectRatioEnforcer.screenWidth / (WantedAspectRatio * UnityPlaneSize);
         PixelPerUnityUnitY = AspectRatioEnforcer.screenHeight / BackgroundPosition;
         HDPixelPerUnityUnitY = 54.0f;
