@@ -218,6 +218,158 @@ public static class SceneTable
             OfficeGUIHelper.kGoMonitor1 = Monitor1
             OfficeGUIHelper.kGoMonitor2 = Monitor2
         " },
+        { "Bank", @"
+            Main Camera: Camera
+            Hud Canvas: Canvas
+            Hud Canvas/Hud: Hud
+            Bank Canvas: Canvas
+            !Bank Canvas/Finance
+            Bank Canvas/Finance/Tabs/BtnCredit: Toggle
+            Bank Canvas/Finance/Tabs/BtnInvestment: Toggle
+            Bank Canvas/Finance/Tabs/BtnBankBook: Toggle
+            Bank Canvas/Finance/Tabs/BtnPrivate: Toggle
+            !Bank Canvas/Finance/Credit
+            !Bank Canvas/Finance/Investment
+            !Bank Canvas/Finance/BankBook
+            !Bank Canvas/Finance/Private
+            Bank Canvas/Finance/Private/Balance: PrivateBankBalance
+            !Bank Canvas/Shares
+            Bank Canvas/Shares/Tabs/BtnFlotation: Button
+            !Bank Canvas/Shares/Shares
+            Bank Canvas/Shares/Shares/Trend: Image
+            !Bank Canvas/PopUp
+            Bank Canvas/PopUp/BtnOk: Button
+            !TrendPrefab: Image
+            !Mission Canvas
+            Mission Canvas/Adviser: Animation
+            DoorToShares: Animation, UseObject
+            BankScripts: Bank, BankGUIHelper, MissionBank
+            Bank.m_kBankGUIHelper = BankScripts
+            Bank.m_kFinancePanel = Bank Canvas/Finance
+            Bank.m_kSharePanel = Bank Canvas/Shares
+            Bank.m_kPopUpPanel = Bank Canvas/PopUp
+            Bank.m_kMissionCanvas = Mission Canvas
+            Bank.m_kFinanceCreditPanel = Bank Canvas/Finance/Credit
+            Bank.m_kFinanceInvestmentPanel = Bank Canvas/Finance/Investment
+            Bank.m_kFinanceBankBookPanel = Bank Canvas/Finance/BankBook
+            Bank.m_kFinancePrivatePanel = Bank Canvas/Finance/Private
+            Bank.m_kSharesSharePanel = Bank Canvas/Shares/Shares
+            Bank.m_kDoorToShares = DoorToShares
+            Bank.m_kLbPublicOfferingRequirement = Bank Canvas/Shares/Flotation/Requirement#4
+            Bank.m_kImgPublicOfferingRequirement = Bank Canvas/Shares/Flotation/Fulfilled#4
+            BankGUIHelper.m_kMainScript = BankScripts
+            BankGUIHelper.kTglFinance = Bank Canvas/Finance/Tabs/BtnCredit | Bank Canvas/Finance/Tabs/BtnInvestment | Bank Canvas/Finance/Tabs/BtnBankBook | Bank Canvas/Finance/Tabs/BtnPrivate
+            BankGUIHelper.m_kBtnFinanceCredit = Bank Canvas/Finance/Tabs/BtnCredit/Label
+            BankGUIHelper.m_kBtnFinanceInvestment = Bank Canvas/Finance/Tabs/BtnInvestment/Label
+            BankGUIHelper.m_kBtnFinanceBankBook = Bank Canvas/Finance/Tabs/BtnBankBook/Label
+            BankGUIHelper.m_kBtnFinancePrivate = Bank Canvas/Finance/Tabs/BtnPrivate/Label
+            BankGUIHelper.m_kLbFinanceCreditName = Bank Canvas/Finance/Credit/Name
+            BankGUIHelper.m_kLbFinanceCreditValue = Bank Canvas/Finance/Credit/Value
+            BankGUIHelper.m_kLbFinanceCreditPeriod = Bank Canvas/Finance/Credit/Period
+            BankGUIHelper.m_kLbFinanceCreditRent = Bank Canvas/Finance/Credit/Rent
+            BankGUIHelper.m_kLbFinanceCreditPayback = Bank Canvas/Finance/Credit/Payback
+            BankGUIHelper.m_kLbFinanceCreditPaid = Bank Canvas/Finance/Credit/Paid
+            BankGUIHelper.m_kBtnFinanceCreditNew = Bank Canvas/Finance/Credit/BtnNew
+            BankGUIHelper.m_kFinanceCreditsParent = Bank Canvas/Finance/Credit/List
+            BankGUIHelper.m_kLbFinanceInvestmentName = Bank Canvas/Finance/Investment/Name
+            BankGUIHelper.m_kLbFinanceInvestmentValue = Bank Canvas/Finance/Investment/Value
+            BankGUIHelper.m_kLbFinanceInvestmentPeriod = Bank Canvas/Finance/Investment/Period
+            BankGUIHelper.m_kLbFinanceInvestmentRent = Bank Canvas/Finance/Investment/Rent
+            BankGUIHelper.m_kLbFinanceInvestmentPayOut = Bank Canvas/Finance/Investment/PayOut
+            BankGUIHelper.m_kLbFinanceInvestmentValue2 = Bank Canvas/Finance/Investment/Value2
+            BankGUIHelper.m_kBtnFinanceInvestmentNew = Bank Canvas/Finance/Investment/BtnNew
+            BankGUIHelper.m_kFinanceInvestmentParent = Bank Canvas/Finance/Investment/List
+            BankGUIHelper.m_kLbFinanceBankBookName = Bank Canvas/Finance/BankBook/Name
+            BankGUIHelper.m_kLbFinanceBankBookInvestmentValue = Bank Canvas/Finance/BankBook/InvestmentValue
+            BankGUIHelper.m_kLbFinanceBankBookPayRent = Bank Canvas/Finance/BankBook/PayRent
+            BankGUIHelper.m_kLbFinanceBankBookMoney = Bank Canvas/Finance/BankBook/Money
+            BankGUIHelper.m_kLbFinanceBankBookRent = Bank Canvas/Finance/BankBook/Rent
+            BankGUIHelper.m_kBtnFinanceBankBookIn = Bank Canvas/Finance/BankBook/BtnIn
+            BankGUIHelper.m_kBtnFinanceBankBookOut = Bank Canvas/Finance/BankBook/BtnOut
+            BankGUIHelper.m_kLbFinancePrivateHeader = Bank Canvas/Finance/Private/Header
+            BankGUIHelper.m_kLbFinancePrivateMoney = Bank Canvas/Finance/Private/Money
+            BankGUIHelper.m_kLbFinancePrivateMoneyInCompany = Bank Canvas/Finance/Private/MoneyInCompany
+            BankGUIHelper.m_kLbFinancePrivateCompanyPayback = Bank Canvas/Finance/Private/CompanyPayback
+            BankGUIHelper.m_kLbFinancePrivateMoneyContent = Bank Canvas/Finance/Private/MoneyContent
+            BankGUIHelper.m_kLbFinancePrivateMoneyInCompanyContent = Bank Canvas/Finance/Private/MoneyInCompanyContent
+            BankGUIHelper.m_kLbFinancePrivateCompanyPaybackContent = Bank Canvas/Finance/Private/CompanyPaybackContent
+            BankGUIHelper.m_kBtnFinancePrivateIn = Bank Canvas/Finance/Private/BtnIn
+            BankGUIHelper.m_kBtnFinancePrivateOut = Bank Canvas/Finance/Private/BtnOut
+            BankGUIHelper.m_kBtnSharesShares = Bank Canvas/Shares/Tabs/BtnShares/Label
+            BankGUIHelper.m_kBtnSharesInitialOffering = Bank Canvas/Shares/Tabs/BtnFlotation/Label
+            BankGUIHelper.m_kLbSharesShare = Bank Canvas/Shares/Shares/Share
+            BankGUIHelper.m_kLbSharesShareValue = Bank Canvas/Shares/Shares/Value
+            BankGUIHelper.m_kLbSharesShareCount = Bank Canvas/Shares/Shares/Count
+            BankGUIHelper.m_kLbSharesShareAvailable = Bank Canvas/Shares/Shares/Available
+            BankGUIHelper.m_kLbSharesSharePrognosis = Bank Canvas/Shares/Shares/Prognosis
+            BankGUIHelper.m_kLbSharesShareBuy = Bank Canvas/Shares/Shares/BtnBuy
+            BankGUIHelper.m_kLbSharesShareSell = Bank Canvas/Shares/Shares/BtnSell
+            BankGUIHelper.m_kSharesSharesParent = Bank Canvas/Shares/Shares/List
+            BankGUIHelper.kLbShareInfoName = Bank Canvas/Shares/Shares/Info/Name
+            BankGUIHelper.kLbShareInfoValue = Bank Canvas/Shares/Shares/Info/Value
+            BankGUIHelper.kLbShareInfoAverage = Bank Canvas/Shares/Shares/Info/Average
+            BankGUIHelper.kLbShareInfoCount = Bank Canvas/Shares/Shares/Info/Count
+            BankGUIHelper.kLbShareInfoValueContent = Bank Canvas/Shares/Shares/Info/ValueContent
+            BankGUIHelper.kLbShareInfoAverageContent = Bank Canvas/Shares/Shares/Info/AverageContent
+            BankGUIHelper.kLbShareInfoCountContent = Bank Canvas/Shares/Shares/Info/CountContent
+            BankGUIHelper.m_kTrendLine = Bank Canvas/Shares/Shares/Trend
+            BankGUIHelper.m_kTrendPrefab = TrendPrefab
+            BankGUIHelper.m_kImgPrognosisCompanyArrow = Bank Canvas/Shares/Shares/CompanyArrow
+            BankGUIHelper.m_kLbPrognosisCompanyPoints = Bank Canvas/Shares/Shares/CompanyPoints
+            BankGUIHelper.m_kLbPopUpTitle = Bank Canvas/PopUp/Title
+            BankGUIHelper.m_kLbPopUpContent = Bank Canvas/PopUp/Content
+            BankGUIHelper.m_kBtnPopUpOkBtn = Bank Canvas/PopUp/BtnOk
+            BankGUIHelper.m_kBtnPopUpOk = Bank Canvas/PopUp/BtnOk/Text
+            BankGUIHelper.m_kLbPopUpCreditValue = Bank Canvas/PopUp/CreditValue
+            BankGUIHelper.m_kLbPopUpCreditPeriod = Bank Canvas/PopUp/CreditPeriod
+            BankGUIHelper.m_kLbPopUpCreditRent = Bank Canvas/PopUp/CreditRent
+            BankGUIHelper.m_kLbPopUpCreditPayback = Bank Canvas/PopUp/CreditPayback
+            BankGUIHelper.m_kLbPopUpCreditTotalPayback = Bank Canvas/PopUp/CreditTotalPayback
+            BankGUIHelper.m_kLbPopUpCreditValueContent = Bank Canvas/PopUp/CreditValueContent
+            BankGUIHelper.m_kLbPopUpCreditPeriodContent = Bank Canvas/PopUp/CreditPeriodContent
+            BankGUIHelper.m_kLbPopUpCreditRentContent = Bank Canvas/PopUp/CreditRentContent
+            BankGUIHelper.m_kLbPopUpCreditPaybackContent = Bank Canvas/PopUp/CreditPaybackContent
+            BankGUIHelper.m_kLbPopUpCreditTotalPaybackContent = Bank Canvas/PopUp/CreditTotalPaybackContent
+            BankGUIHelper.m_kBtnPopUpDecreaseCreditValue = Bank Canvas/PopUp/BtnDecreaseCreditValue
+            BankGUIHelper.m_kBtnPopUpIncreaseCreditValue = Bank Canvas/PopUp/BtnIncreaseCreditValue
+            BankGUIHelper.m_kBtnPopUpDecreaseCreditPeriod = Bank Canvas/PopUp/BtnDecreaseCreditPeriod
+            BankGUIHelper.m_kBtnPopUpIncreaseCreditPeriod = Bank Canvas/PopUp/BtnIncreaseCreditPeriod
+            BankGUIHelper.m_kLbPopUpBankBookValue = Bank Canvas/PopUp/BankBookValue
+            BankGUIHelper.m_kLbPopUpBankBookValueContent = Bank Canvas/PopUp/BankBookValueContent
+            BankGUIHelper.m_kBtnPopUpDecreaseBBValue_1 = Bank Canvas/PopUp/BtnDecreaseBBValue_1
+            BankGUIHelper.m_kBtnPopUpIncreaseBBValue_1 = Bank Canvas/PopUp/BtnIncreaseBBValue_1
+            BankGUIHelper.m_kBtnPopUpDecreaseBBValue = Bank Canvas/PopUp/BtnDecreaseBBValue
+            BankGUIHelper.m_kBtnPopUpIncreaseBBValue = Bank Canvas/PopUp/BtnIncreaseBBValue
+            BankGUIHelper.m_kBtnPopUpDecreaseBBValue1 = Bank Canvas/PopUp/BtnDecreaseBBValue1
+            BankGUIHelper.m_kBtnPopUpIncreaseBBValue1 = Bank Canvas/PopUp/BtnIncreaseBBValue1
+            BankGUIHelper.m_kBtnPopUpDecreaseBBValue2 = Bank Canvas/PopUp/BtnDecreaseBBValue2
+            BankGUIHelper.m_kBtnPopUpIncreaseBBValue2 = Bank Canvas/PopUp/BtnIncreaseBBValue2
+            BankGUIHelper.m_kBtnPopUpInvest1 = Bank Canvas/PopUp/BtnInvest1
+            BankGUIHelper.m_kBtnPopUpInvest2 = Bank Canvas/PopUp/BtnInvest2
+            BankGUIHelper.m_kLbPopUpInvest1Title = Bank Canvas/PopUp/BtnInvest1/Title
+            BankGUIHelper.m_kLbPopUpInvest1RiskTitle = Bank Canvas/PopUp/BtnInvest1/RiskTitle
+            BankGUIHelper.m_kLbPopUpInvest1RiskContent = Bank Canvas/PopUp/BtnInvest1/RiskContent
+            BankGUIHelper.m_kLbPopUpInvest1RentTitle = Bank Canvas/PopUp/BtnInvest1/RentTitle
+            BankGUIHelper.m_kLbPopUpInvest1RentContent = Bank Canvas/PopUp/BtnInvest1/RentContent
+            BankGUIHelper.m_kLbPopUpInvest2Title = Bank Canvas/PopUp/BtnInvest2/Title
+            BankGUIHelper.m_kLbPopUpInvest2RiskTitle = Bank Canvas/PopUp/BtnInvest2/RiskTitle
+            BankGUIHelper.m_kLbPopUpInvest2RiskContent = Bank Canvas/PopUp/BtnInvest2/RiskContent
+            BankGUIHelper.m_kLbPopUpInvest2RentTitle = Bank Canvas/PopUp/BtnInvest2/RentTitle
+            BankGUIHelper.m_kLbPopUpInvest2RentContent = Bank Canvas/PopUp/BtnInvest2/RentContent
+            BankGUIHelper.m_kLbPopUpSharesValueContent = Bank Canvas/PopUp/SharesValueContent
+            BankGUIHelper.m_kLbPopUpSharesTotalContent = Bank Canvas/PopUp/SharesTotalContent
+            BankGUIHelper.m_kLbPopUpSharesAmount = Bank Canvas/PopUp/SharesAmount
+            BankGUIHelper.m_kLbPopUpSharesAvailable = Bank Canvas/PopUp/SharesAvailable
+            BankGUIHelper.m_kLbPopUpSharesAmountContent = Bank Canvas/PopUp/SharesAmountContent
+            BankGUIHelper.m_kLbPopUpSharesAvailableContent = Bank Canvas/PopUp/SharesAvailableContent
+            MissionBank.m_kMissionAdvice = Mission Canvas/Advice
+            MissionBank.m_kMissionNext = Mission Canvas/BtnNext
+            MissionBank.m_kMissionBack = Mission Canvas/BtnBack
+            MissionBank.m_kMissionNextText = Mission Canvas/BtnNext/Text
+            MissionBank.m_kMissionBackText = Mission Canvas/BtnBack/Text
+            MissionBank.m_kArrowsStage1 = Mission Canvas/Arrow#7
+            MissionBank.m_kAdviser = Mission Canvas/Adviser
+        " },
     };
 
     /// <summary>Prefab path -> its objects, as a scene's ("." is the prefab's root), links and array lengths.</summary>

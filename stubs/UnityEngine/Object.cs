@@ -173,6 +173,7 @@ namespace UnityEngine
             foreach (Transform k in src.m_akChildren.ToArray()) k.gameObject.clone(dst);
             // copy field values: references inside the cloned tree point to the clones (as in Unity)
             for (int i = 0; i < m_akComponents.Count; i++) Prefab.copyFields(m_akComponents[i], go.m_akComponents[i], this, go);
+            dst.m_kParent = kParent;    // the copied transform fields must not take the original's parent
             if (kParent == null)
                 foreach (GameObject g in go.transform.tree()) foreach (Component c in g.m_akComponents) Engine.added(c);
             return go;

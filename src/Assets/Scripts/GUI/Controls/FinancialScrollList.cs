@@ -34,7 +34,7 @@ public class FinancialScrollList : CreateScrollList
 
                 FinancialListButton pListButton = pButton.GetComponent<FinancialListButton>();
                 pListButton.m_kName.text = sFinancial.Name;
-                pListButton.m_kValue.text = Tools.getMoneyNumber(sFinancial.Value.ToString("0.00"));
+                pListButton.m_kValue.text = Tools.getMoneyNumber(sFinancial.Value.ToString("0.00"), 2);
                 string s = string.Empty;
 
                 if (sFinancial.Runtime == 1)
@@ -55,14 +55,14 @@ public class FinancialScrollList : CreateScrollList
                 {
                     pListButton.m_kPaid.text = Tools.getMoneyNumber((Tools.getMonths((int)sFinancial.StartDate.SaveData.AddYears(
                         sFinancial.Runtime).AddMonths(1).Subtract(Timeline.Instance.Time).TotalDays)[0] * (sFinancial.Value + 
-                        sFinancial.Value * sFinancial.Rent / 100f * sFinancial.Runtime) / (12f * sFinancial.Runtime)).ToString("0.00"));
+                        sFinancial.Value * sFinancial.Rent / 100f * sFinancial.Runtime) / (12f * sFinancial.Runtime)).ToString("0.00"), 2);
 
                     pListButton.m_kButton.GetComponentInChildren<Text>().text = Texts.Bank("Repay");
                 }
                 else
                 {
                     float f = sFinancial.Value + sFinancial.Value * sFinancial.Rent / 100f * sFinancial.Runtime;
-                    pListButton.m_kPaid.text = Tools.getMoneyNumber(f.ToString("0.00"));
+                    pListButton.m_kPaid.text = Tools.getMoneyNumber(f.ToString("0.00"), 2);
 
                     pListButton.m_kButton.GetComponentInChildren<Text>().text = Texts.Bank("Withdraw");
                     pListButton.m_kButton.gameObject.SetActive(false);
