@@ -92,7 +92,13 @@ namespace UnityEngine
         public Component AddComponent(Type t)
         {
             if (typeof(Transform).IsAssignableFrom(t)) return m_kTransform;
-            Component k = (Component)Activator.CreateInstance(t, true);
+            // the nearest parameterless constructor runs: a script that has none (MarketingOption) gets its fields' defaults, as in Unity
+            Component k = (Component)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(t);
+            for (Type b = t; ; b = b.BaseType)
+            {
+                System.Reflection.ConstructorInfo c = b.GetConstructor(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+                if (c != null) { c.Invoke(k, null); break; }
+            }
             k.m_kGameObject = this;
             m_akComponents.Add(k);
             Engine.added(k);
@@ -171,8 +177,8 @@ namespace UnityEngine
                 go.m_akComponents.Add(c);
             }
             foreach (Transform k in src.m_akChildren.ToArray()) k.gameObject.clone(dst);
-            // copy field values: references inside the cloned tree point to the clones (as in Unity)
-            for (int i = 0; i < m_akComponents.Count; i++) Prefab.copyFields(m_akComponents[i], go.m_akComponents[i], this, go);
+            // copy field values: references inside the cloned tree point to the clones (as in Unity); the transform's are copied above
+            for (int i = 0; i < m_akComponents.Count; i++) if (!(m_akComponents[i] is Transform)) Prefab.copyFields(m_akComponents[i], go.m_akComponents[i], this, go);
             if (kParent == null)
                 foreach (GameObject g in go.transform.tree()) foreach (Component c in g.m_akComponents) Engine.added(c);
             return go;
