@@ -1,6 +1,7 @@
 // The start's scene and prefab tables: what Unity's scenes and prefabs would hold for the scripts. Each scene lists its
 // objects as "path: Component, Component" ("!" before the path: inactive; "path @ x,y,z": its position), field links as "Type.field = path" (an array's
-// elements: "path | path", where "path#3" stands for path0, path1, path2), array lengths as "Type.field # n". Components are found by name in the game's scripts and in the Unity stand-in; a name
+// elements: "path | path", where "path#3" stands for path0, path1, path2; "Type.field @ path = ..." only for the component at path; a bool or
+// number field takes the value written), array lengths as "Type.field # n". Components are found by name in the game's scripts and in the Unity stand-in; a name
 // that is not in the build yet is passed over.
 using System;
 using System.Collections.Generic;
@@ -218,6 +219,152 @@ public static class SceneTable
             OfficeGUIHelper.kGoMonitor1 = Monitor1
             OfficeGUIHelper.kGoMonitor2 = Monitor2
         " },
+        { "AdvertisingAgency", @"
+            Main Camera: Camera
+            Hud Canvas: Canvas
+            Hud Canvas/Hud: Hud
+            Advert Canvas: Canvas
+            !Advert Canvas/Advert
+            Advert Canvas/Advert/Main/TglCompany: Toggle
+            Advert Canvas/Advert/Main/TglProduct: Toggle
+            Advert Canvas/Advert/Main/TglTradefair: Toggle
+            Advert Canvas/Advert/Main/TglPRTour: Toggle
+            Advert Canvas/Advert/Main/TglAnalysis: Toggle
+            !Advert Canvas/Advert/Company
+            Advert Canvas/Advert/Company/Option0: MarketingOption
+            Advert Canvas/Advert/Company/Option1: MarketingOption
+            Advert Canvas/Advert/Company/Option2: MarketingOption
+            Advert Canvas/Advert/Company/Option3: MarketingOption
+            Advert Canvas/Advert/Company/Option4: MarketingOption
+            Advert Canvas/Advert/Company/Option5: MarketingOption
+            Advert Canvas/Advert/Company/BtnNew: Button
+            Advert Canvas/Advert/Company/BtnCancel: Button
+            !Advert Canvas/Advert/Product: ToggleGroup
+            Advert Canvas/Advert/Product/Option0: MarketingOption
+            Advert Canvas/Advert/Product/Option1: MarketingOption
+            Advert Canvas/Advert/Product/Option2: MarketingOption
+            Advert Canvas/Advert/Product/Option3: MarketingOption
+            Advert Canvas/Advert/Product/Option4: MarketingOption
+            Advert Canvas/Advert/Product/Option5: MarketingOption
+            Advert Canvas/Advert/Product/Boxes: ScrollRect
+            Advert Canvas/Advert/Product/Boxes/List
+            Advert Canvas/Advert/Product/BtnNew: Button
+            Advert Canvas/Advert/Product/BtnCancel: Button
+            !Advert Canvas/Advert/Tradefair
+            Advert Canvas/Advert/Tradefair/USA: Toggle
+            Advert Canvas/Advert/Tradefair/Germany: Toggle
+            Advert Canvas/Advert/Tradefair/Slider
+            Advert Canvas/Advert/Tradefair/BtnNext
+            Advert Canvas/Advert/Tradefair/BtnBack
+            Advert Canvas/Advert/Tradefair/BtnBook: Button
+            Advert Canvas/Advert/Tradefair/BtnCancel: Button
+            !Advert Canvas/Advert/PRTour
+            Advert Canvas/Advert/PRTour/Local: Toggle, TglPR
+            Advert Canvas/Advert/PRTour/National: Toggle, TglPR
+            Advert Canvas/Advert/PRTour/International: Toggle, TglPR
+            Advert Canvas/Advert/PRTour/BtnBook: Button
+            !Advert Canvas/Advert/Analysis
+            Advert Canvas/Advert/Analysis/Company: MarketAnalysisEntry
+            Advert Canvas/Advert/Analysis/Competitors
+            !Advert Canvas/Advert/Disabled
+            !Advert Canvas/Advert/PopUp
+            !Mission Canvas
+            Mission Canvas/Adviser: Animation
+            Door1: Animation, UseObject
+            Door2: Animation, UseObject
+            Scripts: Advert, AdvertGUIHelper, MissionAdvert
+            Advert.m_kDoor1 = Door1
+            Advert.m_kDoor2 = Door2
+            Advert.m_kMissionCanvas = Mission Canvas
+            Advert.m_kAdvertPanel = Advert Canvas/Advert
+            Advert.m_kCompanyPanel = Advert Canvas/Advert/Company
+            Advert.m_kProductPanel = Advert Canvas/Advert/Product
+            Advert.m_kTradefairPanel = Advert Canvas/Advert/Tradefair
+            Advert.m_kPRTourPanel = Advert Canvas/Advert/PRTour
+            Advert.m_kAnalysisPanel = Advert Canvas/Advert/Analysis
+            Advert.m_kDisbaledPanel = Advert Canvas/Advert/Disabled
+            Advert.m_kPopUpPanel = Advert Canvas/Advert/PopUp
+            AdvertGUIHelper.kTglMain = Advert Canvas/Advert/Main/TglCompany | Advert Canvas/Advert/Main/TglProduct | Advert Canvas/Advert/Main/TglTradefair | Advert Canvas/Advert/Main/TglPRTour | Advert Canvas/Advert/Main/TglAnalysis
+            AdvertGUIHelper.kLbBtnCompany = Advert Canvas/Advert/Main/TglCompany/Label
+            AdvertGUIHelper.kLbBtnProduct = Advert Canvas/Advert/Main/TglProduct/Label
+            AdvertGUIHelper.kLbBtnTradefair = Advert Canvas/Advert/Main/TglTradefair/Label
+            AdvertGUIHelper.kLbBtnInterview = Advert Canvas/Advert/Main/TglPRTour/Label
+            AdvertGUIHelper.kLbBtnMarketAnalysis = Advert Canvas/Advert/Main/TglAnalysis/Label
+            AdvertGUIHelper.akCompanyMarketingOptions = Advert Canvas/Advert/Company/Option#6
+            MarketingOption.bCompanyMarketing @ Advert Canvas/Advert/Company/Option#6 = true
+            AdvertGUIHelper.kLbBtnCompanyContractNew = Advert Canvas/Advert/Company/BtnNew/Text
+            AdvertGUIHelper.kLbBtnCompanyContractCancel = Advert Canvas/Advert/Company/BtnCancel/Text
+            AdvertGUIHelper.kBtnCompanyMarketingNew = Advert Canvas/Advert/Company/BtnNew
+            AdvertGUIHelper.kBtnCompanyMarketingCancel = Advert Canvas/Advert/Company/BtnCancel
+            AdvertGUIHelper.kLbCompanyReach = Advert Canvas/Advert/Company/ReachLabel
+            AdvertGUIHelper.kLbCompanyTotalCosts = Advert Canvas/Advert/Company/TotalCostsLabel
+            AdvertGUIHelper.kLbCompanyRuntime = Advert Canvas/Advert/Company/RuntimeLabel
+            AdvertGUIHelper.kLbCompanyStart = Advert Canvas/Advert/Company/StartLabel
+            AdvertGUIHelper.kLbCompanyReachContent = Advert Canvas/Advert/Company/Reach
+            AdvertGUIHelper.kLbCompanyTotalCostsContent = Advert Canvas/Advert/Company/TotalCosts
+            AdvertGUIHelper.kLbCompanyRuntimeContent = Advert Canvas/Advert/Company/Runtime
+            AdvertGUIHelper.kLbCompanyStartContent = Advert Canvas/Advert/Company/Start
+            AdvertGUIHelper.akProductMarketingOptions = Advert Canvas/Advert/Product/Option#6
+            AdvertGUIHelper.kLbProductHeader = Advert Canvas/Advert/Product/Boxes/Header
+            AdvertGUIHelper.m_kFinishedBoxesListParent = Advert Canvas/Advert/Product/Boxes/List
+            AdvertGUIHelper.kLbBtnProductContractNew = Advert Canvas/Advert/Product/BtnNew/Text
+            AdvertGUIHelper.kLbBtnProductContractCancel = Advert Canvas/Advert/Product/BtnCancel/Text
+            AdvertGUIHelper.kBtnProductMarketingNew = Advert Canvas/Advert/Product/BtnNew
+            AdvertGUIHelper.kBtnProductMarketingCancel = Advert Canvas/Advert/Product/BtnCancel
+            AdvertGUIHelper.kLbProductReach = Advert Canvas/Advert/Product/ReachLabel
+            AdvertGUIHelper.kLbProductTotalCosts = Advert Canvas/Advert/Product/TotalCostsLabel
+            AdvertGUIHelper.kLbProductRuntime = Advert Canvas/Advert/Product/RuntimeLabel
+            AdvertGUIHelper.kLbProductStart = Advert Canvas/Advert/Product/StartLabel
+            AdvertGUIHelper.kLbProductReachContent = Advert Canvas/Advert/Product/Reach
+            AdvertGUIHelper.kLbProductTotalCostsContent = Advert Canvas/Advert/Product/TotalCosts
+            AdvertGUIHelper.kLbProductRuntimeContent = Advert Canvas/Advert/Product/Runtime
+            AdvertGUIHelper.kLbProductStartContent = Advert Canvas/Advert/Product/Start
+            AdvertGUIHelper.akTglTradefair = Advert Canvas/Advert/Tradefair/USA | Advert Canvas/Advert/Tradefair/Germany
+            AdvertGUIHelper.kLbBtnTradefair1Country = Advert Canvas/Advert/Tradefair/USA/Country
+            AdvertGUIHelper.kLbBtnTradefair1Year = Advert Canvas/Advert/Tradefair/USA/Year
+            AdvertGUIHelper.kLbBtnTradefair2Country = Advert Canvas/Advert/Tradefair/Germany/Country
+            AdvertGUIHelper.kLbBtnTradefair2Year = Advert Canvas/Advert/Tradefair/Germany/Year
+            AdvertGUIHelper.kSlider = Advert Canvas/Advert/Tradefair/Slider
+            AdvertGUIHelper.kBtnSliderNext = Advert Canvas/Advert/Tradefair/BtnNext
+            AdvertGUIHelper.kBtnSliderBack = Advert Canvas/Advert/Tradefair/BtnBack
+            AdvertGUIHelper.kBtnTradefairBook = Advert Canvas/Advert/Tradefair/BtnBook
+            AdvertGUIHelper.kBtnTradefairCancel = Advert Canvas/Advert/Tradefair/BtnCancel
+            AdvertGUIHelper.kLbBtnTradefairContractNew = Advert Canvas/Advert/Tradefair/BtnBook/Text
+            AdvertGUIHelper.kLbBtnTradefairContractCancel = Advert Canvas/Advert/Tradefair/BtnCancel/Text
+            AdvertGUIHelper.kLbTradefairName = Advert Canvas/Advert/Tradefair/NameLabel
+            AdvertGUIHelper.kLbTradefairPrice = Advert Canvas/Advert/Tradefair/PriceLabel
+            AdvertGUIHelper.kLbTradefairVisitors = Advert Canvas/Advert/Tradefair/VisitorsLabel
+            AdvertGUIHelper.kLbTradefairPeriod = Advert Canvas/Advert/Tradefair/PeriodLabel
+            AdvertGUIHelper.kLbTradefairNameContent = Advert Canvas/Advert/Tradefair/Name
+            AdvertGUIHelper.kLbTradefairPriceContent = Advert Canvas/Advert/Tradefair/Price
+            AdvertGUIHelper.kLbTradefairVisitorsContent = Advert Canvas/Advert/Tradefair/Visitors
+            AdvertGUIHelper.kLbTradefairPeriodContent = Advert Canvas/Advert/Tradefair/Period
+            AdvertGUIHelper.kLbPRHeader = Advert Canvas/Advert/PRTour/Header
+            AdvertGUIHelper.akTglPR = Advert Canvas/Advert/PRTour/Local | Advert Canvas/Advert/PRTour/National | Advert Canvas/Advert/PRTour/International
+            AdvertGUIHelper.akLbTglHeader = Advert Canvas/Advert/PRTour/Local/Header | Advert Canvas/Advert/PRTour/National/Header | Advert Canvas/Advert/PRTour/International/Header
+            AdvertGUIHelper.akLbTglPrice = Advert Canvas/Advert/PRTour/Local/Price | Advert Canvas/Advert/PRTour/National/Price | Advert Canvas/Advert/PRTour/International/Price
+            AdvertGUIHelper.akLbPRDescs = Advert Canvas/Advert/PRTour/Label#4
+            AdvertGUIHelper.akLbPRContent = Advert Canvas/Advert/PRTour/Content#4
+            AdvertGUIHelper.akBtnLbPRBook = Advert Canvas/Advert/PRTour/BtnBook/Text
+            AdvertGUIHelper.akBtnPRBook = Advert Canvas/Advert/PRTour/BtnBook
+            TglPR.goOwn @ Advert Canvas/Advert/PRTour/Local = Advert Canvas/Advert/PRTour/Local/Selected
+            TglPR.goOther @ Advert Canvas/Advert/PRTour/Local = Advert Canvas/Advert/PRTour/National/Selected | Advert Canvas/Advert/PRTour/International/Selected
+            TglPR.goOwn @ Advert Canvas/Advert/PRTour/National = Advert Canvas/Advert/PRTour/National/Selected
+            TglPR.goOther @ Advert Canvas/Advert/PRTour/National = Advert Canvas/Advert/PRTour/Local/Selected | Advert Canvas/Advert/PRTour/International/Selected
+            TglPR.goOwn @ Advert Canvas/Advert/PRTour/International = Advert Canvas/Advert/PRTour/International/Selected
+            TglPR.goOther @ Advert Canvas/Advert/PRTour/International = Advert Canvas/Advert/PRTour/Local/Selected | Advert Canvas/Advert/PRTour/National/Selected
+            AdvertGUIHelper.kLbMarketAnalysisHeader = Advert Canvas/Advert/Analysis/Header
+            AdvertGUIHelper.kLbMarketAnalysisDesc = Advert Canvas/Advert/Analysis/Description
+            AdvertGUIHelper.kCompanyOverview = Advert Canvas/Advert/Analysis/Company
+            AdvertGUIHelper.kEnemyCompaniesParent = Advert Canvas/Advert/Analysis/Competitors
+            MissionAdvert.m_kMissionAdvice = Mission Canvas/Advice
+            MissionAdvert.m_kMissionNext = Mission Canvas/BtnNext
+            MissionAdvert.m_kMissionBack = Mission Canvas/BtnBack
+            MissionAdvert.m_kMissionNextText = Mission Canvas/BtnNext/Text
+            MissionAdvert.m_kMissionBackText = Mission Canvas/BtnBack/Text
+            MissionAdvert.m_kAdviser = Mission Canvas/Adviser
+            MissionAdvert.m_kArrowsStage1 # 5
+        " },
     };
 
     /// <summary>Prefab path -> its objects, as a scene's ("." is the prefab's root), links and array lengths.</summary>
@@ -378,10 +525,13 @@ public static class SceneTable
     {
         foreach (KeyValuePair<string, string> kLink in akLinks)
         {
-            string[] asKey = kLink.Key.Split('.');
+            string[] asScope = kLink.Key.Split(new[] { " @ " }, 2, StringSplitOptions.None);
+            string[] asKey = asScope[0].Split('.');
             if (asKey[0] != k.GetType().Name) continue;
+            if (asScope.Length > 1 && !expand(asScope[1]).Any(s => find(s) == k.gameObject)) continue;
             FieldInfo f = k.GetType().GetField(asKey[1], BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
             if (f == null) continue;
+            if (f.FieldType.IsPrimitive) { f.SetValue(k, Convert.ChangeType(kLink.Value, f.FieldType, System.Globalization.CultureInfo.InvariantCulture)); continue; }
             if (!f.FieldType.IsArray) { f.SetValue(k, target(find(kLink.Value), f.FieldType)); continue; }
             string[] asPaths = kLink.Value.Split('|').SelectMany(expand).ToArray();
             Array a = Array.CreateInstance(f.FieldType.GetElementType(), asPaths.Length);
