@@ -92,7 +92,13 @@ namespace UnityEngine
         public Component AddComponent(Type t)
         {
             if (typeof(Transform).IsAssignableFrom(t)) return m_kTransform;
-            Component k = (Component)Activator.CreateInstance(t, true);
+            // the nearest parameterless constructor runs: a script that has none (MarketingOption) gets its fields' defaults, as in Unity
+            Component k = (Component)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(t);
+            for (Type b = t; ; b = b.BaseType)
+            {
+                System.Reflection.ConstructorInfo c = b.GetConstructor(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+                if (c != null) { c.Invoke(k, null); break; }
+            }
             k.m_kGameObject = this;
             m_akComponents.Add(k);
             Engine.added(k);
