@@ -371,6 +371,7 @@ public static class SceneTable
             MissionBank.m_kMissionBackText = Mission Canvas/BtnBack/Text
             MissionBank.m_kArrowsStage1 = Mission Canvas/Arrow#7
             MissionBank.m_kAdviser = Mission Canvas/Adviser
+        " },
         { "AdvertisingAgency", @"
             Main Camera: Camera
             Hud Canvas: Canvas
