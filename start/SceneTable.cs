@@ -217,6 +217,77 @@ public static class SceneTable
             Office.m_kFileToggleGroup2 = Office Canvas/Settings/Bonus
             OfficeGUIHelper.kGoMonitor1 = Monitor1
             OfficeGUIHelper.kGoMonitor2 = Monitor2
+            Hud Canvas/Hud/m_kPauseButton: Toggle, Image
+            Hud Canvas/Hud/m_kPauseButton/Blink: Image
+            Hud.m_kPauseButton = Hud Canvas/Hud/m_kPauseButton
+            Hud Canvas/Hud/m_kNote80/Text: Text
+            Hud.m_kNote80 = Hud Canvas/Hud/m_kNote80
+            Hud Canvas/Hud/m_kNote90/Text: Text
+            Hud.m_kNote90 = Hud Canvas/Hud/m_kNote90
+            Hud Canvas/Hud/m_kNote00/Text: Text
+            Hud.m_kNote00 = Hud Canvas/Hud/m_kNote00
+            Hud Canvas/Hud/m_kNote10/Text: Text
+            Hud.m_kNote10 = Hud Canvas/Hud/m_kNote10
+            Hud Canvas/Hud/m_kNote20/Text: Text
+            Hud.m_kNote20 = Hud Canvas/Hud/m_kNote20
+            Office Canvas/PC/Jobportal/Employee0: EmployeeNode
+            Office Canvas/PC/Jobportal/Employee1: EmployeeNode
+            Office Canvas/PC/Jobportal/Employee2: EmployeeNode
+            Office Canvas/PC/Jobportal/Employee3: EmployeeNode
+            Office Canvas/PC/Jobportal/Employee4: EmployeeNode
+            Office Canvas/PC/Jobportal/Employee5: EmployeeNode
+            Office Canvas/PC/Jobportal/Employee6: EmployeeNode
+            Office Canvas/PC/Jobportal/Employee7: EmployeeNode
+            Office Canvas/PC/Jobportal/Employee8: EmployeeNode
+            Office Canvas/Employee/Details: EmployeeNode
+            EmployeeNode.QualityStars # 5
+            EmployeeNode.SpeedStars # 5
+            OfficeGUIHelper.kEmployeePCNodes = Office Canvas/PC/Jobportal/Employee#9
+            OfficeGUIHelper.kLbJobportalHeader = Office Canvas/PC/Jobportal/Header
+            OfficeGUIHelper.akTglLbEmployees = Office Canvas/Employee/Programmers | Office Canvas/Employee/GraphicArtists | Office Canvas/Employee/SoundDesigners
+            OfficeGUIHelper.kEmployeeNode = Office Canvas/Employee/Details
+            OfficeGUIHelper.kLbEmployeeProject = Office Canvas/Employee/Details/Project
+            OfficeGUIHelper.kImgEmployeeHappiness = Office Canvas/Employee/Details/Happiness
+            OfficeGUIHelper.kBtnLbEducate = Office Canvas/Employee/BtnEducate
+            OfficeGUIHelper.kBtnLbPromote = Office Canvas/Employee/BtnPromote
+            OfficeGUIHelper.kBtnLbDismiss = Office Canvas/Employee/BtnDismiss
+            OfficeGUIHelper.kLbPopUpHeader = Office Canvas/PopUp/Header
+            OfficeGUIHelper.kLbPopUpText = Office Canvas/PopUp/Text
+            OfficeGUIHelper.kGoPopUpEducation = Office Canvas/PopUp/Education
+            OfficeGUIHelper.kBtnLbPopUpQuality = Office Canvas/PopUp/Education/BtnQuality
+            OfficeGUIHelper.kBtnLbPopUpSpeed = Office Canvas/PopUp/Education/BtnSpeed
+            OfficeGUIHelper.kBtnLbPopUpOK = Office Canvas/PopUp/BtnOK
+            OfficeGUIHelper.kBtnLbPopUpBack = Office Canvas/PopUp/BtnBack
+            OfficeGUIHelper.kLbResearchHeader = Office Canvas/Research/Header
+            OfficeGUIHelper.kResearchListParent = Office Canvas/Research/Technologies
+            OfficeGUIHelper.kResearchFeatureListParent = Office Canvas/Research/Features
+            OfficeGUIHelper.kLbResearchName = Office Canvas/Research/Name
+            OfficeGUIHelper.kLbResearchDesc = Office Canvas/Research/Description
+            OfficeGUIHelper.kLbResearchDays = Office Canvas/Research/Days
+            OfficeGUIHelper.kLbResearchPrice = Office Canvas/Research/Price
+            OfficeGUIHelper.kLbResearchState = Office Canvas/Research/State
+            OfficeGUIHelper.kBtnLbResearchStart = Office Canvas/Research/BtnStart
+            OfficeGUIHelper.kBtnLbResearchBuy = Office Canvas/Research/BtnBuy
+            OfficeGUIHelper.kBtnLbResearchCancel = Office Canvas/Research/BtnCancel
+            OfficeGUIHelper.kLbStatisticsHeader = Office Canvas/Statistics/Header
+            OfficeGUIHelper.akLbStatistics = Office Canvas/Statistics/Figure#3
+            OfficeGUIHelper.kStatisticsListParent = Office Canvas/Statistics/List
+            OfficeGUIHelper.kLbBalanceYear = Office Canvas/BalanceSheet/Year
+            OfficeGUIHelper.kLbIncomeTitle = Office Canvas/BalanceSheet/Income
+            OfficeGUIHelper.akLbsIncome = Office Canvas/BalanceSheet/Income/Row#11
+            OfficeGUIHelper.akLbsIncomeContent = Office Canvas/BalanceSheet/Income/Sum#11
+            OfficeGUIHelper.kLbTOTALIncome = Office Canvas/BalanceSheet/Income/Total
+            OfficeGUIHelper.kLbOutgoingsTitle = Office Canvas/BalanceSheet/Outgoings
+            OfficeGUIHelper.akLbsOutgoings = Office Canvas/BalanceSheet/Outgoings/Row#15
+            OfficeGUIHelper.akLbsOutgoingsContent = Office Canvas/BalanceSheet/Outgoings/Sum#15
+            OfficeGUIHelper.kLbTOTALOutgoings = Office Canvas/BalanceSheet/Outgoings/Total
+            OfficeGUIHelper.kLbMessageLogHeader = Office Canvas/MessageLog/Header
+            OfficeGUIHelper.kMessageLogListParent = Office Canvas/MessageLog/List
+            OfficeGUIHelper.kLbFileHeader = Office Canvas/Settings/Header
+            OfficeGUIHelper.kLbWorkingHours = Office Canvas/Settings/WorkingHours
+            OfficeGUIHelper.kLbWorkingHoursContent = Office Canvas/Settings/WorkingHours/Value
+            OfficeGUIHelper.kLbHolidays = Office Canvas/Settings/Holidays
+            OfficeGUIHelper.kLbHolidaysContent = Office Canvas/Settings/Holidays/Value
         " },
     };
 
