@@ -873,47 +873,360 @@ public class GameData
 
     #endregion
 
-    #region Monthly ([economy])
+    #region Monthly
 
+    private Dictionary<string, float> m_afAdvertSales = new Dictionary<string, float>();   // box name -> extra sales of its adverts
+    private float m_fTradefairSales;                                                        // extra sales of the month's trade fair
+
+    private static Hud hud()
+    {
+        return Tools.findGameObject<GameManager>("GameManager").Hud;
+    }
+
+    // the balance sheet of the month that is being booked
+    private BalanceSheet monthSheet()
+    {
+        return m_akBalanceSheets[m_akBalanceSheets.Count - 1];
+    }
+
+    private static string money(float fValue)
+    {
+        return Tools.getMoneyNumber(fValue.ToString("0.00", CultureInfo.InvariantCulture), 2, false);
+    }
+
+    // adverts, the PR tour and the trade fairs of the month that has ended act; ended ones leave
     public void calculateMonthlyMarketing()
     {
+        DateTime kToday = Timeline.Instance.Time.Date;
+        DateTime kMonthStart = kToday.AddMonths(-1);
+        m_afAdvertSales.Clear();
+        m_fTradefairSales = 0.0f;
+
+        for (int i = m_akMarketingOptions.Count - 1; i >= 0; i--)
+        {
+            MarketingOption kOption = m_akMarketingOptions[i];
+            DateTime kStart = new DateTime(kOption.getStartYear(), kOption.getStartMonth(), kOption.getStartDay());
+            DateTime kEnd = kStart.AddMonths(kOption.getRuntime());
+            float fReach = kOption.m_nReach * (1.0f + kOption.m_fReachFactor);
+
+            if (kStart < kToday && kEnd > kMonthStart)
+            {
+                if (kOption.getCompany())
+                {
+                    hud().changeReputationRelative(fReach / 50000.0f);
+                }
+                else if (kOption.getProduct() != null)
+                {
+                    string sBox = kOption.getProduct().sBoxName;
+                    m_afAdvertSales[sBox] = (m_afAdvertSales.ContainsKey(sBox) ? m_afAdvertSales[sBox] : 0.0f) + fReach / 100000.0f;
+                }
+            }
+            if (kEnd <= kToday)
+            {
+                m_akMarketingOptions.RemoveAt(i);
+            }
+        }
+
+        // PR tour: local, national, international (price, persons reached, days)
+        if (m_kPR != null && m_nPRID >= 0)
+        {
+            float[] afPrice = { 35000.0f, 75000.0f, 220000.0f };
+            float[] afPersons = { 35000.0f, 75000.0f, 220000.0f };
+            int[] anDays = { 14, 45, 75 };
+            DateTime kStart = m_kPR.SaveData.Date;
+
+            if (kStart < kToday && kStart >= kMonthStart)
+            {
+                m_dCorporateAccount -= (decimal)afPrice[m_nPRID];
+                monthSheet().OutgoingsPR += afPrice[m_nPRID];
+                hud().changeReputationRelative(afPersons[m_nPRID] / 20000.0f);
+            }
+            if (kStart.AddDays(anDays[m_nPRID]) <= kToday)
+            {
+                m_kPR = null;
+                m_nPRID = -1;
+            }
+        }
+
+        // the trade fairs USA (May) and Germany (August) from 1995 on: the booth and its options act after the fair
+        if (Timeline.Instance.Year >= 1995 && (Timeline.Instance.Month == 6 || Timeline.Instance.Month == 9))
+        {
+            TradefairCountry eCountry = Timeline.Instance.Month == 6 ? TradefairCountry.USA : TradefairCountry.Germany;
+            Parser kOptions = new Parser((TextAsset)Resources.Load("Localization/Marketing/TradefairOptions", typeof(TextAsset)), 9);
+            foreach (Tradefair kFair in m_akTradefair.FindAll(delegate(Tradefair o) { return o.eTradefairCountry == eCountry; }))
+            {
+                int nReputation = (int)kFair.eStandSize;
+                int nSales = (int)kFair.eStandSize;
+                TradefairQuality[] aeOptions = { kFair.eMerchandise, kFair.eContest, kFair.eHostess };
+                for (int i = 0; i < aeOptions.Length; i++)
+                {
+                    if (aeOptions[i] != TradefairQuality.None)
+                    {
+                        string[] asRow = kOptions.row((i + 1) + "-" + (int)aeOptions[i]);
+                        nReputation += int.Parse(asRow[6]);
+                        nSales += int.Parse(asRow[7]);
+                    }
+                }
+                hud().changeReputationRelative(nReputation);
+                m_fTradefairSales += nSales * 0.05f;
+                m_akTradefair.Remove(kFair);
+            }
+        }
     }
 
+    // copies that a product sells in a month at its rating and age (Box/Game.calculateGameTOTALSell is a year's worth)
+    private static float monthlyCopies(float fYearSales)
+    {
+        return float.IsNaN(fYearSales) || fYearSales < 0.0f ? 0.0f : fYearSales / 12.0f;
+    }
+
+    // released boxes sell from the warehouse, published games and engines for sale pay
     public void calculateMonthlyIncome()
     {
+        BalanceSheet kSheet = monthSheet();
+
+        foreach (Box kBox in m_akBoxes)
+        {
+            if (!kBox.bRelease || kBox.eState == ProductionState.Production)
+            {
+                continue;
+            }
+            float fFactor = 1.0f + m_fTradefairSales + (m_afAdvertSales.ContainsKey(kBox.sBoxName) ? m_afAdvertSales[kBox.sBoxName] : 0.0f);
+            if (kBox.fPriceToSell > 0.0f && kBox.fStartPrice > 0.0f)
+            {
+                fFactor *= kBox.fStartPrice / kBox.fPriceToSell;
+            }
+            int nCopies = (int)Mathf.Min(monthlyCopies(kBox.calculateGameTOTALSell()) * fFactor, kBox.nInStorage);
+            float fIncome = nCopies * kBox.fPriceToSell * kBox.fYourShare;
+
+            kBox.nInStorage -= nCopies;
+            kBox.nSold += nCopies;
+            kBox.IncomeSoldCopies += fIncome;
+            kBox.setSalesTrend(nCopies);
+            kBox.setPriceTrend((int)kBox.fPriceToSell);
+            m_dCorporateAccount += (decimal)fIncome;
+            kSheet.IncomeDistributor += fIncome;
+        }
+
+        // a published game first sells the purchase the publisher paid for, then earns the share of each copy
+        foreach (Game kGame in m_akGames)
+        {
+            if (kGame.State != State.Published || kGame.Publisher == null)
+            {
+                continue;
+            }
+            int nCopies = (int)monthlyCopies(kGame.calculateGameTOTALSell());
+            kGame.Publisher.fPurchase -= nCopies;
+            int nPaid = (int)Mathf.Min(nCopies, Mathf.Max(0.0f, -kGame.Publisher.fPurchase));
+            float fIncome = nPaid * kGame.Price * kGame.Publisher.fShare;
+
+            kGame.fIncomeSoldCopies += fIncome;
+            kGame.setSalesTrend(nCopies);
+            kGame.setPriceTrend(kGame.Price);
+            m_dCorporateAccount += (decimal)fIncome;
+            kSheet.IncomePublisher += fIncome;
+        }
+
+        // each competitor may buy a licence of an engine the player sells, the more likely the more it offers for its price
+        int nEnemies = m_akCompanies.FindAll(delegate(Company o) { return o.IsEnemy; }).Count;
+        foreach (Engine kEngine in m_akPublicEngines)
+        {
+            if (!kEngine.SelfDevelopment)
+            {
+                continue;
+            }
+            for (int i = 0; i < nEnemies; i++)
+            {
+                if (UnityEngine.Random.Range(0.0f, 1.0f) < 500.0f * kEngine.Technologies.Count / Mathf.Max(kEngine.Price, 1.0f))
+                {
+                    kEngine.fIncomeSoldCopies += kEngine.Price;
+                    m_dCorporateAccount += (decimal)kEngine.Price;
+                    kSheet.IncomeEngine += kEngine.Price;
+                }
+            }
+        }
     }
 
+    // the monthly instalments of the credits (the bank's formula: amount plus the yearly interest over the runtime,
+    // in equal months); investments at their end are paid out, or lost
     public void calculateMonthlyPayments()
     {
+        DateTime kToday = Timeline.Instance.Time;
+        BalanceSheet kSheet = monthSheet();
+
+        foreach (FinancialItem kItem in m_akFinancials.FindAll(delegate(FinancialItem o) { return o.Type == FinancialType.Credit; }))
+        {
+            float fMonths = 12.0f * kItem.Runtime;
+            float fInterest = kItem.Value * kItem.Rent / 100.0f * kItem.Runtime / fMonths;
+            m_dCorporateAccount -= (decimal)(kItem.Value / fMonths + fInterest);
+            kSheet.OutgoingsRent += fInterest;
+        }
+
+        foreach (FinancialItem kItem in m_akFinancials.FindAll(delegate(FinancialItem o) { return o.Type == FinancialType.Investment; }))
+        {
+            if (kItem.EndDate.SaveData > kToday)
+            {
+                continue;
+            }
+            if (kItem.WillFail)
+            {
+                hud().showNote(Texts.Misc("182").Replace("%X", kItem.Name).Replace("%Y", money(kItem.Value)));
+            }
+            else
+            {
+                m_dCorporateAccount += (decimal)kItem.Value;
+                hud().showNote(Texts.Misc("181").Replace("%X", kItem.Name).Replace("%Y", money(kItem.Value)));
+            }
+            m_akFinancials.Remove(kItem);
+        }
     }
 
+    // wages with overtime and bonuses, the office, the board of a public company and the owner's salary
     public void calculateMonthlyCosts()
     {
+        BalanceSheet kSheet = monthSheet();
+        int nBonuses = (m_bWorkingBonus1 ? 1 : 0) + (m_bWorkingBonus2 ? 1 : 0) + (m_bWorkingBonus3 ? 1 : 0);
+        int nStaff = 0;
+        float fWages = 0.0f, fAdditional = 0.0f;
+
+        foreach (List<Employee> akStaff in new List<Employee>[] { m_akProgrammers, m_akGraphicArtists, m_akSoundDesigner })
+        {
+            foreach (Employee kEmployee in akStaff)
+            {
+                nStaff++;
+                // project-based staff is paid when hired
+                if (kEmployee.Contract == EmployeeContract.Projectbased)
+                {
+                    continue;
+                }
+                fWages += kEmployee.Contract == EmployeeContract.Employee ? kEmployee.Wage * 1.2f : kEmployee.Wage;
+                fAdditional += Mathf.Max(0.0f, kEmployee.Wage / 8.0f * m_nWorkingHours - kEmployee.Wage) + kEmployee.Wage / 12.0f * nBonuses;
+            }
+        }
+
+        float fOffice = (m_bLargeOffice ? 5000.0f : 1500.0f) + 100.0f * nStaff;
+        float fBoard = m_bPublicCompany ? 8 * 5000.0f : 0.0f;
+
+        m_dCorporateAccount -= (decimal)(fWages + fAdditional + fOffice + fBoard + m_nPrivateSalary);
+        m_nPrivateMoney += m_nPrivateSalary;
+        kSheet.OutgoingsPersonal += fWages + fBoard + m_nPrivateSalary;
+        kSheet.OutgoingsPersonalAdditional += fAdditional;
+        kSheet.OutgoingsOffice += fOffice;
     }
 
+    // the share prices move; a company whose shares fall to nothing goes bankrupt and a new one is listed
     public void calculateMonthlyShares()
     {
+        List<FinancialItem> akBankrupt = m_akFinancials.FindAll(delegate(FinancialItem o)
+        {
+            return o.Type == FinancialType.Share && !o.updateSharesDaily() && !o.OwnBusniess;
+        });
+
+        foreach (FinancialItem kItem in akBankrupt)
+        {
+            m_akFinancials.Remove(kItem);
+            m_akCompanies.RemoveAll(delegate(Company o) { return o.LongName == kItem.Name && !o.IsEnemy; });
+            hud().showNote(Texts.Misc("102").Replace("%X", kItem.Name));
+            Tools.findGameObject<GameManager>("GameManager").startCreatingShareCo();
+        }
     }
 
+    // the working conditions make the staff happier or less happy
     public void calculateMonthlyEmployeeHappiness()
     {
+        int nBonuses = (m_bWorkingBonus1 ? 1 : 0) + (m_bWorkingBonus2 ? 1 : 0) + (m_bWorkingBonus3 ? 1 : 0);
+        float fChange = 0.02f * m_nWorkingType - 0.01f + 0.01f * (8 - m_nWorkingHours) + 0.002f * (m_nHolidays - 25) + 0.01f * nBonuses;
+
+        foreach (List<Employee> akStaff in new List<Employee>[] { m_akProgrammers, m_akGraphicArtists, m_akSoundDesigner })
+        {
+            foreach (Employee kEmployee in akStaff)
+            {
+                kEmployee.Happiness = Mathf.Clamp(kEmployee.Happiness + fChange, 0.0f, 1.0f);
+            }
+        }
     }
 
+    // staff of 65 and older retires
     public void calculateMonthlyEmployeeAge()
     {
+        foreach (List<Employee> akStaff in new List<Employee>[] { m_akProgrammers, m_akGraphicArtists, m_akSoundDesigner })
+        {
+            foreach (Employee kEmployee in akStaff.FindAll(delegate(Employee o) { return o.Age >= 65; }))
+            {
+                kEmployee.dismiss();
+                removeEmployee(kEmployee);
+                hud().showNote(Texts.Misc("180").Replace("%X", kEmployee.Name));
+            }
+        }
     }
 
+    // online shop, server and antivirus age since their update; games online and on mobiles and browsers earn
     public void calculateMonthlyServer()
     {
+        DateTime kToday = Timeline.Instance.Time;
+        m_fPercentageOnlineShop = Mathf.Clamp(1.0f - (float)(kToday - m_kUpdateOnlineShop).TotalDays / 30.0f * 0.05f, 0.0f, 1.0f);
+        m_fPercentageServer = Mathf.Clamp(1.0f - (float)(kToday - m_kUpdateServer).TotalDays / 30.0f * 0.05f, 0.0f, 1.0f);
+        m_fPercentageAntiVirus = Mathf.Clamp(1.0f - (float)(kToday - m_kUpdateAntiVirus).TotalDays / 30.0f * 0.08f, 0.0f, 1.0f);
+
+        BalanceSheet kSheet = monthSheet();
+        float fProtection = 0.5f + 0.5f * m_fPercentageAntiVirus;
+
+        foreach (Game kGame in m_akGames)
+        {
+            if ((kGame.State != State.Online && kGame.State != State.MobileBrowser) || kGame.Publisher == null)
+            {
+                continue;
+            }
+            int nCopies = (int)monthlyCopies(kGame.calculateGameTOTALSell());
+            float fIncome;
+
+            if (kGame.State == State.Online)
+            {
+                // the own online shop keeps the price, an online publisher pays its share
+                fIncome = nCopies * kGame.Price * (kGame.Publisher.kCompany == null ? m_fPercentageOnlineShop : kGame.Publisher.fShare) * fProtection;
+                kSheet.IncomeServer += fIncome;
+            }
+            else if (kGame.Free2Play)
+            {
+                // three times the players, a tenth of them pay the price in the game
+                fIncome = nCopies * 3 * kGame.Price * 0.1f * m_fPercentageServer * fProtection;
+                kSheet.IncomeMobileFree += fIncome;
+            }
+            else
+            {
+                fIncome = nCopies * kGame.Price * m_fPercentageServer * fProtection;
+                kSheet.IncomeMobilePurchase += fIncome;
+            }
+
+            kGame.fIncomeSoldCopies += fIncome;
+            kGame.setSalesTrend(nCopies);
+            kGame.setPriceTrend(kGame.Price);
+            m_dCorporateAccount += (decimal)fIncome;
+        }
     }
 
+    // the competitors release their games
     public void calculateMonthlyEnemies()
     {
+        foreach (Company kCompany in m_akCompanies.FindAll(delegate(Company o) { return o.IsEnemy; }))
+        {
+            kCompany.releaseProduct();
+        }
     }
 
+    // a new stock company and its shares replace a bankrupt one (GameManager.startCreatingShareCo)
     public IEnumerator createNewShare()
     {
-        yield break;
+        yield return new WaitForEndOfFrame();
+
+        Company kCompany = createCompany(false, UnityEngine.Random.Range(0, 3));
+        m_akCompanies.Add(kCompany);
+
+        int nMaxShare = UnityEngine.Random.Range(10, 101) * 1000;
+        m_akFinancials.Add(new FinancialItem(FinancialType.Share, kCompany.LongName,
+            UnityEngine.Random.Range(2.0f, 10.0f), 0, nMaxShare / 2, nMaxShare,
+            new List<int>() { UnityEngine.Random.Range(3, 10) },
+            new List<int>() { UnityEngine.Random.Range(2, 7) }));
     }
 
     #endregion

@@ -140,6 +140,7 @@ public class InputHandler
 			}
 		}
 		
+		int nSpeed = Timeline.Instance.Speed;
 		if(Input.GetKey(KeyCode.LeftControl) && Input.GetKeyDown(KeyCode.Alpha1)){
 			Timeline.Instance.Speed = 1;
 		}
@@ -154,6 +155,12 @@ public class InputHandler
 		}
 		else if(Input.GetKey(KeyCode.LeftControl) && Input.GetKeyDown(KeyCode.Space)){
 			Timeline.Instance.Speed = 0;
+		}
+		// the Hud's pause button resumes at the speed the keys paused, and pauses what they started
+		if(nSpeed != Timeline.Instance.Speed){
+			GameManager kGameManager = Tools.findGameObject<GameManager>("GameManager");
+			kGameManager.HUDLastState = Timeline.Instance.Speed == 0 ? nSpeed : 0;
+			kGameManager.Hud.setSpeed();
 		}
 	}
 }

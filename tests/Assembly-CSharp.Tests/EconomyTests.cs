@@ -1,0 +1,164 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// J7: the calendar's daily, monthly and yearly work, played from the start in a new endless game.
+public class EconomyTests
+{
+    static string play(params string[] asLines)
+    {
+        StringWriter kOut = new StringWriter();
+        foreach (string s in asLines) Commands.execute(s, kOut);
+        return kOut.ToString();
+    }
+
+    // a new endless game of 1980 in the Office, the calendar still paused
+    static void newGame(bool bHard = false)
+    {
+        PlayerPrefs.DeleteAll();
+        Commands.boot();
+        play("key Space", "call MainMenuScripts onShowGamePanel 2", "call MainMenuScripts onBtnGameMenu_New");
+        if (bHard) play("call GameSettings onHardDifficulty");
+        play("call GameSettings onStart", "call Map onOffice");
+    }
+
+    static Programmer hire(EmployeeContract eContract, int nWage)
+    {
+        Programmer kProgrammer = new Programmer("Ada Test", Position.Junior, eContract, 1, 1, 1955, nWage, 2, 2);
+        kProgrammer.AssignedProject = string.Empty;
+        GameData.Instance.Programmers.Add(kProgrammer);
+        return kProgrammer;
+    }
+
+    [Fact]
+    public void TheMonthBooksSalesCreditsAndWagesIntoItsBalanceSheetAndTheAccount()
+    {
+        newGame();
+        GameData kData = GameData.Instance;
+        GameManager kGameManager = Tools.findGameObject<GameManager>("GameManager");
+
+        hire(EmployeeContract.Employee, 2000);
+        hire(EmployeeContract.Projectbased, 6000);
+        kData.Financials.Add(new FinancialItem(FinancialType.Credit, "Loan #1", 12000f, 1, 7f,
+            new SaveData_DateTime(Timeline.Instance.Time), false, null));
+
+        // a box of a game finished two months ago, on the market with 30 % for the company
+        Game kGame = new Game("Test Game");
+        kGame.Technologies.Add(kGameManager.Technology.getTechnologyDataByID("Graphic.1"));
+        kGame.DevelopmentFinished = Timeline.Instance.Time.AddDays(-60);
+        Box kBox = new Box(5f) { sBoxName = "Test Game (PC)", bRelease = true, eState = ProductionState.Released,
+            nInStorage = 100000, fPriceToSell = 20f, fStartPrice = 20f, fYourShare = 0.3f };
+        kBox.akIncludedProducts.Add(kGame);
+        kData.Boxes.Add(kBox);
+        decimal dStart = kData.CorporateAccount;
+
+        play("call Hud onPauseGame", "wait 33");
+
+        Assert.Equal(2, Timeline.Instance.Month);
+        BalanceSheet kJanuary = kData.BalanceSheets.First(o => o.Month == 1 && o.Year == 1980);
+        // wages: a permanent employee costs 120 %, the project-based one was paid when hired; the owner's 1000
+        Assert.Equal(2000f * 1.2f + 1000f, kJanuary.OutgoingsPersonal, 2);
+        Assert.Equal(1500f + 2 * 100f, kJanuary.OutgoingsOffice, 2);
+        Assert.Equal(1000, kData.PrivateMoney);
+        // the credit's instalment: 12000 and 7 % a year over 12 months, its interest booked
+        Assert.Equal(12000f * 0.07f / 12f, kJanuary.OutgoingsRent, 2);
+        // the box sold from the warehouse
+        Assert.True(kBox.nSold > 0);
+        Assert.Equal(100000, kBox.nSold + kBox.nInStorage);
+        Assert.Equal(kBox.nSold * 20f * 0.3f, kJanuary.IncomeDistributor, 0);
+        Assert.Equal(kBox.nSold, kBox.SalesTrend.Last());
+        decimal dExpected = dStart + (decimal)kJanuary.IncomeDistributor - (decimal)(kJanuary.OutgoingsPersonal + kJanuary.OutgoingsOffice)
+            - (decimal)(12000f / 12f + kJanuary.OutgoingsRent);
+        Assert.InRange(kData.CorporateAccount, dExpected - 1m, dExpected + 1m);
+        Assert.Equal(0.995f, kData.Reputation, 3);
+
+        // the credit is paid off after its year and leaves the bank's list
+        FinancialItem kCredit = kData.Financials.First(o => o.Type == FinancialType.Credit);
+        kCredit.StartDate = new SaveData_DateTime(Timeline.Instance.Time.AddYears(-1).AddDays(-2));
+        Timeline.Instance.checkFinancials();
+        Assert.DoesNotContain(kCredit, kData.Financials);
+    }
+
+    [Fact]
+    public void AnAccountInTheRedForTheMonthsTheDifficultyAllowsEndsTheGame()
+    {
+        newGame(true);
+        GameData kData = GameData.Instance;
+        kData.CorporateAccount = -10m;
+
+        // February: the first month in the red warns; on hard, March ends the game
+        play("call Hud onPauseGame", "key LeftControl+Alpha4", "wait 9");
+        Assert.Equal(1, kData.MonthInMinus);
+        Assert.False(kData.MISSION_FAILED);
+        Assert.Contains(kData.MessageLog, s => s.Contains("still in the red in 1"));
+
+        play("wait 8");
+        Assert.Equal(2, kData.MonthInMinus);
+        Assert.True(kData.MISSION);
+        Assert.True(kData.MISSION_FAILED);
+        Assert.Contains(kData.MessageLog, s => s.Contains(Texts.Misc("158") + ": ") && s.Contains("bankrupt"));
+        // the note stops the calendar
+        DateTime kStopped = Timeline.Instance.Time;
+        play("wait 3");
+        Assert.Equal(kStopped, Timeline.Instance.Time);
+        File.Delete("startData.gt2s");
+    }
+
+    [Fact]
+    public void SeminarsAndResearchEndOnTheirDay()
+    {
+        newGame();
+        GameData kData = GameData.Instance;
+        GameManager kGameManager = Tools.findGameObject<GameManager>("GameManager");
+
+        Programmer kProgrammer = hire(EmployeeContract.Employee, 2000);
+        kProgrammer.InProject = true;
+        kProgrammer.AssignedProject = Texts.Misc("30");
+        DateTime kEnd = Timeline.Instance.Time.AddDays(2);
+        kData.Seminar.Add(kEnd.Day + "/" + kEnd.Month + "/" + kEnd.Year + "/S/" + kProgrammer.Name, kProgrammer);
+
+        NewTechnology kTechnology = kGameManager.Technology.getTechnologyDataByID("Sound.1");
+        kTechnology.InResearch = true;
+        kTechnology.ResearchStartDate = Timeline.Instance.Time.AddDays(3 - kTechnology.ProductionDays);
+        kData.Researched.Add(kTechnology);
+
+        play("call Hud onPauseGame", "wait 1");
+        Assert.Equal(2, kProgrammer.Speed);
+        Assert.True(kProgrammer.InProject);
+        Assert.False(kTechnology.Own);
+
+        play("wait 3");
+        Assert.Equal(3, kProgrammer.Speed);
+        Assert.Equal(2, kProgrammer.Quality);
+        Assert.False(kProgrammer.InProject);
+        Assert.Empty(kData.Seminar);
+        Assert.Contains(kProgrammer, kData.freeProgrammers());
+        Assert.True(kTechnology.Own);
+        Assert.False(kTechnology.InResearch);
+        Assert.Contains(kData.MessageLog, s => s.Contains(kProgrammer.Name) && s.Contains("seminar"));
+    }
+
+    [Fact]
+    public void CompetitorsReleaseTheirGamesInTheMonthsOfTheCalendar()
+    {
+        newGame(true);
+        GameData kData = GameData.Instance;
+        Assert.Empty(kData.EnemyGames);
+
+        // on hard the competitors release from the year after the start on
+        play("call Hud onPauseGame", "key LeftControl+Alpha4", "wait 10");
+        Assert.Empty(kData.EnemyGames);
+        Timeline.Instance = new Timeline(new DateTime(1981, 3, 20));
+        play("key LeftControl+Alpha4");
+        for (int i = 0; i < 60 && kData.EnemyGames.Count == 0; i++)
+            play("wait 8", "call Hud onHideMiddleNote", "key Mouse0");
+
+        EnemyProduct kGame = kData.EnemyGames.First();
+        Company kCompany = kData.Companies.First(o => o.LongName == kGame.CompanyName);
+        Assert.True(kCompany.IsEnemy);
+        Assert.Equal(Timeline.Instance.Year, kGame.ReleaseDate.Year);
+        Assert.Contains(kData.MessageLog, s => s.Contains(kCompany.LongName) && s.Contains(">> " + kGame.Name + " <<"));
+    }
+}
