@@ -218,6 +218,161 @@ public static class SceneTable
             OfficeGUIHelper.kGoMonitor1 = Monitor1
             OfficeGUIHelper.kGoMonitor2 = Monitor2
         " },
+        { "Law", @"
+            Main Camera: Camera
+            Hud Canvas: Canvas
+            Hud Canvas/Hud: Hud
+            Law Canvas: Canvas
+            !Law Canvas/Notary
+            Law Canvas/Notary/Tabs/Licenses: Toggle
+            Law Canvas/Notary/Tabs/BuyEngine: Toggle
+            Law Canvas/Notary/Tabs/SellEngine: Toggle
+            !Law Canvas/Notary/Licenses
+            Law Canvas/Notary/Licenses/List
+            Law Canvas/Notary/Licenses/BtnBuy: Button
+            !Law Canvas/Notary/Engines
+            Law Canvas/Notary/Engines/List
+            Law Canvas/Notary/Engines/Technologies
+            !Law Canvas/Notary/Engines/Buy
+            Law Canvas/Notary/Engines/Buy/BtnBuy: Button
+            !Law Canvas/Notary/Engines/Sell
+            Law Canvas/Notary/Engines/Sell/CbxEngine: Talmevia.uGUI.ComboBox
+            Law Canvas/Notary/Engines/Sell/Price: InputField
+            Law Canvas/Notary/Engines/Sell/CbxLicense: Talmevia.uGUI.ComboBox
+            Law Canvas/Notary/Engines/Sell/BtnSell: Button
+            Law Canvas/Notary/Engines/Sell/BtnSellStop: Button
+            !Law Canvas/Lawyer
+            Law Canvas/Lawyer/Tabs/Publisher: Toggle
+            Law Canvas/Lawyer/Tabs/Distributor: Toggle
+            Law Canvas/Lawyer/Tabs/Online: Toggle
+            Law Canvas/Lawyer/BtnSigned: Button
+            Law Canvas/Lawyer/SortBy: Talmevia.uGUI.ComboBox
+            Law Canvas/Lawyer/List
+            Law Canvas/Lawyer/Details/Mood: Image
+            !Law Canvas/Lawyer/Offer
+            Law Canvas/Lawyer/Offer/BtnSign: Button
+            Law Canvas/Lawyer/Offer/BtnRenegotiate: Button
+            !Law Canvas/Lawyer/Publish
+            Law Canvas/Lawyer/Publish/CbxGames: Talmevia.uGUI.ComboBox
+            Law Canvas/Lawyer/Publish/BtnSubmit: Button
+            !Law Canvas/Lawyer/Job
+            Law Canvas/Lawyer/Job/CbxMilestone: Talmevia.uGUI.ComboBox
+            Law Canvas/Lawyer/Job/CbxJobGames: Talmevia.uGUI.ComboBox
+            Law Canvas/Lawyer/Job/BtnMilestone: Button
+            Law Canvas/Lawyer/Job/BtnJobGame: Button
+            !Mission Canvas
+            Mission Canvas/Adviser: Animation
+            NotarDoor1: Animation, UseObject
+            NotarDoor2: Animation, UseObject
+            LawDoor1: Animation, UseObject
+            LawDoor2: Animation, UseObject
+            Scripts: Law, LawGUIHelper, MissionLaw
+            Law.m_kNotarDoor1 = NotarDoor1
+            Law.m_kNotarDoor2 = NotarDoor2
+            Law.m_kLawDoor1 = LawDoor1
+            Law.m_kLawDoor2 = LawDoor2
+            Law.m_kMissionCanvas = Mission Canvas
+            Law.m_kNotaryPanel = Law Canvas/Notary
+            Law.m_kNotarySubpanel1 = Law Canvas/Notary/Licenses
+            Law.m_kNotarySubpanel2 = Law Canvas/Notary/Engines
+            Law.m_kNotarySubSubpanel1 = Law Canvas/Notary/Engines/Buy
+            Law.m_kNotarySubSubpanel2 = Law Canvas/Notary/Engines/Sell
+            Law.m_kLawyerPanel = Law Canvas/Lawyer
+            Law.m_kLawyerSubpanel1 = Law Canvas/Lawyer/Offer
+            Law.m_kLawyerSubpanel2 = Law Canvas/Lawyer/Publish
+            Law.m_kLawyerSubpanel3 = Law Canvas/Lawyer/Job
+            Law.m_kTglNotary = Law Canvas/Notary/Tabs/Licenses | Law Canvas/Notary/Tabs/BuyEngine | Law Canvas/Notary/Tabs/SellEngine
+            Law.m_kTglLawyer = Law Canvas/Lawyer/Tabs/Publisher | Law Canvas/Lawyer/Tabs/Distributor | Law Canvas/Lawyer/Tabs/Online
+            LawGUIHelper.m_kBtnLbNotaryLicenseSales = Law Canvas/Notary/Tabs/Licenses/Label
+            LawGUIHelper.m_kBtnLbNotaryEngineBuy = Law Canvas/Notary/Tabs/BuyEngine/Label
+            LawGUIHelper.m_kBtnLbNotaryEngineSell = Law Canvas/Notary/Tabs/SellEngine/Label
+            LawGUIHelper.m_kBtnLbNotaryOffer = Law Canvas/Notary/Licenses/BtnBuy/Label
+            LawGUIHelper.m_kLbNotaryHeaderLicense1 = Law Canvas/Notary/Licenses/HeaderLicense
+            LawGUIHelper.m_kLbNotaryHeaderPrice1 = Law Canvas/Notary/Licenses/HeaderPrice
+            LawGUIHelper.m_kLbNotaryHeaderNextSell = Law Canvas/Notary/Licenses/NextSales
+            LawGUIHelper.m_kNotaryLicenseListParent = Law Canvas/Notary/Licenses/List
+            LawGUIHelper.m_kLbNotaryHeaderDesc = Law Canvas/Notary/Licenses/Name
+            LawGUIHelper.m_kLbNotaryContentDesc1 = Law Canvas/Notary/Licenses/Description
+            LawGUIHelper.m_kLbNotaryTitleGenre = Law Canvas/Notary/Licenses/GenreLabel
+            LawGUIHelper.m_kLbNotaryContentGenre = Law Canvas/Notary/Licenses/Genre
+            LawGUIHelper.m_kLbNotaryContentGenreDesc = Law Canvas/Notary/Licenses/GenreDescription
+            LawGUIHelper.m_kLbNotaryTitleLicensingPeriod = Law Canvas/Notary/Licenses/PeriodLabel
+            LawGUIHelper.m_kLbNotaryContentLicensingPeriod = Law Canvas/Notary/Licenses/Period
+            LawGUIHelper.m_kLbNotaryTitlePopularity = Law Canvas/Notary/Licenses/PopularityLabel
+            LawGUIHelper.m_kLbNotaryContentPopularity = Law Canvas/Notary/Licenses/Popularity
+            LawGUIHelper.m_kLbNotaryTitlePrice2 = Law Canvas/Notary/Licenses/PriceLabel
+            LawGUIHelper.m_kLbNotaryContentPrice2 = Law Canvas/Notary/Licenses/Price
+            LawGUIHelper.m_kLbNotaryHeaderEngine1 = Law Canvas/Notary/Engines/HeaderEngine
+            LawGUIHelper.m_kLbNotaryHeaderPrice2 = Law Canvas/Notary/Engines/HeaderPrice
+            LawGUIHelper.m_kLbNotaryHeaderLicense2 = Law Canvas/Notary/Engines/HeaderLicense
+            LawGUIHelper.m_kLbNotaryHeaderActuality1 = Law Canvas/Notary/Engines/HeaderActuality
+            LawGUIHelper.m_kNotaryEngineListParent = Law Canvas/Notary/Engines/List
+            LawGUIHelper.m_kLbNotaryHeaderEngine2 = Law Canvas/Notary/Engines/Name
+            LawGUIHelper.m_kLbNotaryContentDesc2 = Law Canvas/Notary/Engines/Description
+            LawGUIHelper.m_kLbNotaryHeaderFeatures1 = Law Canvas/Notary/Engines/HeaderTechnologies
+            LawGUIHelper.m_kNotaryTechListParent = Law Canvas/Notary/Engines/Technologies
+            LawGUIHelper.m_kBtnLbNotaryBuy = Law Canvas/Notary/Engines/Buy/BtnBuy/Label
+            LawGUIHelper.m_kLbNotaryHeaderEngine4 = Law Canvas/Notary/Engines/Sell/Header
+            LawGUIHelper.m_kLbNotaryTitleEngine = Law Canvas/Notary/Engines/Sell/EngineLabel
+            LawGUIHelper.m_kLbNotaryTitlePrice = Law Canvas/Notary/Engines/Sell/PriceLabel
+            LawGUIHelper.m_kLbNotaryTitleLicense = Law Canvas/Notary/Engines/Sell/LicenseLabel
+            LawGUIHelper.m_kCbxNotaryEngine = Law Canvas/Notary/Engines/Sell/CbxEngine
+            LawGUIHelper.kIFNotaryPrice = Law Canvas/Notary/Engines/Sell/Price
+            LawGUIHelper.m_kCbxNotaryLicense = Law Canvas/Notary/Engines/Sell/CbxLicense
+            LawGUIHelper.m_kBtnLbNotarySell = Law Canvas/Notary/Engines/Sell/BtnSell/Label
+            LawGUIHelper.m_kBtnLbNotarySellStop = Law Canvas/Notary/Engines/Sell/BtnSellStop/Label
+            LawGUIHelper.m_kBtnLbLawyerPublisher = Law Canvas/Lawyer/Tabs/Publisher/Label
+            LawGUIHelper.m_kBtnLbLawyerDistributor = Law Canvas/Lawyer/Tabs/Distributor/Label
+            LawGUIHelper.m_kBtnLbLawyerOnline = Law Canvas/Lawyer/Tabs/Online/Label
+            LawGUIHelper.m_kBtnLawyerOnline = Law Canvas/Lawyer/Tabs/Online
+            LawGUIHelper.m_kBtnLbLawyerSigned = Law Canvas/Lawyer/BtnSigned/Label
+            LawGUIHelper.m_kLbLawyerHeaderContract = Law Canvas/Lawyer/Header
+            LawGUIHelper.m_kLbLawyerContractSortBy = Law Canvas/Lawyer/SortByLabel
+            LawGUIHelper.m_kLawyerContractSortBy = Law Canvas/Lawyer/SortBy
+            LawGUIHelper.m_kLawyerContractListParent = Law Canvas/Lawyer/List
+            LawGUIHelper.m_kLbLawyerHeaderCompanyName = Law Canvas/Lawyer/Details/Name
+            LawGUIHelper.m_kLbLawyerTitleDeadline = Law Canvas/Lawyer/Details/DeadlineLabel
+            LawGUIHelper.m_kLbLawyerContentDeadline = Law Canvas/Lawyer/Details/Deadline
+            LawGUIHelper.m_kLbLawyerTitleGenre = Law Canvas/Lawyer/Details/GenreLabel
+            LawGUIHelper.m_kLbLawyerContentGenre = Law Canvas/Lawyer/Details/Genre
+            LawGUIHelper.m_kLbLawyerTitleSystem = Law Canvas/Lawyer/Details/SystemLabel
+            LawGUIHelper.m_kLbLawyerContentSystem = Law Canvas/Lawyer/Details/System
+            LawGUIHelper.m_kLbLawyerTitleQuality = Law Canvas/Lawyer/Details/QualityLabel
+            LawGUIHelper.m_kLbLawyerContentQuality = Law Canvas/Lawyer/Details/Quality
+            LawGUIHelper.m_kLbLawyerTitleShare = Law Canvas/Lawyer/Details/ShareLabel
+            LawGUIHelper.m_kLbLawyerContentShare = Law Canvas/Lawyer/Details/Share
+            LawGUIHelper.m_kLbLawyerTitlePurchase = Law Canvas/Lawyer/Details/PurchaseLabel
+            LawGUIHelper.m_kLbLawyerContentPurchase = Law Canvas/Lawyer/Details/Purchase
+            LawGUIHelper.m_kLbLawyerTitlePenalty = Law Canvas/Lawyer/Details/PenaltyLabel
+            LawGUIHelper.m_kLbLawyerContentPenalty = Law Canvas/Lawyer/Details/Penalty
+            LawGUIHelper.m_kLbLawyerTitleMood = Law Canvas/Lawyer/Details/MoodLabel
+            LawGUIHelper.m_kImgPbMood = Law Canvas/Lawyer/Details/Mood
+            LawGUIHelper.m_kLbLawyerTitleMilestone1 = Law Canvas/Lawyer/Details/Milestone1Label
+            LawGUIHelper.m_kLbLawyerContentMilestone1 = Law Canvas/Lawyer/Details/Milestone1
+            LawGUIHelper.m_kLbLawyerTitleMilestone2 = Law Canvas/Lawyer/Details/Milestone2Label
+            LawGUIHelper.m_kLbLawyerContentMilestone2 = Law Canvas/Lawyer/Details/Milestone2
+            LawGUIHelper.m_kLbLawyerTitleMilestone3 = Law Canvas/Lawyer/Details/Milestone3Label
+            LawGUIHelper.m_kLbLawyerContentMilestone3 = Law Canvas/Lawyer/Details/Milestone3
+            LawGUIHelper.m_kBtnLbLawyerSignContract = Law Canvas/Lawyer/Offer/BtnSign/Label
+            LawGUIHelper.m_kGOLawyerRenegotiate = Law Canvas/Lawyer/Offer/BtnRenegotiate
+            LawGUIHelper.m_kBtnLbLawyerRenegotiate = Law Canvas/Lawyer/Offer/BtnRenegotiate/Label
+            LawGUIHelper.m_kLbLawyerTitleGame = Law Canvas/Lawyer/Publish/GameLabel
+            LawGUIHelper.m_kCbxPublishingGames = Law Canvas/Lawyer/Publish/CbxGames
+            LawGUIHelper.m_kBtnLbLawyerSignGame = Law Canvas/Lawyer/Publish/BtnSubmit/Label
+            LawGUIHelper.m_kLbLawyerTitleJobConcept = Law Canvas/Lawyer/Job/MilestoneLabel
+            LawGUIHelper.m_kCbxPublishingJobMilestone = Law Canvas/Lawyer/Job/CbxMilestone
+            LawGUIHelper.m_kBtnLbLawyerSignJobMilestone = Law Canvas/Lawyer/Job/BtnMilestone/Label
+            LawGUIHelper.m_kLbLawyerTitleJobGame = Law Canvas/Lawyer/Job/GameLabel
+            LawGUIHelper.m_kCbxPublishingJobGames = Law Canvas/Lawyer/Job/CbxJobGames
+            LawGUIHelper.m_kBtnLbLawyerSignJobGame = Law Canvas/Lawyer/Job/BtnJobGame/Label
+            MissionLaw.m_kMissionAdvice = Mission Canvas/Advice
+            MissionLaw.m_kMissionNext = Mission Canvas/Btn_Next
+            MissionLaw.m_kMissionBack = Mission Canvas/Btn_Back
+            MissionLaw.m_kMissionNextText = Mission Canvas/Btn_Next/Text
+            MissionLaw.m_kMissionBackText = Mission Canvas/Btn_Back/Text
+            MissionLaw.m_kAdviser = Mission Canvas/Adviser
+            MissionLaw.m_kArrowsStage1 = Mission Canvas/Arrow#4
+        " },
     };
 
     /// <summary>Prefab path -> its objects, as a scene's ("." is the prefab's root), links and array lengths.</summary>

@@ -1072,11 +1072,11 @@ public class LawGUIHelper : MonoBehaviour {
                 rLicense.nBuyDay = Timeline.Instance.Day;
                 rLicense.nBuyMonth = Timeline.Instance.Month;
                 rLicense.nBuyYear = Timeline.Instance.Year;
-                rLicense.nYear = rLicense.nYear + rLicense.nLicensingTimeInYears;
 
                 // Give cash
                 GameData.Instance.CorporateAccount -= (decimal)rLicense.fActualPrice;
                 GameData.Instance.BalanceSheets.Last().OutgoingsLicenses += rLicense.fActualPrice;
+                rLicense.nYear = rLicense.nYear + rLicense.nLicensingTimeInYears;
                 m_kSelectedLicense = null;
 
                 // Update

@@ -89,7 +89,7 @@ namespace Talmevia.uGUI
         }
 
         /// <summary>
-        /// <para>Selects an item as the player does: runs its OnSelect, then OnSelectionChanged</para>
+        /// <para>Selects an item as the player does: runs its OnSelect, then OnSelectionChanged when the selection changes</para>
         /// </summary>
         public void SelectItem(int nIndex)
         {
@@ -98,6 +98,7 @@ namespace Talmevia.uGUI
                 return;
             }
 
+            bool bChanged = nIndex != m_nSelectedIndex;
             m_nSelectedIndex = nIndex;
 
             if (m_akItems[nIndex].OnSelect != null)
@@ -105,7 +106,7 @@ namespace Talmevia.uGUI
                 m_akItems[nIndex].OnSelect();
             }
 
-            if (OnSelectionChanged != null)
+            if (bChanged && OnSelectionChanged != null)
             {
                 OnSelectionChanged(nIndex);
             }
