@@ -4,7 +4,7 @@
 //   toggle <object path>             a click on a Toggle
 //   key <KeyCode>[+<KeyCode>...]     keys pressed together in the next frame
 //   wait <seconds>                   frames for that much game time
-//   show [<object>]                  the active texts under the object (all when none): what the screen shows
+//   show [<object>]                  the active texts under the object (all when none): what the screen shows; the music playing
 //   quit                             ends the program
 // An object name that holds blanks is written in double quotes.
 using System;
@@ -26,6 +26,7 @@ public static class Commands
     {
         Quit = false;
         UnityEngine.Engine.Reset();
+        Steamworks.SteamUserStats.ResetAllStats(true);
         UnityEngine.Engine.Scenes = SceneTable.Names;
         UnityEngine.Engine.SceneBuilder = SceneTable.build;
         UnityEngine.Engine.PrefabBuilder = SceneTable.buildPrefab;
@@ -114,7 +115,8 @@ public static class Commands
         return Convert.ChangeType(s, t, CultureInfo.InvariantCulture);
     }
 
-    /// <summary>Prints "path: text" for each active, non-empty Text and InputField under the object (or in the scene).</summary>
+    /// <summary>Prints "path: text" for each active, non-empty Text and InputField under the object (or in the scene), and each
+    /// AudioSource playing.</summary>
     public static void show(GameObject goRoot, TextWriter kOut)
     {
         foreach (GameObject go in roots(goRoot))
@@ -123,6 +125,8 @@ public static class Commands
                 if (k.enabled && k.text.Trim().Length > 0) kOut.WriteLine(path(k.transform) + ": " + k.text.Replace("\n", " / "));
             foreach (InputField k in go.GetComponentsInChildren<InputField>())
                 kOut.WriteLine(path(k.transform) + " [input]: " + k.text);
+            foreach (AudioSource k in go.GetComponentsInChildren<AudioSource>())
+                if (k.isPlaying && k.clip != null) kOut.WriteLine(path(k.transform) + " [playing]: " + k.clip.name + ", volume " + k.volume.ToString("0.00", CultureInfo.InvariantCulture));
         }
     }
 

@@ -1,6 +1,6 @@
 // The start's scene and prefab tables: what Unity's scenes and prefabs would hold for the scripts. Each scene lists its
 // objects as "path: Component, Component" ("!" before the path: inactive; "path @ x,y,z": its position), field links as "Type.field = path" (an array's
-// elements: "path | path", where "path#3" stands for path0, path1, path2), array lengths as "Type.field # n". Components are found by name in the game's scripts and in the Unity stand-in; a name
+// elements: "path | path", where "path#3" stands for path0, path1, path2; a field of a plain type: its value), array lengths as "Type.field # n". Components are found by name in the game's scripts and in the Unity stand-in; a name
 // that is not in the build yet is passed over.
 using System;
 using System.Collections.Generic;
@@ -26,8 +26,25 @@ public static class SceneTable
             !Map Canvas: Canvas
             Map: Map, MissionMap
             Map.m_kCanvas = Map Canvas
+            !Map Canvas/kGoPopUp
+            Map Canvas/Options: OptionsMap
+            Map.m_kNameField = Map Canvas/m_kNameField
+            Map.kTradefairUSA = Map Canvas/kTradefairUSA
+            Map.kLbTradefair1 = Map Canvas/kTradefairUSA/kLbTradefair1
+            Map.kLbTradefairYear1 = Map Canvas/kTradefairUSA/kLbTradefairYear1
+            Map.kTradefairGermany = Map Canvas/kTradefairGermany
+            Map.kLbTradefair2 = Map Canvas/kTradefairGermany/kLbTradefair2
+            Map.kLbTradefairYear2 = Map Canvas/kTradefairGermany/kLbTradefairYear2
+            Map.kGoPopUp = Map Canvas/kGoPopUp
+            Map.kLbPopUpTitle = Map Canvas/kGoPopUp/kLbPopUpTitle
+            Map.kLbPopUpContent = Map Canvas/kGoPopUp/kLbPopUpContent
+            Map.kLbPopUpSubContent = Map Canvas/kGoPopUp/kLbPopUpSubContent
+            Map.kBtnOK = Map Canvas/kGoPopUp/kBtnOK
+            Map.kLbBtnOK = Map Canvas/kGoPopUp/kBtnOK/kLbBtnOK
+            OptionsMap.m_kOverviewInfo = Map Canvas/Options/m_kOverviewInfo
             Menu Canvas: Canvas, DontDestroyOnLoad
-            Menu Canvas/Splash: Splash
+            Splash Canvas: Canvas
+            Splash Canvas/Splash: Splash
             !Menu Canvas/Main Menu Panel
             Menu Canvas/Main Menu Panel/GoMainMenu
             !Menu Canvas/Main Menu Panel/GoGameMenu
@@ -149,6 +166,8 @@ public static class SceneTable
             Hud Canvas: Canvas
             Hud Canvas/Hud: Hud
             Office Canvas: Canvas
+            Office Canvas/Help: HelpSystem
+            HelpSystem.nTextID = 1
             !Office Canvas/PC
             Office Canvas/PC/Browser/Start: Toggle
             Office Canvas/PC/Browser/Jobportal: Toggle
@@ -220,6 +239,68 @@ public static class SceneTable
         " },
     };
 
+    // the Hud's objects, in each scene whose table holds "Hud Canvas/Hud: Hud"
+    private const string HUD = @"
+            Hud Canvas/Hud/m_kPauseButton: Image
+            Hud Canvas/Hud/m_kPauseButton/Blink: Image
+            Hud.m_kPauseButton = Hud Canvas/Hud/m_kPauseButton
+            Hud Canvas/Hud/m_kNote80/Text: Text
+            Hud Canvas/Hud/m_kNote90/Text: Text
+            Hud Canvas/Hud/m_kNote00/Text: Text
+            Hud Canvas/Hud/m_kNote10/Text: Text
+            Hud Canvas/Hud/m_kNote20/Text: Text
+            Hud.m_kNote80 = Hud Canvas/Hud/m_kNote80
+            Hud.m_kNote90 = Hud Canvas/Hud/m_kNote90
+            Hud.m_kNote00 = Hud Canvas/Hud/m_kNote00
+            Hud.m_kNote10 = Hud Canvas/Hud/m_kNote10
+            Hud.m_kNote20 = Hud Canvas/Hud/m_kNote20
+            !Hud Canvas/Hud/m_kConsole
+            Hud.m_kConsole = Hud Canvas/Hud/m_kConsole
+            Hud.m_kConsoleInput = Hud Canvas/Hud/m_kConsole/m_kConsoleInput
+            !Hud Canvas/Hud/kGoInfoPanel/kGoInfoScrollView
+            !Hud Canvas/Hud/kGoInfoPanel/kGoInfoProgressBar
+            Hud.kGoInfoPanel = Hud Canvas/Hud/kGoInfoPanel
+            Hud.kImgExpander = Hud Canvas/Hud/kGoInfoPanel/kImgExpander
+            Hud.kLbInfoHeader = Hud Canvas/Hud/kGoInfoPanel/kLbInfoHeader
+            Hud.akInfoHelper = Hud Canvas/Hud/kGoInfoPanel/akInfoHelper#4
+            Hud.akTglInfo = Hud Canvas/Hud/kGoInfoPanel/akTglInfo#4
+            Hud.akTglLbInfo = Hud Canvas/Hud/kGoInfoPanel/akTglInfo0/Label | Hud Canvas/Hud/kGoInfoPanel/akTglInfo1/Label | Hud Canvas/Hud/kGoInfoPanel/akTglInfo2/Label | Hud Canvas/Hud/kGoInfoPanel/akTglInfo3/Label
+            Hud.kGoInfoProgressBar = Hud Canvas/Hud/kGoInfoPanel/kGoInfoProgressBar
+            Hud.kResearchTechImage = Hud Canvas/Hud/kGoInfoPanel/kGoInfoProgressBar/kResearchTechImage
+            Hud.kResearchTechName = Hud Canvas/Hud/kGoInfoPanel/kGoInfoProgressBar/kResearchTechName
+            Hud.kResearchProgressBar = Hud Canvas/Hud/kGoInfoPanel/kGoInfoProgressBar/kResearchProgressBar
+            Hud.kResearchProgress = Hud Canvas/Hud/kGoInfoPanel/kGoInfoProgressBar/kResearchProgressBar/kResearchProgress
+            Hud.kGoInfoScrollView = Hud Canvas/Hud/kGoInfoPanel/kGoInfoScrollView
+            Hud.akLbScrollListHeader = Hud Canvas/Hud/kGoInfoPanel/kGoInfoScrollView/akLbScrollListHeader#4
+            Hud.kInfoScrollListParent = Hud Canvas/Hud/kGoInfoPanel/kGoInfoScrollView/kInfoScrollListParent
+            !Hud Canvas/Hud/kMiddleNote
+            Hud.kMiddleNote = Hud Canvas/Hud/kMiddleNote
+            Hud.kImgMiddleNoteBackSystem = Hud Canvas/Hud/kMiddleNote/kImgMiddleNoteBackSystem
+            Hud.kImgMiddleNoteBackRelease = Hud Canvas/Hud/kMiddleNote/kImgMiddleNoteBackRelease
+            Hud.kImgMiddleNoteBackTrophy = Hud Canvas/Hud/kMiddleNote/kImgMiddleNoteBackTrophy
+            Hud.kImgMiddleNoteBackLoose = Hud Canvas/Hud/kMiddleNote/kImgMiddleNoteBackLoose
+            Hud.kImgMiddleNoteBackWin = Hud Canvas/Hud/kMiddleNote/kImgMiddleNoteBackWin
+            Hud.kImgMiddleNoteBackBalanceSheet = Hud Canvas/Hud/kMiddleNote/kImgMiddleNoteBackBalanceSheet
+            Hud.kImgMiddleNoteFadingSystem1 = Hud Canvas/Hud/kMiddleNote/kImgMiddleNoteFadingSystem1
+            Hud.kImgMiddleNoteFadingSystem2 = Hud Canvas/Hud/kMiddleNote/kImgMiddleNoteFadingSystem2
+            Hud.kImgMiddleNoteGameCompanyLogo = Hud Canvas/Hud/kMiddleNote/kImgMiddleNoteGameCompanyLogo
+            Hud.kLbMiddleNoteGameName = Hud Canvas/Hud/kMiddleNote/kLbMiddleNoteGameName
+            Hud.kLbMiddleNoteTitle = Hud Canvas/Hud/kMiddleNote/kLbMiddleNoteTitle
+            Hud.kLbMiddleNoteTicker = Hud Canvas/Hud/kMiddleNote/kLbMiddleNoteTicker
+            Hud.kLbMiddleNoteContentLeft = Hud Canvas/Hud/kMiddleNote/kLbMiddleNoteContentLeft
+            Hud.kLbMiddleNoteContentBottom = Hud Canvas/Hud/kMiddleNote/kLbMiddleNoteContentBottom
+            Hud.kLbMiddleNoteContentRight = Hud Canvas/Hud/kMiddleNote/kLbMiddleNoteContentRight
+            Hud.kBtnLbMiddleNoteOk = Hud Canvas/Hud/kMiddleNote/BtnOk/kBtnLbMiddleNoteOk
+            Hud.kGoBalanceSheet = Hud Canvas/Hud/kMiddleNote/kGoBalanceSheet
+            Hud.kLbIncomeTitle = Hud Canvas/Hud/kMiddleNote/kGoBalanceSheet/kLbIncomeTitle
+            Hud.akLbsIncome = Hud Canvas/Hud/kMiddleNote/kGoBalanceSheet/akLbsIncome#11
+            Hud.akLbsIncomeContent = Hud Canvas/Hud/kMiddleNote/kGoBalanceSheet/akLbsIncomeContent#11
+            Hud.kLbTOTALIncome = Hud Canvas/Hud/kMiddleNote/kGoBalanceSheet/kLbTOTALIncome
+            Hud.kLbOutgoingsTitle = Hud Canvas/Hud/kMiddleNote/kGoBalanceSheet/kLbOutgoingsTitle
+            Hud.akLbsOutgoings = Hud Canvas/Hud/kMiddleNote/kGoBalanceSheet/akLbsOutgoings#15
+            Hud.akLbsOutgoingsContent = Hud Canvas/Hud/kMiddleNote/kGoBalanceSheet/akLbsOutgoingsContent#15
+            Hud.kLbTOTALOutgoings = Hud Canvas/Hud/kMiddleNote/kGoBalanceSheet/kLbTOTALOutgoings";
+
     /// <summary>Prefab path -> its objects, as a scene's ("." is the prefab's root), links and array lengths.</summary>
     private static readonly Dictionary<string, string> s_akPrefabs = new Dictionary<string, string>
     {
@@ -267,6 +348,7 @@ public static class SceneTable
     {
         string sTable;
         if (!s_akScenes.TryGetValue(sScene, out sTable)) return;
+        if (sTable.Contains("Hud Canvas/Hud: Hud")) sTable += HUD;
         UnityEngine.Engine.BeginLoad();
         assemble(sTable, null, new List<GameObject>());
         UnityEngine.Engine.EndLoad();
@@ -382,6 +464,7 @@ public static class SceneTable
             if (asKey[0] != k.GetType().Name) continue;
             FieldInfo f = k.GetType().GetField(asKey[1], BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
             if (f == null) continue;
+            if (!typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType) && !f.FieldType.IsArray) { f.SetValue(k, Convert.ChangeType(kLink.Value, f.FieldType, System.Globalization.CultureInfo.InvariantCulture)); continue; }
             if (!f.FieldType.IsArray) { f.SetValue(k, target(find(kLink.Value), f.FieldType)); continue; }
             string[] asPaths = kLink.Value.Split('|').SelectMany(expand).ToArray();
             Array a = Array.CreateInstance(f.FieldType.GetElementType(), asPaths.Length);

@@ -1,5 +1,6 @@
 // Stand-in for the Steam client library (Steamworks.NET and the SteamManager script): not Steam. The client counts as
-// present; achievements are kept in memory for the run.
+// present; achievements are kept in memory for the run and announced on the console when unlocked.
+using System;
 using System.Collections.Generic;
 
 namespace Steamworks
@@ -19,10 +20,19 @@ namespace Steamworks
             return true;
         }
         public static bool SetAchievement(string sName) { s_akPending.Add(sName); return true; }
+        /// <summary>Stores the set achievements; each new one is announced, as Steam's overlay does.</summary>
         public static bool StoreStats()
         {
-            s_akAchieved.UnionWith(s_akPending);
+            foreach (string s in s_akPending)
+                if (s_akAchieved.Add(s)) Console.WriteLine("Steam: achievement unlocked: " + s);
             s_akPending.Clear();
+            return true;
+        }
+        /// <summary>Forgets the achievements (the start's boot: a new run).</summary>
+        public static bool ResetAllStats(bool bAchievementsToo)
+        {
+            s_akPending.Clear();
+            if (bAchievementsToo) s_akAchieved.Clear();
             return true;
         }
     }

@@ -171,8 +171,8 @@ namespace UnityEngine
                 go.m_akComponents.Add(c);
             }
             foreach (Transform k in src.m_akChildren.ToArray()) k.gameObject.clone(dst);
-            // copy field values: references inside the cloned tree point to the clones (as in Unity)
-            for (int i = 0; i < m_akComponents.Count; i++) Prefab.copyFields(m_akComponents[i], go.m_akComponents[i], this, go);
+            // copy field values: references inside the cloned tree point to the clones (as in Unity); the hierarchy is already built
+            for (int i = 0; i < m_akComponents.Count; i++) if (!(m_akComponents[i] is Transform)) Prefab.copyFields(m_akComponents[i], go.m_akComponents[i], this, go);
             if (kParent == null)
                 foreach (GameObject g in go.transform.tree()) foreach (Component c in g.m_akComponents) Engine.added(c);
             return go;

@@ -176,8 +176,8 @@ public class Sound : MonoBehaviour
 
 	private IEnumerator fade (float fTimer, Fade kFadeType, AudioClip kClip, AudioSource kSource)
 	{
-		float fStart =  kFadeType == Fade.Out ? 0.0f : GameData.Instance.MusicVolume;
-		float fEnd	 =  kFadeType == Fade.Out ? GameData.Instance.MusicVolume : 0.0f;
+		float fStart =  kFadeType == Fade.Out ? GameData.Instance.MusicVolume : 0.0f;
+		float fEnd	 =  kFadeType == Fade.Out ? 0.0f : GameData.Instance.MusicVolume;
 		
 		float fLoweredTime	= 0.0f;
 		float fRate			= 1.0f / fTimer;

@@ -271,7 +271,7 @@ public class Hud : MonoBehaviour
 
     private void Update() {
 
-        if (m_kGameManager.GameState != GameState.Intro)
+        if (m_kGameManager.GameState == GameState.Intro)
             return;
 
         updateNotePanel();
