@@ -372,6 +372,330 @@ public static class SceneTable
             MissionBank.m_kArrowsStage1 = Mission Canvas/Arrow#7
             MissionBank.m_kAdviser = Mission Canvas/Adviser
         " },
+        { "Mall", @"
+            Main Camera: Camera
+            Hud Canvas: Canvas
+            Hud Canvas/Hud: Hud
+            Mall Canvas: Canvas
+            !Mall Canvas/Furniture
+            Mall Canvas/Furniture/Tabs/Couches: Toggle
+            Mall Canvas/Furniture/Tabs/CoffeeTables: Toggle
+            Mall Canvas/Furniture/Tabs/Cabinets: Toggle
+            Mall Canvas/Furniture/Tabs/Decoration: Toggle
+            Mall Canvas/Furniture/Items/Item1: ObjectStatus
+            Mall Canvas/Furniture/Items/Item2: ObjectStatus
+            Mall Canvas/Furniture/Items/Item3: ObjectStatus
+            Mall Canvas/Furniture/Items/Item4: ObjectStatus
+            Mall Canvas/Furniture/Items/Item5: ObjectStatus
+            Mall Canvas/Furniture/Items/Item6: ObjectStatus
+            Mall Canvas/Furniture/Items/Item7: ObjectStatus
+            Mall Canvas/Furniture/Items/Item8: ObjectStatus
+            Mall Canvas/Furniture/Items/Item9: ObjectStatus
+            Mall Canvas/Furniture/Items/Item10: ObjectStatus
+            Mall Canvas/Furniture/Items/Item11: ObjectStatus
+            Mall Canvas/Furniture/Items/Item12: ObjectStatus
+            Mall Canvas/Furniture/Items/Item13: ObjectStatus
+            Mall Canvas/Furniture/Items/Item14: ObjectStatus
+            Mall Canvas/Furniture/BtnBuy: Button
+            !Mall Canvas/Boutique
+            Mall Canvas/Boutique/Tabs/Normal: Toggle
+            Mall Canvas/Boutique/Tabs/Noble: Toggle
+            Mall Canvas/Boutique/BtnBuy: Button
+            !Mall Canvas/CarDealer
+            Mall Canvas/CarDealer/Tabs/Item21: Toggle, ObjectStatus
+            Mall Canvas/CarDealer/Tabs/Item22: Toggle, ObjectStatus
+            Mall Canvas/CarDealer/Tabs/Item23: Toggle, ObjectStatus
+            Mall Canvas/CarDealer/BtnBuy: Button
+            !Mall Canvas/ElectroStore
+            Mall Canvas/ElectroStore/Tabs/Electrics: Toggle
+            Mall Canvas/ElectroStore/Tabs/Lighting: Toggle
+            Mall Canvas/ElectroStore/Items/Item15: ObjectStatus
+            Mall Canvas/ElectroStore/Items/Item16: ObjectStatus
+            Mall Canvas/ElectroStore/Items/Item17: ObjectStatus
+            Mall Canvas/ElectroStore/Items/Item18: ObjectStatus
+            Mall Canvas/ElectroStore/Items/Item19: ObjectStatus
+            Mall Canvas/ElectroStore/Items/Item20: ObjectStatus
+            Mall Canvas/ElectroStore/BtnBuy: Button
+            !Mall Canvas/Pizzeria
+            Mall Canvas/Pizzeria/Tabs/Virus: Toggle
+            Mall Canvas/Pizzeria/Tabs/Defamation: Toggle
+            Mall Canvas/Pizzeria/Pizza1: Image
+            Mall Canvas/Pizzeria/Pizza2: Image
+            Mall Canvas/Pizzeria/BtnBuy: Button
+            !Mall Canvas/PopUp
+            Mall Canvas/PopUp/BtnJoin: Button
+            !Mall Canvas/GameShop
+            Mall Canvas/GameShop/Tabs/Charts: Toggle
+            Mall Canvas/GameShop/Tabs/Awards: Toggle
+            !Mall Canvas/GameShop/Charts
+            Mall Canvas/GameShop/Charts/Position1: ChartPosition
+            Mall Canvas/GameShop/Charts/Position2: ChartPosition
+            Mall Canvas/GameShop/Charts/Position3: ChartPosition
+            !Mall Canvas/GameShop/Awards
+            Mall Canvas/GameShop/Awards/Trophy0: Button
+            Mall Canvas/GameShop/Awards/Trophy1: Button
+            Mall Canvas/GameShop/Awards/Trophy2: Button
+            Mall Canvas/GameShop/Awards/Trophy3: Button
+            !Trophies/Trophy0
+            !Trophies/Trophy1
+            !Trophies/Trophy2
+            !Trophies/Trophy3
+            !Shops/Furniture0
+            !Shops/Furniture1
+            !Shops/Furniture2
+            !Shops/Furniture3
+            !Shops/Electro0
+            !Shops/Electro1
+            !Shops/Car21
+            !Shops/Car22
+            !Shops/Car23
+            !Mission Canvas
+            Mission Canvas/Adviser: Animation
+            Scripts: MallGUIHelper, Mall, MissionMall
+            Mall.m_kMissionCanvas = Mission Canvas
+            Mall.m_kPanelFurniture = Mall Canvas/Furniture
+            Mall.m_akFurintures = Shops/Furniture#4
+            Mall.m_kPanelPizzeria = Mall Canvas/Pizzeria
+            Mall.m_kPanelPopUp = Mall Canvas/PopUp
+            Mall.m_kPanelGameShop = Mall Canvas/GameShop
+            Mall.m_kSubPanelGameShop1 = Mall Canvas/GameShop/Charts
+            Mall.m_kSubPanelGameShop2 = Mall Canvas/GameShop/Awards
+            Mall.m_kPanelBoutique = Mall Canvas/Boutique
+            Mall.m_kPanelCarDealer = Mall Canvas/CarDealer
+            Mall.m_akCars = Shops/Car21 | Shops/Car22 | Shops/Car23
+            Mall.m_kPanelElectroStore = Mall Canvas/ElectroStore
+            Mall.m_akElectric = Shops/Electro#2
+            MallGUIHelper.kTglsFurniture = Mall Canvas/Furniture/Tabs/Couches | Mall Canvas/Furniture/Tabs/CoffeeTables | Mall Canvas/Furniture/Tabs/Cabinets | Mall Canvas/Furniture/Tabs/Decoration
+            MallGUIHelper.kBtnLbFurnitureOption1 = Mall Canvas/Furniture/Tabs/Couches/Label
+            MallGUIHelper.kBtnLbFurnitureOption2 = Mall Canvas/Furniture/Tabs/CoffeeTables/Label
+            MallGUIHelper.kBtnLbFurnitureOption3 = Mall Canvas/Furniture/Tabs/Cabinets/Label
+            MallGUIHelper.kBtnLbFurnitureOption4 = Mall Canvas/Furniture/Tabs/Decoration/Label
+            MallGUIHelper.kBtnLbFurnitureFinalize = Mall Canvas/Furniture/BtnBuy/Text
+            MallGUIHelper.kLbFurniturePrice = Mall Canvas/Furniture/PriceLabel
+            MallGUIHelper.kLbFurniturePriceContent = Mall Canvas/Furniture/Price
+            MallGUIHelper.kLbFurnitureDelivery = Mall Canvas/Furniture/DeliveryLabel
+            MallGUIHelper.kLbFurnitureDeliveryContent = Mall Canvas/Furniture/Delivery
+            MallGUIHelper.kLbFurnitureDesc = Mall Canvas/Furniture/DescriptionLabel
+            MallGUIHelper.kLbFurnitureDescContent = Mall Canvas/Furniture/Description
+            MallGUIHelper.kImgFurniture = Mall Canvas/Furniture/Image
+            MallGUIHelper.kTglsBoutique = Mall Canvas/Boutique/Tabs/Normal | Mall Canvas/Boutique/Tabs/Noble
+            MallGUIHelper.kBtnLbBoutiqueOption1 = Mall Canvas/Boutique/Tabs/Normal/Label
+            MallGUIHelper.kBtnLbBoutiqueOption2 = Mall Canvas/Boutique/Tabs/Noble/Label
+            MallGUIHelper.kBtnLbBoutiqueFinalize = Mall Canvas/Boutique/BtnBuy/Text
+            MallGUIHelper.kLbBoutiquePrice = Mall Canvas/Boutique/PriceLabel
+            MallGUIHelper.kLbBoutiquePriceContent = Mall Canvas/Boutique/Price
+            MallGUIHelper.kLbBoutiqueDelivery = Mall Canvas/Boutique/DeliveryLabel
+            MallGUIHelper.kLbBoutiqueDeliveryContent = Mall Canvas/Boutique/Delivery
+            MallGUIHelper.kLbBoutiqueDesc = Mall Canvas/Boutique/DescriptionLabel
+            MallGUIHelper.kLbBoutiqueDescContent = Mall Canvas/Boutique/Description
+            MallGUIHelper.kTglsCarDealer = Mall Canvas/CarDealer/Tabs/Item21 | Mall Canvas/CarDealer/Tabs/Item22 | Mall Canvas/CarDealer/Tabs/Item23
+            MallGUIHelper.kBtnLbCarDealerOption1 = Mall Canvas/CarDealer/Tabs/Item21/Label
+            MallGUIHelper.kBtnLbCarDealerOption2 = Mall Canvas/CarDealer/Tabs/Item22/Label
+            MallGUIHelper.kBtnLbCarDealerOption3 = Mall Canvas/CarDealer/Tabs/Item23/Label
+            MallGUIHelper.kBtnLbCarDealerFinalize = Mall Canvas/CarDealer/BtnBuy/Text
+            MallGUIHelper.kLbCarDealerPrice = Mall Canvas/CarDealer/PriceLabel
+            MallGUIHelper.kLbCarDealerPriceContent = Mall Canvas/CarDealer/Price
+            MallGUIHelper.kLbCarDealerDelivery = Mall Canvas/CarDealer/DeliveryLabel
+            MallGUIHelper.kLbCarDealerDeliveryContent = Mall Canvas/CarDealer/Delivery
+            MallGUIHelper.kLbCarDealerDesc = Mall Canvas/CarDealer/DescriptionLabel
+            MallGUIHelper.kLbCarDealerDescContent = Mall Canvas/CarDealer/Description
+            MallGUIHelper.kTglsElectro = Mall Canvas/ElectroStore/Tabs/Electrics | Mall Canvas/ElectroStore/Tabs/Lighting
+            MallGUIHelper.kBtnLbElectroOption1 = Mall Canvas/ElectroStore/Tabs/Electrics/Label
+            MallGUIHelper.kBtnLbElectroOption2 = Mall Canvas/ElectroStore/Tabs/Lighting/Label
+            MallGUIHelper.kBtnLbElectroFinalize = Mall Canvas/ElectroStore/BtnBuy/Text
+            MallGUIHelper.kLbElectroPrice = Mall Canvas/ElectroStore/PriceLabel
+            MallGUIHelper.kLbElectroPriceContent = Mall Canvas/ElectroStore/Price
+            MallGUIHelper.kLbElectroDelivery = Mall Canvas/ElectroStore/DeliveryLabel
+            MallGUIHelper.kLbElectroDeliveryContent = Mall Canvas/ElectroStore/Delivery
+            MallGUIHelper.kLbElectroDesc = Mall Canvas/ElectroStore/DescriptionLabel
+            MallGUIHelper.kLbElectroDescContent = Mall Canvas/ElectroStore/Description
+            MallGUIHelper.kTglsPizza = Mall Canvas/Pizzeria/Tabs/Virus | Mall Canvas/Pizzeria/Tabs/Defamation
+            MallGUIHelper.kBtnLbPizzaOption1 = Mall Canvas/Pizzeria/Tabs/Virus/Label
+            MallGUIHelper.kBtnLbPizzaOption2 = Mall Canvas/Pizzeria/Tabs/Defamation/Label
+            MallGUIHelper.kBtnLbPizzaFinalize = Mall Canvas/Pizzeria/BtnBuy/Text
+            MallGUIHelper.kLbPizzaPrice = Mall Canvas/Pizzeria/PriceLabel
+            MallGUIHelper.kLbPizzaPriceContent = Mall Canvas/Pizzeria/Price
+            MallGUIHelper.kLbPizzaChance = Mall Canvas/Pizzeria/ChanceLabel
+            MallGUIHelper.kLbPizzaChanceContent = Mall Canvas/Pizzeria/Chance
+            MallGUIHelper.kLbPizzaDesc = Mall Canvas/Pizzeria/DescriptionLabel
+            MallGUIHelper.kLbPizzaDescContent = Mall Canvas/Pizzeria/Description
+            MallGUIHelper.kImgPizza1 = Mall Canvas/Pizzeria/Pizza1
+            MallGUIHelper.kImgPizza2 = Mall Canvas/Pizzeria/Pizza2
+            MallGUIHelper.kTglsGameShop = Mall Canvas/GameShop/Tabs/Charts | Mall Canvas/GameShop/Tabs/Awards
+            MallGUIHelper.kChartPositions = Mall Canvas/GameShop/Charts/Position1 | Mall Canvas/GameShop/Charts/Position2 | Mall Canvas/GameShop/Charts/Position3
+            MallGUIHelper.kBtns2DTrophies = Mall Canvas/GameShop/Awards/Trophy#4
+            MallGUIHelper.kGos3DTrophies = Trophies/Trophy#4
+            MallGUIHelper.kBtnLbGameShopOption1 = Mall Canvas/GameShop/Tabs/Charts/Label
+            MallGUIHelper.kBtnLbGameShopOption2 = Mall Canvas/GameShop/Tabs/Awards/Label
+            MallGUIHelper.kLbGameShopHeader = Mall Canvas/GameShop/Charts/Header
+            MallGUIHelper.kLbGameShopTitle = Mall Canvas/GameShop/Awards/Title
+            MallGUIHelper.kLbGameShopCompany = Mall Canvas/GameShop/Awards/CompanyLabel
+            MallGUIHelper.kLbGameShopCompanyContent = Mall Canvas/GameShop/Awards/Company
+            MallGUIHelper.kLbGameShopGame = Mall Canvas/GameShop/Awards/GameLabel
+            MallGUIHelper.kLbGameShopGameContent = Mall Canvas/GameShop/Awards/Game
+            MallGUIHelper.kLbFurnitureCouchHeader = Mall Canvas/Furniture/Items/CouchHeader
+            MallGUIHelper.kLbFurnitureCouchTitle = Mall Canvas/Furniture/Items/Item1/Title | Mall Canvas/Furniture/Items/Item2/Title
+            MallGUIHelper.kLbFurnitureCoffeeTableHeader = Mall Canvas/Furniture/Items/CoffeeTableHeader
+            MallGUIHelper.kLbFurnitureCoffeeTableTitle = Mall Canvas/Furniture/Items/Item3/Title | Mall Canvas/Furniture/Items/Item4/Title
+            MallGUIHelper.kLbFurnitureSideboardHeader = Mall Canvas/Furniture/Items/SideboardHeader
+            MallGUIHelper.kLbFurnitureSideboardTitle = Mall Canvas/Furniture/Items/Item5/Title | Mall Canvas/Furniture/Items/Item6/Title | Mall Canvas/Furniture/Items/Item7/Title
+            MallGUIHelper.kLbFurnitureCupboardHeader = Mall Canvas/Furniture/Items/CupboardHeader
+            MallGUIHelper.kLbFurnitureCupboardTitle = Mall Canvas/Furniture/Items/Item8/Title | Mall Canvas/Furniture/Items/Item9/Title
+            MallGUIHelper.kLbFurnitureCarpetHeader = Mall Canvas/Furniture/Items/CarpetHeader
+            MallGUIHelper.kLbFurnitureCarpetTitle = Mall Canvas/Furniture/Items/Item10/Title | Mall Canvas/Furniture/Items/Item11/Title
+            MallGUIHelper.kLbFurnitureDecorationHeader = Mall Canvas/Furniture/Items/DecorationHeader
+            MallGUIHelper.kLbFurnitureDecorationTitle = Mall Canvas/Furniture/Items/Item12/Title | Mall Canvas/Furniture/Items/Item13/Title | Mall Canvas/Furniture/Items/Item14/Title
+            MallGUIHelper.kLbElectroTelephoneHeader = Mall Canvas/ElectroStore/Items/TelephoneHeader
+            MallGUIHelper.kLbElectroTelephoneTitle = Mall Canvas/ElectroStore/Items/Item15/Title
+            MallGUIHelper.kLbElectroTVHeader = Mall Canvas/ElectroStore/Items/TVHeader
+            MallGUIHelper.kLbElectroTVTitle = Mall Canvas/ElectroStore/Items/Item16/Title | Mall Canvas/ElectroStore/Items/Item17/Title
+            MallGUIHelper.kLbElectroStandardLightHeader = Mall Canvas/ElectroStore/Items/StandardLightHeader
+            MallGUIHelper.kLbElectroStandardLightTitle = Mall Canvas/ElectroStore/Items/Item18/Title
+            MallGUIHelper.kLbElectroCeilingLightHeader = Mall Canvas/ElectroStore/Items/CeilingLightHeader
+            MallGUIHelper.kLbElectroCeilingLightTitle = Mall Canvas/ElectroStore/Items/Item19/Title | Mall Canvas/ElectroStore/Items/Item20/Title
+            MallGUIHelper.kLbPopUpTitle = Mall Canvas/PopUp/Title
+            MallGUIHelper.kLbPopUpContent = Mall Canvas/PopUp/Content
+            ObjectStatus.nID @ Mall Canvas/Furniture/Items/Item1 = 1
+            ObjectStatus.nID @ Mall Canvas/Furniture/Items/Item2 = 2
+            ObjectStatus.nPreID @ Mall Canvas/Furniture/Items/Item2 = 1
+            ObjectStatus.nID @ Mall Canvas/Furniture/Items/Item3 = 3
+            ObjectStatus.nID @ Mall Canvas/Furniture/Items/Item4 = 4
+            ObjectStatus.nPreID @ Mall Canvas/Furniture/Items/Item4 = 3
+            ObjectStatus.nID @ Mall Canvas/Furniture/Items/Item5 = 5
+            ObjectStatus.nID @ Mall Canvas/Furniture/Items/Item6 = 6
+            ObjectStatus.nPreID @ Mall Canvas/Furniture/Items/Item6 = 5
+            ObjectStatus.nID @ Mall Canvas/Furniture/Items/Item7 = 7
+            ObjectStatus.nPreID @ Mall Canvas/Furniture/Items/Item7 = 6
+            ObjectStatus.nID @ Mall Canvas/Furniture/Items/Item8 = 8
+            ObjectStatus.nID @ Mall Canvas/Furniture/Items/Item9 = 9
+            ObjectStatus.nPreID @ Mall Canvas/Furniture/Items/Item9 = 8
+            ObjectStatus.nID @ Mall Canvas/Furniture/Items/Item10 = 10
+            ObjectStatus.nID @ Mall Canvas/Furniture/Items/Item11 = 11
+            ObjectStatus.nPreID @ Mall Canvas/Furniture/Items/Item11 = 10
+            ObjectStatus.nID @ Mall Canvas/Furniture/Items/Item12 = 12
+            ObjectStatus.nID @ Mall Canvas/Furniture/Items/Item13 = 13
+            ObjectStatus.nID @ Mall Canvas/Furniture/Items/Item14 = 14
+            ObjectStatus.nPreID @ Mall Canvas/Furniture/Items/Item14 = 13
+            ObjectStatus.nID @ Mall Canvas/ElectroStore/Items/Item15 = 15
+            ObjectStatus.nID @ Mall Canvas/ElectroStore/Items/Item16 = 16
+            ObjectStatus.nID @ Mall Canvas/ElectroStore/Items/Item17 = 17
+            ObjectStatus.nPreID @ Mall Canvas/ElectroStore/Items/Item17 = 16
+            ObjectStatus.nID @ Mall Canvas/ElectroStore/Items/Item18 = 18
+            ObjectStatus.nID @ Mall Canvas/ElectroStore/Items/Item19 = 19
+            ObjectStatus.nID @ Mall Canvas/ElectroStore/Items/Item20 = 20
+            ObjectStatus.nPreID @ Mall Canvas/ElectroStore/Items/Item20 = 19
+            ObjectStatus.nID @ Mall Canvas/CarDealer/Tabs/Item21 = 21
+            ObjectStatus.nID @ Mall Canvas/CarDealer/Tabs/Item22 = 22
+            ObjectStatus.nPreID @ Mall Canvas/CarDealer/Tabs/Item22 = 21
+            ObjectStatus.nID @ Mall Canvas/CarDealer/Tabs/Item23 = 23
+            ObjectStatus.nPreID @ Mall Canvas/CarDealer/Tabs/Item23 = 22
+            MissionMall.m_kMissionAdvice = Mission Canvas/Advice
+            MissionMall.m_kMissionNext = Mission Canvas/BtnNext
+            MissionMall.m_kMissionBack = Mission Canvas/BtnBack
+            MissionMall.m_kMissionNextText = Mission Canvas/BtnNext/Text
+            MissionMall.m_kMissionBackText = Mission Canvas/BtnBack/Text
+            MissionMall.m_kArrowsStage1 = Mission Canvas/Arrow#2
+            MissionMall.m_kAdviser = Mission Canvas/Adviser
+        " },
+        { "Home", @"
+            Main Camera: Camera
+            Hud Canvas: Canvas
+            Hud Canvas/Hud: Hud
+            Home Canvas: Canvas
+            Home Canvas/BtnPool: Button
+            Home Canvas/BtnCouch: Button
+            Pool/Water
+            Pool/Gold
+            !Player0: Animation
+            !Player1: Animation
+            Couch: Animation
+            Couch/Male: Animation
+            Couch/Female: Animation
+            Guests/Marco
+            Guests/Micha
+            Guests/Seb1
+            Guests/Seb2
+            Furniture/Item1: CheckFurniture
+            Furniture/Item2: CheckFurniture
+            Furniture/Item3: CheckFurniture
+            Furniture/Item4: CheckFurniture
+            Furniture/Item5: CheckFurniture
+            Furniture/Item6: CheckFurniture
+            Furniture/Item7: CheckFurniture
+            Furniture/Item8: CheckFurniture
+            Furniture/Item9: CheckFurniture
+            Furniture/Item10: CheckFurniture
+            Furniture/Item11: CheckFurniture
+            Furniture/Item12: CheckFurniture
+            Furniture/Item13: CheckFurniture
+            Furniture/Item14: CheckFurniture
+            Furniture/Item15: CheckFurniture
+            Furniture/Item16: CheckFurniture
+            Furniture/Item17: CheckFurniture
+            Furniture/Item18: CheckFurniture
+            Furniture/Item19: CheckFurniture
+            Furniture/Item20: CheckFurniture
+            Furniture/Item21: CheckFurniture
+            Furniture/Item22: CheckFurniture
+            Furniture/Item23: CheckFurniture
+            !Mission Canvas
+            Mission Canvas/Adviser: Animation
+            Scripts: Home, HomeGUIHelper, EasterEggHome, MissionHome
+            Home.m_kMissionCanvas = Mission Canvas
+            HomeGUIHelper.akPlayer = Player0 | Player1
+            HomeGUIHelper.kWater = Pool/Water
+            HomeGUIHelper.kGold = Pool/Gold
+            HomeGUIHelper.kBtnPool = Home Canvas/BtnPool
+            EasterEggHome.kMarco = Guests/Marco
+            EasterEggHome.kMicha = Guests/Micha
+            EasterEggHome.kSeb1 = Guests/Seb1
+            EasterEggHome.kSeb2 = Guests/Seb2
+            EasterEggHome.kGoMale = Couch/Male
+            EasterEggHome.kGoFemale = Couch/Female
+            EasterEggHome.kGoCouch = Couch
+            EasterEggHome.kBtn = Home Canvas/BtnCouch
+            CheckFurniture.nID @ Furniture/Item1 = 1
+            CheckFurniture.nID @ Furniture/Item2 = 2
+            CheckFurniture.nID @ Furniture/Item3 = 3
+            CheckFurniture.nID @ Furniture/Item4 = 4
+            CheckFurniture.nID @ Furniture/Item5 = 5
+            CheckFurniture.nID @ Furniture/Item6 = 6
+            CheckFurniture.nID @ Furniture/Item7 = 7
+            CheckFurniture.nID @ Furniture/Item8 = 8
+            CheckFurniture.nID @ Furniture/Item9 = 9
+            CheckFurniture.nID @ Furniture/Item10 = 10
+            CheckFurniture.nID @ Furniture/Item11 = 11
+            CheckFurniture.nID @ Furniture/Item12 = 12
+            CheckFurniture.nID @ Furniture/Item13 = 13
+            CheckFurniture.nID @ Furniture/Item14 = 14
+            CheckFurniture.nID @ Furniture/Item15 = 15
+            CheckFurniture.nID @ Furniture/Item16 = 16
+            CheckFurniture.nID @ Furniture/Item17 = 17
+            CheckFurniture.nID @ Furniture/Item18 = 18
+            CheckFurniture.nID @ Furniture/Item19 = 19
+            CheckFurniture.nID @ Furniture/Item20 = 20
+            CheckFurniture.nID @ Furniture/Item21 = 21
+            CheckFurniture.nID @ Furniture/Item22 = 22
+            CheckFurniture.nID @ Furniture/Item23 = 23
+            CheckFurniture.akPres @ Furniture/Item2 = Furniture/Item1
+            CheckFurniture.akPres @ Furniture/Item4 = Furniture/Item3
+            CheckFurniture.akPres @ Furniture/Item6 = Furniture/Item5
+            CheckFurniture.akPres @ Furniture/Item7 = Furniture/Item6
+            CheckFurniture.akPres @ Furniture/Item9 = Furniture/Item8
+            CheckFurniture.akPres @ Furniture/Item11 = Furniture/Item10
+            CheckFurniture.akPres @ Furniture/Item17 = Furniture/Item16
+            CheckFurniture.akPres @ Furniture/Item20 = Furniture/Item19
+            CheckFurniture.akPres @ Furniture/Item22 = Furniture/Item21
+            CheckFurniture.akPres @ Furniture/Item23 = Furniture/Item22
+            CheckFurniture.akPres # 0
+            MissionHome.m_kMissionAdvice = Mission Canvas/Advice
+            MissionHome.m_kMissionNext = Mission Canvas/BtnNext
+            MissionHome.m_kMissionBack = Mission Canvas/BtnBack
+            MissionHome.m_kMissionNextText = Mission Canvas/BtnNext/Text
+            MissionHome.m_kMissionBackText = Mission Canvas/BtnBack/Text
+            MissionHome.m_kAdviser = Mission Canvas/Adviser
+            MissionHome.m_kArrowsStage1 # 0
+        " },
         { "AdvertisingAgency", @"
             Main Camera: Camera
             Hud Canvas: Canvas

@@ -536,6 +536,7 @@ public class MallGUIHelper : MonoBehaviour
     {
         bool bVictory = false;
         int nCompany = -1;
+        Company kCompany = null;
 
         if(kImgPizza1.gameObject.activeSelf == true)
         {
@@ -556,11 +557,12 @@ public class MallGUIHelper : MonoBehaviour
 
             while(!bVictory)
             {          
-                nCompany = UnityEngine.Random.Range(0, GameData.Instance.Companies.Count - 1);
-                if(GameData.Instance.Companies[nCompany].IsEnemy == true)
+                nCompany = UnityEngine.Random.Range(0, GameData.Instance.Companies.Count);
+                kCompany = GameData.Instance.Companies[nCompany];
+                if(kCompany.IsEnemy == true)
                 {
-                    GameData.Instance.Companies[nCompany].Reputation = GameData.Instance.Companies[nCompany].Reputation - 0.25f;
-                    if(GameData.Instance.Companies[nCompany].Reputation < -1.0)
+                    kCompany.Reputation = kCompany.Reputation - 0.25f;
+                    if(kCompany.Reputation < -1.0)
                     {
                         GameData.Instance.AssassinatedEnemies += 1;
                     }
@@ -587,11 +589,12 @@ public class MallGUIHelper : MonoBehaviour
 
             while(!bVictory)
             {          
-                nCompany = UnityEngine.Random.Range(0, GameData.Instance.Companies.Count - 1);
-                if(GameData.Instance.Companies[nCompany].IsEnemy == true)
+                nCompany = UnityEngine.Random.Range(0, GameData.Instance.Companies.Count);
+                kCompany = GameData.Instance.Companies[nCompany];
+                if(kCompany.IsEnemy == true)
                 {
-                    GameData.Instance.Companies[nCompany].Reputation = GameData.Instance.Companies[nCompany].Reputation - 0.75f;
-                    if(GameData.Instance.Companies[nCompany].Reputation < -1.0)
+                    kCompany.Reputation = kCompany.Reputation - 0.75f;
+                    if(kCompany.Reputation < -1.0)
                     {
                         GameData.Instance.AssassinatedEnemies += 1;
                     }
@@ -599,7 +602,7 @@ public class MallGUIHelper : MonoBehaviour
                 }
             }         
         }
-        m_kGameManager.Hud.showNote(Regex.Replace(Texts.Mall("Your act of sabotage has been successful! The company %X suffered severe damage!"), "%X", GameData.Instance.Companies[nCompany].LongName));
+        m_kGameManager.Hud.showNote(Regex.Replace(Texts.Mall("Your act of sabotage has been successful! The company %X suffered severe damage!"), "%X", kCompany.LongName));
     }
 
     public void showTrophy(int nID)
