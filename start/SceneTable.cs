@@ -513,10 +513,28 @@ public static class SceneTable
             Mall Canvas/GameShop/Awards/Trophy1: Button
             Mall Canvas/GameShop/Awards/Trophy2: Button
             Mall Canvas/GameShop/Awards/Trophy3: Button
+            Mall Canvas/GameShop/Awards/Trophy4: Button
+            Mall Canvas/GameShop/Awards/Trophy5: Button
+            Mall Canvas/GameShop/Awards/Trophy6: Button
+            Mall Canvas/GameShop/Awards/Trophy7: Button
+            Mall Canvas/GameShop/Awards/Trophy8: Button
+            Mall Canvas/GameShop/Awards/Trophy9: Button
+            Mall Canvas/GameShop/Awards/Trophy10: Button
+            Mall Canvas/GameShop/Awards/Trophy11: Button
+            Mall Canvas/GameShop/Awards/Trophy12: Button
             !Trophies/Trophy0
             !Trophies/Trophy1
             !Trophies/Trophy2
             !Trophies/Trophy3
+            !Trophies/Trophy4
+            !Trophies/Trophy5
+            !Trophies/Trophy6
+            !Trophies/Trophy7
+            !Trophies/Trophy8
+            !Trophies/Trophy9
+            !Trophies/Trophy10
+            !Trophies/Trophy11
+            !Trophies/Trophy12
             !Shops/Furniture0
             !Shops/Furniture1
             !Shops/Furniture2
@@ -600,8 +618,8 @@ public static class SceneTable
             MallGUIHelper.kImgPizza2 = Mall Canvas/Pizzeria/Pizza2
             MallGUIHelper.kTglsGameShop = Mall Canvas/GameShop/Tabs/Charts | Mall Canvas/GameShop/Tabs/Awards
             MallGUIHelper.kChartPositions = Mall Canvas/GameShop/Charts/Position1 | Mall Canvas/GameShop/Charts/Position2 | Mall Canvas/GameShop/Charts/Position3
-            MallGUIHelper.kBtns2DTrophies = Mall Canvas/GameShop/Awards/Trophy#4
-            MallGUIHelper.kGos3DTrophies = Trophies/Trophy#4
+            MallGUIHelper.kBtns2DTrophies = Mall Canvas/GameShop/Awards/Trophy#13
+            MallGUIHelper.kGos3DTrophies = Trophies/Trophy#13
             MallGUIHelper.kBtnLbGameShopOption1 = Mall Canvas/GameShop/Tabs/Charts/Label
             MallGUIHelper.kBtnLbGameShopOption2 = Mall Canvas/GameShop/Tabs/Awards/Label
             MallGUIHelper.kLbGameShopHeader = Mall Canvas/GameShop/Charts/Header
