@@ -91,7 +91,7 @@ public class EconomyTests
         // February: the first month in the red warns; on hard, March ends the game
         play("call Hud onPauseGame", "key LeftControl+Alpha4", "wait 9");
         Assert.Equal(1, kData.MonthInMinus);
-        Assert.False(kData.MISSION_FAILED);
+        Assert.False(kData.MISSION);
         Assert.Contains(kData.MessageLog, s => s.Contains("still in the red in 1"));
 
         play("wait 8");

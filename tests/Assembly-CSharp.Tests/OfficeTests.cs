@@ -87,6 +87,7 @@ public class OfficeTests
         OfficeGUIHelper kHelper = kOffice.GetComponent<OfficeGUIHelper>();
         Employee kEmployee = GameData.Instance.AdditionalAvailableProgrammer[0];
         kEmployee.Quality = 5;
+        kEmployee.Speed = 1;
 
         kHelper.showPopUp(EmployeePopUpState.FullyEducated, kEmployee);
         Assert.True(kOffice.bPopUpBack);
