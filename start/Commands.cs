@@ -2,6 +2,7 @@
 //   call <object> <method> [args]   a click on a control wired to that method (object by name or path a/b)
 //   type <object path> <text>        typing into an InputField (ends the edit), or a value for a Slider
 //   toggle <object path>             a click on a Toggle
+//   click <object path>              a click on a Button (a list row's, say)
 //   key <KeyCode>[+<KeyCode>...]     keys pressed together in the next frame
 //   wait <seconds>                   frames for that much game time
 //   show [<object>]                  the active texts under the object (all when none): what the screen shows
@@ -44,6 +45,7 @@ public static class Commands
                 case "call": call(asWords[1], asWords[2], asWords.Skip(3).ToArray()); break;
                 case "type": type(asWords[1], string.Join(" ", asWords.Skip(2))); break;
                 case "toggle": find<Toggle>(asWords[1]).OnPointerClick(null); break;
+                case "click": find<Button>(asWords[1]).OnPointerClick(null); break;
                 case "key": Input.press(asWords[1].Split('+').Select(s => (KeyCode)Enum.Parse(typeof(KeyCode), s)).ToArray()); break;
                 case "wait": UnityEngine.Engine.Run(float.Parse(asWords[1], CultureInfo.InvariantCulture)); return;
                 case "show": show(asWords.Count > 1 ? find<Transform>(asWords[1]).gameObject : null, kOut); return;

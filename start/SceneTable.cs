@@ -163,6 +163,35 @@ public static class SceneTable
             !Office Canvas/PC/Jobportal
             !Office Canvas/PC/Stats
             Office Canvas/PC/Exit
+            Office Canvas/PC/Start/Games: ComboBox
+            Office Canvas/PC/Start/AddOn: Toggle
+            Office Canvas/PC/Technology/EngineName: InputField
+            Office Canvas/PC/Technology/Engine: ComboBox
+            OfficeGUIHelper.kBtnPCStartGame = Office Canvas/PC/Start/BtnGame
+            OfficeGUIHelper.kBtnPCStartEngine = Office Canvas/PC/Start/BtnEngine
+            OfficeGUIHelper.kCbxPCStartGames = Office Canvas/PC/Start/Games
+            OfficeGUIHelper.kTglPCStartAddOn = Office Canvas/PC/Start/AddOn
+            OfficeGUIHelper.kInputPCTitle = Office Canvas/PC/Genre/Title
+            OfficeGUIHelper.kLbPCGenre = Office Canvas/PC/Genre/Genre
+            OfficeGUIHelper.kLbPCGenreDesc = Office Canvas/PC/Genre/Description
+            OfficeGUIHelper.kLbPCGenrePopularity = Office Canvas/PC/Genre/Popularity
+            OfficeGUIHelper.kTglPCLicense = Office Canvas/PC/Genre/License
+            OfficeGUIHelper.kLbPCLicense = Office Canvas/PC/Genre/LicenseOffer
+            OfficeGUIHelper.akLbPCSkills = Office Canvas/PC/Skills/Skill#4
+            OfficeGUIHelper.kLbPCSkillPoints = Office Canvas/PC/Skills/Points
+            OfficeGUIHelper.kBtnPCSkillsNext = Office Canvas/PC/Skills/BtnNext
+            OfficeGUIHelper.kInputPCEngineName = Office Canvas/PC/Technology/EngineName
+            OfficeGUIHelper.kCbxPCEngine = Office Canvas/PC/Technology/Engine
+            OfficeGUIHelper.kPCTechnologyListParent = Office Canvas/PC/Technology/List
+            OfficeGUIHelper.kPCFeatureListParent = Office Canvas/PC/Technology/Features/List
+            OfficeGUIHelper.kPCIncludedListParent = Office Canvas/PC/Technology/Included
+            OfficeGUIHelper.kLbPCPlatform = Office Canvas/PC/Settings/Platform
+            OfficeGUIHelper.akTglPCSystems = Office Canvas/PC/Settings/System#7
+            OfficeGUIHelper.akLbPCSystems = Office Canvas/PC/Settings/System#7
+            OfficeGUIHelper.akLbPCSettings = Office Canvas/PC/Settings/Setting#6
+            OfficeGUIHelper.akLbPCStaff = Office Canvas/PC/ProjectOverview/Staff#3
+            OfficeGUIHelper.kLbPCDays = Office Canvas/PC/ProjectOverview/Days
+            OfficeGUIHelper.kPCStatsListParent = Office Canvas/PC/Stats/List
             !Office Canvas/Research
             !Office Canvas/Employee
             Office Canvas/Employee/List
@@ -217,6 +246,78 @@ public static class SceneTable
             Office.m_kFileToggleGroup2 = Office Canvas/Settings/Bonus
             OfficeGUIHelper.kGoMonitor1 = Monitor1
             OfficeGUIHelper.kGoMonitor2 = Monitor2
+        " },
+        { "DeveloperOffice", @"
+            Main Camera: Camera
+            Hud Canvas: Canvas
+            Hud Canvas/Hud: Hud
+            DeveloperOffice Canvas: Canvas
+            !DeveloperOffice Canvas/Projects
+            DeveloperOffice Canvas/Projects/BtnAssign/Text: Text
+            DeveloperOffice Canvas/Projects/BtnFree/Text: Text
+            DeveloperOffice Canvas/Projects/BtnInProject/Text: Text
+            DeveloperOffice Canvas/Projects/BtnProgrammer/Text: Text
+            DeveloperOffice Canvas/Projects/BtnGraphicArtists/Text: Text
+            DeveloperOffice Canvas/Projects/BtnSoundDesigner/Text: Text
+            DeveloperOffice Canvas/Projects/BtnStart/Text: Text
+            DeveloperOffice Canvas/Projects/BtnDelete/Text: Text
+            !DeveloperOffice Canvas/Server
+            DeveloperOffice Canvas/Server/BtnList1/Text: Text
+            DeveloperOffice Canvas/Server/BtnList2/Text: Text
+            DeveloperOffice Canvas/Server/BtnAntiVirus/Text: Text
+            DeveloperOffice Canvas/Server/BtnActuality/Text: Text
+            DeveloperOffice Canvas/Server/Shipping1/Text: Text
+            DeveloperOffice Canvas/Server/Shipping2/Text: Text
+            !Mission Canvas
+            Door: Animation, UseObject
+            DeveloperOffice: DeveloperOffice, MissionDevOffice
+            DeveloperOfficeGuiHelper: DeveloperOfficeGuiHelper
+            DeveloperOffice.m_kParentPanel = DeveloperOffice Canvas/Projects/Employees
+            DeveloperOffice.m_kProjectListParent = DeveloperOffice Canvas/Projects/List
+            DeveloperOffice.m_kStartProjectPanel = DeveloperOffice Canvas/Projects
+            DeveloperOffice.m_kDoor = Door
+            DeveloperOffice.m_kAssingToProjectButton = DeveloperOffice Canvas/Projects/BtnAssign
+            DeveloperOffice.m_kFreeEmployeesButton = DeveloperOffice Canvas/Projects/BtnFree
+            DeveloperOffice.m_kInProjectButton = DeveloperOffice Canvas/Projects/BtnInProject
+            DeveloperOffice.m_kProgrammerButton = DeveloperOffice Canvas/Projects/BtnProgrammer
+            DeveloperOffice.m_kGraphicArtistsButton = DeveloperOffice Canvas/Projects/BtnGraphicArtists
+            DeveloperOffice.m_kSoundDesignerButton = DeveloperOffice Canvas/Projects/BtnSoundDesigner
+            DeveloperOffice.kBtnProject_Start = DeveloperOffice Canvas/Projects/BtnStart
+            DeveloperOffice.m_kDeleteProjectButtonText = DeveloperOffice Canvas/Projects/BtnDelete/Text
+            DeveloperOffice.m_kTimePositionerRectTransform = DeveloperOffice Canvas/Projects/Today
+            DeveloperOffice.m_kMissionCanvas = Mission Canvas
+            DeveloperOffice.m_kPanelServer = DeveloperOffice Canvas/Server
+            DeveloperOffice.m_kSubPanelServer = DeveloperOffice Canvas/Server/Shop | DeveloperOffice Canvas/Server/Server | DeveloperOffice Canvas/Server/Publisher
+            DeveloperOfficeGuiHelper.m_kYearText = DeveloperOffice Canvas/Projects/Year
+            DeveloperOfficeGuiHelper.m_akEmployeeInfoTexts = DeveloperOffice Canvas/Projects/Employee/Info#4
+            DeveloperOfficeGuiHelper.m_kEmployeeStateText = DeveloperOffice Canvas/Projects/Employee/State
+            DeveloperOfficeGuiHelper.m_akQualityImages = DeveloperOffice Canvas/Projects/Employee/Quality#5
+            DeveloperOfficeGuiHelper.m_akSpeedImages = DeveloperOffice Canvas/Projects/Employee/Speed#5
+            DeveloperOfficeGuiHelper.m_kHappiness = DeveloperOffice Canvas/Projects/Employee/Happiness
+            DeveloperOfficeGuiHelper.m_kEmployeesInProjectButtonText = DeveloperOffice Canvas/Projects/BtnInProject/Text
+            DeveloperOfficeGuiHelper.m_kAssignToProjectButtonText = DeveloperOffice Canvas/Projects/BtnAssign/Text
+            DeveloperOfficeGuiHelper.m_kFreeEmployeesButtonText = DeveloperOffice Canvas/Projects/BtnFree/Text
+            DeveloperOfficeGuiHelper.m_kProgrammerButtonText = DeveloperOffice Canvas/Projects/BtnProgrammer/Text
+            DeveloperOfficeGuiHelper.m_kGraphicArtistsButtonText = DeveloperOffice Canvas/Projects/BtnGraphicArtists/Text
+            DeveloperOfficeGuiHelper.m_kSoundDesignerButtonText = DeveloperOffice Canvas/Projects/BtnSoundDesigner/Text
+            DeveloperOfficeGuiHelper.m_kStartProjectText = DeveloperOffice Canvas/Projects/BtnStart/Text
+            DeveloperOfficeGuiHelper.m_kDeleteProjectText = DeveloperOffice Canvas/Projects/BtnDelete/Text
+            DeveloperOfficeGuiHelper.m_kCrunchtimeText = DeveloperOffice Canvas/Projects/Crunchtime
+            DeveloperOfficeGuiHelper.m_kProgrammerText = DeveloperOffice Canvas/Projects/Programmer
+            DeveloperOfficeGuiHelper.m_kGraphicArtistText = DeveloperOffice Canvas/Projects/GraphicArtist
+            DeveloperOfficeGuiHelper.m_kSoundDesignerText = DeveloperOffice Canvas/Projects/SoundDesigner
+            DeveloperOfficeGuiHelper.m_kProgrammerInt = DeveloperOffice Canvas/Projects/Programmer/Count
+            DeveloperOfficeGuiHelper.m_kGraphicArtistInt = DeveloperOffice Canvas/Projects/GraphicArtist/Count
+            DeveloperOfficeGuiHelper.m_kSoundDesignerInt = DeveloperOffice Canvas/Projects/SoundDesigner/Count
+            DeveloperOfficeGuiHelper.m_kTotalCost = DeveloperOffice Canvas/Projects/TotalCost
+            DeveloperOfficeGuiHelper.m_kBtnServerScrollList1 = DeveloperOffice Canvas/Server/BtnList1
+            DeveloperOfficeGuiHelper.m_kBtnServerScrollList2 = DeveloperOffice Canvas/Server/BtnList2
+            DeveloperOfficeGuiHelper.m_kBtnServerUpdateAntiVirus = DeveloperOffice Canvas/Server/BtnAntiVirus
+            DeveloperOfficeGuiHelper.m_kBtnServerUpdateActuality = DeveloperOffice Canvas/Server/BtnActuality
+            DeveloperOfficeGuiHelper.m_kTglServerDetailShippingOption1 = DeveloperOffice Canvas/Server/Shipping1
+            DeveloperOfficeGuiHelper.m_kTglServerDetailShippingOption2 = DeveloperOffice Canvas/Server/Shipping2
+            DeveloperOfficeGuiHelper.m_kServerScrollListParent = DeveloperOffice Canvas/Server/List
+            DeveloperOfficeGuiHelper.m_kTglsServerMain # 3
         " },
     };
 

@@ -6,7 +6,7 @@ namespace UnityEngine
 {
     public class Transform : Component, IEnumerable
     {
-        internal Transform m_kParent;
+        [System.NonSerialized] internal Transform m_kParent;       // not copied into a clone: it keeps the parent it is given
         internal readonly List<Transform> m_akChildren = new List<Transform>();
 
         public Vector3 position;

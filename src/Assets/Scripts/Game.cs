@@ -140,7 +140,7 @@ public class Game : Product
     {
         float fProductionDays = ProjectTime.calculate_ProductionDays(this, m_akProgrammers, m_akGraphicArtist, m_akSoundDesigner, 0);
 
-        if (m_eState == State.Production)
+        if (m_eState == State.Idle)
         {
             return Timeline.Instance.Time.AddDays(fProductionDays);
         }
@@ -180,7 +180,7 @@ public class Game : Product
             fProductionDays = ProjectTime.calculate_ProductionDays(this, m_akProgrammers, m_akGraphicArtist, m_akSoundDesigner, 3);
         }
 
-        if (m_eState == State.Production)
+        if (m_eState == State.Idle)
         {
             return Timeline.Instance.Time.AddDays(fProductionDays);
         }

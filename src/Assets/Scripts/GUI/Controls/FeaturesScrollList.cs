@@ -21,6 +21,7 @@ public class FeaturesScrollList : CreateScrollList
         foreach (string sFeature in asFeatures)
         {
             GameObject pButton = UnityEngine.Object.Instantiate(m_kListObject);
+            pButton.name = sFeature;
 
             FeaturesListButton pListButton = pButton.GetComponent<FeaturesListButton>();            
             pListButton.m_kNameLabel.text = sFeature;
@@ -40,6 +41,7 @@ public class FeaturesScrollList : CreateScrollList
         for(int i = 0; i < asFeatures.Length; i++)
         { 
             GameObject pButton = UnityEngine.Object.Instantiate(m_kListObject);
+            pButton.name = asFeatures[i];
 
             FeaturesListButton pListButton = pButton.GetComponent<FeaturesListButton>();
             pListButton.m_kNameLabel.text = asFeatures[i];
