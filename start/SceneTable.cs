@@ -372,6 +372,81 @@ public static class SceneTable
             MissionBank.m_kArrowsStage1 = Mission Canvas/Arrow#7
             MissionBank.m_kAdviser = Mission Canvas/Adviser
         " },
+        { "University", @"
+            Main Camera: Camera
+            Hud Canvas: Canvas
+            Hud Canvas/Hud: Hud
+            University Canvas: Canvas
+            University Canvas/BtnEmployeeBoard: Button
+            !University Canvas/EmployeeBoard
+            University Canvas/EmployeeBoard/Employee0: EmployeeNode
+            University Canvas/EmployeeBoard/Employee1: EmployeeNode
+            University Canvas/EmployeeBoard/Employee2: EmployeeNode
+            University Canvas/EmployeeBoard/Employee3: EmployeeNode
+            University Canvas/EmployeeBoard/Employee4: EmployeeNode
+            University Canvas/EmployeeBoard/Employee5: EmployeeNode
+            !University Canvas/Kiosk
+            !University Canvas/Kiosk/Market
+            University Canvas/Kiosk/Market/Genre0: MagazineEntry
+            University Canvas/Kiosk/Market/Genre1: MagazineEntry
+            University Canvas/Kiosk/Market/Genre2: MagazineEntry
+            University Canvas/Kiosk/Market/Genre3: MagazineEntry
+            University Canvas/Kiosk/Market/Genre4: MagazineEntry
+            University Canvas/Kiosk/Market/Genre5: MagazineEntry
+            University Canvas/Kiosk/Market/Genre6: MagazineEntry
+            University Canvas/Kiosk/Market/Genre7: MagazineEntry
+            University Canvas/Kiosk/Market/Genre8: MagazineEntry
+            University Canvas/Kiosk/Market/Genre9: MagazineEntry
+            University Canvas/Kiosk/Market/Genre10: MagazineEntry
+            University Canvas/Kiosk/Market/Genre11: MagazineEntry
+            University Canvas/Kiosk/Market/Genre12: MagazineEntry
+            University Canvas/Kiosk/Market/Genre13: MagazineEntry
+            University Canvas/Kiosk/Market/Platforms
+            !University Canvas/Kiosk/GenreDetail
+            !University Canvas/Kiosk/Games
+            University Canvas/Kiosk/Games/List
+            !Mission Canvas
+            Mission Canvas/Adviser: Animation
+            Door: Animation, UseObject
+            University Helper: UniversityGuiHelper
+            University: University, MissionUniversity
+            University.m_kEmployeeBoardButton = University Canvas/BtnEmployeeBoard
+            University.m_kDoor = Door
+            University.m_kHireEmployeePanel = University Canvas/EmployeeBoard
+            University.m_kKioskPanel = University Canvas/Kiosk
+            University.m_kMagazineMarket = University Canvas/Kiosk/Market
+            University.m_kMagazineGame = University Canvas/Kiosk/Games
+            University.m_kGenreDetail = University Canvas/Kiosk/GenreDetail
+            University.m_kMissionCanvas = Mission Canvas
+            UniversityGuiHelper.m_kHeadline = University Canvas/EmployeeBoard/Headline
+            UniversityGuiHelper.akEmployeeNodes = University Canvas/EmployeeBoard/Employee#6
+            UniversityGuiHelper.m_kGenreHeadline = University Canvas/Kiosk/Market/Headline
+            UniversityGuiHelper.kGenreEntries = University Canvas/Kiosk/Market/Genre#14
+            UniversityGuiHelper.m_kLbDetailGenreHeader = University Canvas/Kiosk/GenreDetail/Header
+            UniversityGuiHelper.m_kLbDetailGenreDesc = University Canvas/Kiosk/GenreDetail/Description
+            UniversityGuiHelper.m_kImgDetailGenreLogo = University Canvas/Kiosk/GenreDetail/Logo
+            UniversityGuiHelper.kPlatformHeadline = University Canvas/Kiosk/Market/PlatformHeadline
+            UniversityGuiHelper.kPlatforms = University Canvas/Kiosk/Market/Platforms
+            UniversityGuiHelper.m_kReleasedGamesParent = University Canvas/Kiosk/Games/List
+            UniversityGuiHelper.m_kImgGameIngame = University Canvas/Kiosk/Games/Screenshot
+            UniversityGuiHelper.m_kLbGameCompanyName = University Canvas/Kiosk/Games/Company
+            UniversityGuiHelper.m_kLbGameTitle = University Canvas/Kiosk/Games/Title
+            UniversityGuiHelper.m_akLbGameFeatures = University Canvas/Kiosk/Games/Feature0/Text | University Canvas/Kiosk/Games/Feature1/Text | University Canvas/Kiosk/Games/Feature2/Text | University Canvas/Kiosk/Games/Feature3/Text | University Canvas/Kiosk/Games/Feature4/Text | University Canvas/Kiosk/Games/Feature5/Text
+            UniversityGuiHelper.m_kLbGameGenreContent = University Canvas/Kiosk/Games/Genre
+            UniversityGuiHelper.m_kLbGameSystemContent = University Canvas/Kiosk/Games/System
+            UniversityGuiHelper.m_kLbGameQuality = University Canvas/Kiosk/Games/QualityLabel
+            UniversityGuiHelper.m_kLbGameQualityContent = University Canvas/Kiosk/Games/Quality
+            UniversityGuiHelper.m_kLbGameBugs = University Canvas/Kiosk/Games/BugsLabel
+            UniversityGuiHelper.m_kLbGameBugsContent = University Canvas/Kiosk/Games/Bugs
+            UniversityGuiHelper.m_kLbGameTotalScore = University Canvas/Kiosk/Games/Score
+            MissionUniversity.m_kMissionAdvice = Mission Canvas/Advice
+            MissionUniversity.m_kMissionNext = Mission Canvas/BtnNext
+            MissionUniversity.m_kMissionBack = Mission Canvas/BtnBack
+            MissionUniversity.m_kMissionNextText = Mission Canvas/BtnNext/Text
+            MissionUniversity.m_kMissionBackText = Mission Canvas/BtnBack/Text
+            MissionUniversity.m_kArrowsStage1 = Mission Canvas/Arrow#2
+            MissionUniversity.m_kAdviser = Mission Canvas/Adviser
+        " },
         { "AdvertisingAgency", @"
             Main Camera: Camera
             Hud Canvas: Canvas
@@ -517,6 +592,60 @@ public static class SceneTable
             MissionAdvert.m_kMissionBackText = Mission Canvas/BtnBack/Text
             MissionAdvert.m_kAdviser = Mission Canvas/Adviser
             MissionAdvert.m_kArrowsStage1 # 5
+        " },
+        { "Exhibition", @"
+            Main Camera: Camera
+            Hud Canvas: Canvas
+            Hud Canvas/Hud: Hud
+            Tradefair Canvas: Canvas
+            !Tradefair Canvas/Tradefair
+            Tradefair Canvas/Tradefair/Menu/Merchandise: Toggle
+            Tradefair Canvas/Tradefair/Menu/Contest: Toggle
+            Tradefair Canvas/Tradefair/Menu/Hostess: Toggle
+            Tradefair Canvas/Tradefair/Qualities: ToggleGroup
+            Tradefair Canvas/Tradefair/Qualities/Quality0: Toggle
+            Tradefair Canvas/Tradefair/Qualities/Quality1: Toggle
+            Tradefair Canvas/Tradefair/Qualities/Quality2: Toggle
+            Tradefair Canvas/Tradefair/BtnOrder: Button
+            !Tradefair Canvas/BackgroundContest
+            !Tradefair Canvas/BackgroundHostess
+            !Mission Canvas
+            Booth/Small/Logo: Image
+            Booth/Medium/Logo: Image
+            Booth/Huge/Logo: Image
+            Scripts: Exhibition, ExhibitionGUIHelper
+            Toggle.group @ Tradefair Canvas/Tradefair/Qualities/Quality#3 = Tradefair Canvas/Tradefair/Qualities
+            Exhibition.kMissionCanvas = Mission Canvas
+            Exhibition.kTradefairPanel = Tradefair Canvas/Tradefair
+            Exhibition.kBackgroundContest = Tradefair Canvas/BackgroundContest
+            Exhibition.kBackgroundHostess = Tradefair Canvas/BackgroundHostess
+            ExhibitionGUIHelper.akGoBooths = Booth/Small | Booth/Medium | Booth/Huge
+            ExhibitionGUIHelper.akGoCompanyLogo = Booth/Small/Logo | Booth/Medium/Logo | Booth/Huge/Logo
+            ExhibitionGUIHelper.akGoMerchandising = Booth/Merchandise
+            ExhibitionGUIHelper.akGoContest = Booth/Contest
+            ExhibitionGUIHelper.akGoHostess = Booth/Hostesses
+            ExhibitionGUIHelper.kBtnOrder = Tradefair Canvas/Tradefair/BtnOrder
+            ExhibitionGUIHelper.akTglMenu = Tradefair Canvas/Tradefair/Menu/Merchandise | Tradefair Canvas/Tradefair/Menu/Contest | Tradefair Canvas/Tradefair/Menu/Hostess
+            ExhibitionGUIHelper.akTglQuality = Tradefair Canvas/Tradefair/Qualities/Quality#3
+            ExhibitionGUIHelper.kLbBtnMerchandising = Tradefair Canvas/Tradefair/Menu/Merchandise/Label
+            ExhibitionGUIHelper.kLbBtnContest = Tradefair Canvas/Tradefair/Menu/Contest/Label
+            ExhibitionGUIHelper.kLbBtnHostess = Tradefair Canvas/Tradefair/Menu/Hostess/Label
+            ExhibitionGUIHelper.kLbTglQuality1 = Tradefair Canvas/Tradefair/Qualities/Quality0/Label
+            ExhibitionGUIHelper.kLbTglQuality2 = Tradefair Canvas/Tradefair/Qualities/Quality1/Label
+            ExhibitionGUIHelper.kLbTglQuality3 = Tradefair Canvas/Tradefair/Qualities/Quality2/Label
+            ExhibitionGUIHelper.kLbBtnOrder = Tradefair Canvas/Tradefair/BtnOrder/Text
+            ExhibitionGUIHelper.kLbTradefair = Tradefair Canvas/Tradefair/TradefairLabel
+            ExhibitionGUIHelper.kLbVisitors = Tradefair Canvas/Tradefair/VisitorsLabel
+            ExhibitionGUIHelper.kLbPeriod = Tradefair Canvas/Tradefair/PeriodLabel
+            ExhibitionGUIHelper.kLbQuality = Tradefair Canvas/Tradefair/QualityLabel
+            ExhibitionGUIHelper.kLbCosts = Tradefair Canvas/Tradefair/CostsLabel
+            ExhibitionGUIHelper.kLbEffect = Tradefair Canvas/Tradefair/EffectLabel
+            ExhibitionGUIHelper.kLbTradefairContent = Tradefair Canvas/Tradefair/Tradefair
+            ExhibitionGUIHelper.kLbVisitorsContent = Tradefair Canvas/Tradefair/Visitors
+            ExhibitionGUIHelper.kLbPeriodContent = Tradefair Canvas/Tradefair/Period
+            ExhibitionGUIHelper.kLbQualityContent = Tradefair Canvas/Tradefair/Quality
+            ExhibitionGUIHelper.kLbCostsContent = Tradefair Canvas/Tradefair/Costs
+            ExhibitionGUIHelper.kLbEffectContent = Tradefair Canvas/Tradefair/Effect
         " },
     };
 
