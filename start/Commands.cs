@@ -1,5 +1,5 @@
 // The start's typed commands, the player's clicks and keys:
-//   call <object> <method> [args]   a click on a control wired to that method (object by name or path a/b; an argument null passes null)
+//   call <object> <method> [args]   a click on a control wired to that method (object by name or path a/b)
 //   type <object path> <text>        typing into an InputField (ends the edit), or a value for a Slider
 //   toggle <object path>             a click on a Toggle
 //   click <object path>              a click on a Button (a list row's, say)
@@ -107,7 +107,6 @@ public static class Commands
 
     private static object convert(string s, Type t)
     {
-        if (s == "null" && !t.IsValueType) return null;
         if (t.IsEnum) return Enum.Parse(t, s);
         if (t == typeof(string)) return s;
         if (typeof(UnityEngine.Object).IsAssignableFrom(t))

@@ -6,7 +6,7 @@ namespace UnityEngine
 {
     public class Transform : Component, IEnumerable
     {
-        [System.NonSerialized] internal Transform m_kParent;          // not copied by Instantiate: a clone keeps its own parent
+        internal Transform m_kParent;
         internal readonly List<Transform> m_akChildren = new List<Transform>();
 
         public Vector3 position;

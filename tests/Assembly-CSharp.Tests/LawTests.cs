@@ -170,7 +170,8 @@ public class LawTests
         play("call Scripts onBtnLawyerRenegotiate", "wait 0.5");
         Assert.True(kOffer.fShare >= fShare && kOffer.fQuality <= fQuality && kOffer.fPurchase <= fPurchase);
         Assert.True(kOffer.fMood < 1f);
-        Assert.Contains("Details/Share: % " + (kOffer.fShare * 100).ToString("0.00"), play("show \"Law Canvas/Lawyer/Details\""));
+        if (kData.Contracts.Contains(kOffer)) // a big first step can use up the whole mood at once
+            Assert.Contains("Details/Share: % " + (kOffer.fShare * 100).ToString("0.00"), play("show \"Law Canvas/Lawyer/Details\""));
         for (int i = 0; i < 60 && kData.Contracts.Contains(kOffer); i++)
         {
             if (kOffer.fQuality <= 0.25f) kOffer.fQuality = 0.5f;
