@@ -291,6 +291,188 @@ public static class SceneTable
             OfficeGUIHelper.kLbHolidays = Office Canvas/Settings/Holidays
             OfficeGUIHelper.kLbHolidaysContent = Office Canvas/Settings/Holidays/Value
         " },
+        { "Production", @"
+            Main Camera: Camera
+            Hud Canvas: Canvas
+            Hud Canvas/Hud: Hud
+            Production Canvas: Canvas
+            !Production Canvas/Packaging
+            Production Canvas/Packaging/Games: ScrollRect
+            Production Canvas/Packaging/Games/List
+            Production Canvas/Packaging/BoxName: InputField
+            Production Canvas/Packaging/Cases/Case0: Toggle
+            Production Canvas/Packaging/Cases/Case1: Toggle
+            Production Canvas/Packaging/Cases/Case2: Toggle
+            Production Canvas/Packaging/Cases/Case3: Toggle
+            Production Canvas/Packaging/Cases/Case4: Toggle
+            Production Canvas/Packaging/Manuals/Manual0: Toggle
+            Production Canvas/Packaging/Manuals/Manual1: Toggle
+            Production Canvas/Packaging/Manuals/Manual2: Toggle
+            Production Canvas/Packaging/Goodies/Goodie0: Toggle
+            Production Canvas/Packaging/Goodies/Goodie1: Toggle
+            Production Canvas/Packaging/Goodies/Goodie2: Toggle
+            Production Canvas/Packaging/Goodies/Goodie3: Toggle
+            Production Canvas/Packaging/Goodies/Goodie4: Toggle
+            Production Canvas/Packaging/Goodies/Goodie5: Toggle
+            Production Canvas/Packaging/Preview/Case: Image
+            Production Canvas/Packaging/Preview/Manual: Image
+            Production Canvas/Packaging/Preview/Goodie0: Image
+            Production Canvas/Packaging/Preview/Goodie1: Image
+            Production Canvas/Packaging/Preview/Goodie2: Image
+            Production Canvas/Packaging/Preview/Goodie3: Image
+            Production Canvas/Packaging/Preview/Goodie4: Image
+            Production Canvas/Packaging/Preview/Goodie5: Image
+            !Production Canvas/Production
+            Production Canvas/Production/Patterns: ScrollRect
+            Production Canvas/Production/Patterns/List
+            Production Canvas/Production/BtnUnitsUp: Button
+            Production Canvas/Production/BtnUnitsDown: Button
+            Production Canvas/Production/CopyProtection: ToggleGroup
+            Production Canvas/Production/CopyProtection/Toggle0: Toggle
+            Production Canvas/Production/CopyProtection/Toggle1: Toggle
+            Production Canvas/Production/CopyProtection/Toggle2: Toggle
+            Production Canvas/Production/Cover: ToggleGroup
+            Production Canvas/Production/Cover/Toggle0: Toggle
+            Production Canvas/Production/Cover/Toggle1: Toggle
+            Production Canvas/Production/Cover/Toggle2: Toggle
+            Production Canvas/Production/Manual: ToggleGroup
+            Production Canvas/Production/Manual/Toggle0: Toggle
+            Production Canvas/Production/Manual/Toggle1: Toggle
+            Production Canvas/Production/Manual/Toggle2: Toggle
+            Production Canvas/Production/Platform: ComboBox
+            !Production Canvas/Storage
+            Production Canvas/Storage/Boxes: ScrollRect
+            Production Canvas/Storage/Boxes/List
+            Production Canvas/Storage/Games: ScrollRect
+            Production Canvas/Storage/Games/List
+            Production Canvas/Storage/Goodies: ScrollRect
+            Production Canvas/Storage/Goodies/List
+            Production Canvas/Storage/Cover: Image
+            Production Canvas/Storage/Cover/Logo: Image
+            Production Canvas/Storage/BtnPriceUp: Button
+            Production Canvas/Storage/BtnPriceDown: Button
+            Production Canvas/Storage/BtnPriceBigUp: Button
+            Production Canvas/Storage/BtnPriceBigDown: Button
+            Production Canvas/Storage/Distributor: ComboBox
+            !Production Canvas/PopUp
+            !Mission Canvas
+            Mission Canvas/Adviser: Animation
+            Gate: Animation, UseObject
+            Door: Animation, UseObject
+            Table
+            Scripts: Production, ProductionGUIHelper, MissionProduction
+            Production.m_kGate = Gate
+            Production.m_kDoor = Door
+            Production.m_kMissionCanvas = Mission Canvas
+            Production.m_kProductionPanel = Production Canvas/Production
+            Production.m_kStoragePanel = Production Canvas/Storage
+            Production.m_kPackagingPanel = Production Canvas/Packaging
+            Production.m_kPopUpPanel = Production Canvas/PopUp
+            Production.mk_TableCases = Table/Case#4
+            Production.mk_TableGoodies = Table/Goodie#4
+            ProductionGUIHelper.m_kMainScript = Scripts
+            ProductionGUIHelper.m_kBtnLbProductionStart = Production Canvas/Production/BtnStart/Text
+            ProductionGUIHelper.m_kBtnLbProductionExpress = Production Canvas/Production/BtnExpress/Text
+            ProductionGUIHelper.m_kBtnLbProductionDelete = Production Canvas/Production/BtnDelete/Text
+            ProductionGUIHelper.m_kBtnLbMarket = Production Canvas/Storage/BtnMarket/Text
+            ProductionGUIHelper.m_kBtnLbSellOffCheap = Production Canvas/Storage/BtnSellOffCheap/Text
+            ProductionGUIHelper.m_kBtnLbProductDelete = Production Canvas/Storage/BtnDelete/Text
+            ProductionGUIHelper.m_kBtnLbFinishPacking = Production Canvas/Packaging/BtnFinish/Text
+            ProductionGUIHelper.m_kTglLbCPNo = Production Canvas/Production/CopyProtection/Toggle0/Label
+            ProductionGUIHelper.m_kTglLbCPSimple = Production Canvas/Production/CopyProtection/Toggle1/Label
+            ProductionGUIHelper.m_kTglLbCPComplex = Production Canvas/Production/CopyProtection/Toggle2/Label
+            ProductionGUIHelper.m_kTglLbCover1 = Production Canvas/Production/Cover/Toggle0/Label
+            ProductionGUIHelper.m_kTglLbCover2 = Production Canvas/Production/Cover/Toggle1/Label
+            ProductionGUIHelper.m_kTglLbCover3 = Production Canvas/Production/Cover/Toggle2/Label
+            ProductionGUIHelper.m_kTglLbManual1 = Production Canvas/Production/Manual/Toggle0/Label
+            ProductionGUIHelper.m_kTglLbManual2 = Production Canvas/Production/Manual/Toggle1/Label
+            ProductionGUIHelper.m_kTglLbManual3 = Production Canvas/Production/Manual/Toggle2/Label
+            Toggle.group @ Production Canvas/Production/CopyProtection/Toggle#3 = Production Canvas/Production/CopyProtection
+            Toggle.group @ Production Canvas/Production/Cover/Toggle#3 = Production Canvas/Production/Cover
+            Toggle.group @ Production Canvas/Production/Manual/Toggle#3 = Production Canvas/Production/Manual
+            ProductionGUIHelper.m_kLbTitleBoxProduction = Production Canvas/Production/Title
+            ProductionGUIHelper.m_kLbTitleUnits = Production Canvas/Production/UnitsLabel
+            ProductionGUIHelper.m_kLbTitleCP = Production Canvas/Production/CopyProtectionLabel
+            ProductionGUIHelper.m_kLbTitleCover = Production Canvas/Production/CoverLabel
+            ProductionGUIHelper.m_kLbTitleManual = Production Canvas/Production/ManualLabel
+            ProductionGUIHelper.m_kLbTitlePlatform = Production Canvas/Production/PlatformLabel
+            ProductionGUIHelper.m_kLbTitleProduction = Production Canvas/Production/ProductionLabel
+            ProductionGUIHelper.m_kLbTitlePriceProduction = Production Canvas/Production/PriceLabel
+            ProductionGUIHelper.m_kLbTitleTotal = Production Canvas/Production/TotalLabel
+            ProductionGUIHelper.m_kLbTitleLength = Production Canvas/Production/LengthLabel
+            ProductionGUIHelper.m_kLbContentUnits = Production Canvas/Production/Units
+            ProductionGUIHelper.m_kLbContent1PriceProduction = Production Canvas/Production/Price
+            ProductionGUIHelper.m_kLbContent2PriceProduction = Production Canvas/Production/PriceExpress
+            ProductionGUIHelper.m_kLbContent1Total = Production Canvas/Production/Total
+            ProductionGUIHelper.m_kLbContent2Total = Production Canvas/Production/TotalExpress
+            ProductionGUIHelper.m_kLbContent1Length = Production Canvas/Production/Length
+            ProductionGUIHelper.m_kLbContent2Length = Production Canvas/Production/LengthExpress
+            ProductionGUIHelper.m_kBtnProductionIncrease = Production Canvas/Production/BtnUnitsUp
+            ProductionGUIHelper.m_kBtnProductionDecrease = Production Canvas/Production/BtnUnitsDown
+            ProductionGUIHelper.m_kTglGrpCopy = Production Canvas/Production/CopyProtection
+            ProductionGUIHelper.m_kTglGrpCover = Production Canvas/Production/Cover
+            ProductionGUIHelper.m_kTglGrpManual = Production Canvas/Production/Manual
+            ProductionGUIHelper.m_kBoxPatternListParent = Production Canvas/Production/Patterns/List
+            ProductionGUIHelper.m_kCbxPlatforms = Production Canvas/Production/Platform
+            ProductionGUIHelper.m_kLbTitleBoxStorage = Production Canvas/Storage/Title
+            ProductionGUIHelper.m_kLbTitleBoxStoragePreview = Production Canvas/Storage/Cover/Title
+            ProductionGUIHelper.m_kLbTitleStock = Production Canvas/Storage/StockLabel
+            ProductionGUIHelper.m_kLbTitleSells = Production Canvas/Storage/SalesLabel
+            ProductionGUIHelper.m_kLbTitleProductScore = Production Canvas/Storage/ScoreLabel
+            ProductionGUIHelper.m_kLbTitleStatus = Production Canvas/Storage/StatusLabel
+            ProductionGUIHelper.m_kLbTitlePriceStorage = Production Canvas/Storage/PriceLabel
+            ProductionGUIHelper.m_kLbTitlePublisher = Production Canvas/Storage/DistributorLabel
+            ProductionGUIHelper.m_kLbTitleBoxContent = Production Canvas/Storage/ContentLabel
+            ProductionGUIHelper.m_kLbTitleBoxContentGames = Production Canvas/Storage/Games/Label
+            ProductionGUIHelper.m_kLbTitleBoxContentGoodies = Production Canvas/Storage/Goodies/Label
+            ProductionGUIHelper.m_kLbContentStock = Production Canvas/Storage/Stock
+            ProductionGUIHelper.m_kLbContentSells = Production Canvas/Storage/Sales
+            ProductionGUIHelper.m_kLbContentProductScore = Production Canvas/Storage/Score
+            ProductionGUIHelper.m_kLbContentStatus = Production Canvas/Storage/Status
+            ProductionGUIHelper.m_kLbContentPriceStorage = Production Canvas/Storage/Price
+            ProductionGUIHelper.m_kImgStorageCover = Production Canvas/Storage/Cover
+            ProductionGUIHelper.m_kImgStoragePreviewLogo = Production Canvas/Storage/Cover/Logo
+            ProductionGUIHelper.m_kBtnStorageIncrease = Production Canvas/Storage/BtnPriceUp
+            ProductionGUIHelper.m_kBtnStorageDecrease = Production Canvas/Storage/BtnPriceDown
+            ProductionGUIHelper.m_kBtnStorageBigIncrease = Production Canvas/Storage/BtnPriceBigUp
+            ProductionGUIHelper.m_kBtnStorageBigDecrease = Production Canvas/Storage/BtnPriceBigDown
+            ProductionGUIHelper.m_kFinishedBoxesListParent = Production Canvas/Storage/Boxes/List
+            ProductionGUIHelper.m_kContentList1Parent = Production Canvas/Storage/Games/List
+            ProductionGUIHelper.m_kContentList2Parent = Production Canvas/Storage/Goodies/List
+            ProductionGUIHelper.m_kCbxDistributor = Production Canvas/Storage/Distributor
+            ProductionGUIHelper.m_kLbTitleCalc = Production Canvas/Packaging/CalcLabel
+            ProductionGUIHelper.m_kLbContentCalc = Production Canvas/Packaging/Calc
+            ProductionGUIHelper.m_kTbBoxName = Production Canvas/Packaging/BoxName
+            ProductionGUIHelper.m_kTglCases = Production Canvas/Packaging/Cases/Case#5
+            ProductionGUIHelper.m_kTglManuals = Production Canvas/Packaging/Manuals/Manual#3
+            ProductionGUIHelper.m_kTglGoodies = Production Canvas/Packaging/Goodies/Goodie#6
+            ProductionGUIHelper.m_kImgCase = Production Canvas/Packaging/Preview/Case
+            ProductionGUIHelper.m_kImgManual = Production Canvas/Packaging/Preview/Manual
+            ProductionGUIHelper.m_kImgGoodies = Production Canvas/Packaging/Preview/Goodie#6
+            ProductionGUIHelper.m_kFinishedProductListParent = Production Canvas/Packaging/Games/List
+            ProductionGUIHelper.m_kLbTitlePopUp = Production Canvas/PopUp/Title
+            ProductionGUIHelper.m_kLbContentPopUp = Production Canvas/PopUp/Content
+            MissionProduction.m_kMissionAdvice = Mission Canvas/Advice
+            MissionProduction.m_kMissionNext = Mission Canvas/BtnNext
+            MissionProduction.m_kMissionBack = Mission Canvas/BtnBack
+            MissionProduction.m_kMissionNextText = Mission Canvas/BtnNext/Text
+            MissionProduction.m_kMissionBackText = Mission Canvas/BtnBack/Text
+            MissionProduction.m_kArrowsStage1 = Mission Canvas/Arrow#3
+            MissionProduction.m_kAdviser = Mission Canvas/Adviser
+            Hud Canvas/Hud/m_kPauseButton: Toggle, Image
+            Hud Canvas/Hud/m_kPauseButton/Blink: Image
+            Hud.m_kPauseButton = Hud Canvas/Hud/m_kPauseButton
+            Hud Canvas/Hud/m_kNote80/Text: Text
+            Hud.m_kNote80 = Hud Canvas/Hud/m_kNote80
+            Hud Canvas/Hud/m_kNote90/Text: Text
+            Hud.m_kNote90 = Hud Canvas/Hud/m_kNote90
+            Hud Canvas/Hud/m_kNote00/Text: Text
+            Hud.m_kNote00 = Hud Canvas/Hud/m_kNote00
+            Hud Canvas/Hud/m_kNote10/Text: Text
+            Hud.m_kNote10 = Hud Canvas/Hud/m_kNote10
+            Hud Canvas/Hud/m_kNote20/Text: Text
+            Hud.m_kNote20 = Hud Canvas/Hud/m_kNote20
+        " },
         { "Bank", @"
             Main Camera: Camera
             Hud Canvas: Canvas

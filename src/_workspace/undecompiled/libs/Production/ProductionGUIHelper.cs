@@ -1521,13 +1521,13 @@ public class ProductionGUIHelper : MonoBehaviour
 			else
 			{
 				this.m_bCanSellOffCheap = false;
-				this.m_kLbContentPopUp.text = Regex.Replace(Texts.Production("Unfortunately, no distributor wanted to buy your remainders of X%!"), "%X", this.m_kSelectedBox.sBoxName);
+				this.m_kLbContentPopUp.text = Regex.Replace(Texts.Production("Unfortunately, no distributor wanted to buy your remainders of X%!"), "X%", this.m_kSelectedBox.sBoxName);
 				this.m_kSelectedBox.bCanSellOffCheap = false;
 			}
 			break;
 		case PopUpState.Delete:
 			this.m_kLbTitlePopUp.text = Texts.Production("Delete box");
-			this.m_kLbContentPopUp.text = Regex.Replace(Texts.Production("Are you sure you want to have the boxes removed from the warehouse at a price of X% per box?"), "%X", Tools.getMoneyNumber("0.10", 2, false));
+			this.m_kLbContentPopUp.text = Regex.Replace(Texts.Production("Are you sure you want to have the boxes removed from the warehouse at a price of X% per box?"), "X%", Tools.getMoneyNumber("0.10", 2, false));
 			break;
 		default:
 			break;
