@@ -494,19 +494,6 @@ public static class SceneTable
             MissionProduction.m_kMissionBackText = Mission Canvas/BtnBack/Text
             MissionProduction.m_kArrowsStage1 = Mission Canvas/Arrow#3
             MissionProduction.m_kAdviser = Mission Canvas/Adviser
-            Hud Canvas/Hud/m_kPauseButton: Toggle, Image
-            Hud Canvas/Hud/m_kPauseButton/Blink: Image
-            Hud.m_kPauseButton = Hud Canvas/Hud/m_kPauseButton
-            Hud Canvas/Hud/m_kNote80/Text: Text
-            Hud.m_kNote80 = Hud Canvas/Hud/m_kNote80
-            Hud Canvas/Hud/m_kNote90/Text: Text
-            Hud.m_kNote90 = Hud Canvas/Hud/m_kNote90
-            Hud Canvas/Hud/m_kNote00/Text: Text
-            Hud.m_kNote00 = Hud Canvas/Hud/m_kNote00
-            Hud Canvas/Hud/m_kNote10/Text: Text
-            Hud.m_kNote10 = Hud Canvas/Hud/m_kNote10
-            Hud Canvas/Hud/m_kNote20/Text: Text
-            Hud.m_kNote20 = Hud Canvas/Hud/m_kNote20
         " },
         { "Bank", @"
             Main Camera: Camera

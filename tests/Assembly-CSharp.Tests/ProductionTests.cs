@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 // J15: the production hall, reached through the map, played with the start's typed commands. The released game is made
-// here as a release leaves it (the office wizard is not joined yet), the distributor contract as the lawyer signs it.
+// here as a release leaves it, the distributor contract as the lawyer signs it.
 public class ProductionTests
 {
     const string P = "\"Production Canvas/Production";
@@ -22,7 +22,7 @@ public class ProductionTests
 
     static string click(string sList, string sRow)
     {
-        return play("call " + sList + "/List/" + sRow + "/m_kButton\" OnPointerClick null");
+        return play("click " + sList + "/List/" + sRow + "/m_kButton\"");
     }
 
     static void note(string sText)
