@@ -1217,6 +1217,9 @@ public static class SceneTable
             DeveloperOffice Canvas/Server/BtnActuality/Text: Text
             DeveloperOffice Canvas/Server/Shipping1/Text: Text
             DeveloperOffice Canvas/Server/Shipping2/Text: Text
+            DeveloperOffice Canvas/Server/Shipping: ToggleGroup
+            DeveloperOffice Canvas/Server/Shipping1: Toggle
+            DeveloperOffice Canvas/Server/Shipping2: Toggle
             !Mission Canvas
             Door: Animation, UseObject
             DeveloperOffice: DeveloperOffice, MissionDevOffice
@@ -1267,6 +1270,8 @@ public static class SceneTable
             DeveloperOfficeGuiHelper.m_kTglServerDetailShippingOption2 = DeveloperOffice Canvas/Server/Shipping2
             DeveloperOfficeGuiHelper.m_kServerScrollListParent = DeveloperOffice Canvas/Server/List
             DeveloperOfficeGuiHelper.m_kTglsServerMain # 3
+            Toggle.group @ DeveloperOffice Canvas/Server/Shipping1 = DeveloperOffice Canvas/Server/Shipping
+            Toggle.group @ DeveloperOffice Canvas/Server/Shipping2 = DeveloperOffice Canvas/Server/Shipping
         " },
         { "Exhibition", @"
             Main Camera: Camera

@@ -385,7 +385,7 @@ public class DeveloperOfficeGuiHelper : MonoBehaviour {
                     bool bContained = false;
                     if (!m_bShowReleased) {
                         if (kGame.State == State.Released) {
-                            if (kGame.Platforms.ContainsKey((int)Platforms.Mobile) || kGame.Platforms.ContainsKey((int)Platforms.Browser)) {
+                            if ((kGame.Platforms.ContainsKey((int)Platforms.Mobile) && kGame.Platforms[(int)Platforms.Mobile].Count > 0) || (kGame.Platforms.ContainsKey((int)Platforms.Browser) && kGame.Platforms[(int)Platforms.Browser].Count > 0)) {
                                 foreach (Game kGame2 in GameData.Instance.Games) {
                                     if (kGame2.State == State.MobileBrowser && kGame2.Name == kGame.Name) {
                                         bContained = true;
@@ -400,7 +400,7 @@ public class DeveloperOfficeGuiHelper : MonoBehaviour {
                     }
                     else {
                         if (kGame.State == State.MobileBrowser) {
-                            if (kGame.Platforms.ContainsKey((int)Platforms.Mobile) || kGame.Platforms.ContainsKey((int)Platforms.Browser)) {
+                            if ((kGame.Platforms.ContainsKey((int)Platforms.Mobile) && kGame.Platforms[(int)Platforms.Mobile].Count > 0) || (kGame.Platforms.ContainsKey((int)Platforms.Browser) && kGame.Platforms[(int)Platforms.Browser].Count > 0)) {
                                 m_akServerGames.Add(kGame);
                                 akScrollListEntries.Add(kGame.Name);
                             }
@@ -598,7 +598,7 @@ public class DeveloperOfficeGuiHelper : MonoBehaviour {
             m_kLbServerDetailPriceContent.text = Tools.getMoneyNumber(m_kActiveGame.Price.ToString() + ".00", 2, false);
         }
 
-        if (m_kActiveGame.Platforms.ContainsKey((int)Platforms.Mobile)) {
+        if (m_kActiveGame.Platforms.ContainsKey((int)Platforms.Mobile) && m_kActiveGame.Platforms[(int)Platforms.Mobile].Count > 0) {
             m_kTglServerDetailShippingOption1.GetComponentInChildren<Text>().text = Texts.DeveloperOffice("Free2Play");
             m_kTglServerDetailShippingOption2.GetComponentInChildren<Text>().text = Texts.DeveloperOffice("Purchase");
         }
