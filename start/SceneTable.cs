@@ -25,8 +25,22 @@ public static class SceneTable
             GameManager: GameManager
             Status: Text
             !Map Canvas: Canvas
-            Map: Map, MissionMap
+            Map: Map
             Map.m_kCanvas = Map Canvas
+            Map Canvas/Mission Canvas/Advice: Text
+            Map Canvas/Mission Canvas/Btn_Next/Text: Text
+            Map Canvas/Mission Canvas/Btn_Next: Button
+            Map Canvas/Mission Canvas/Btn_Back/Text: Text
+            Map Canvas/Mission Canvas/Btn_Back: Button
+            Map Canvas/Mission Canvas/Adviser/Berater_Ingame: Animation
+            Mission: MissionMap
+            Map.m_kMissionCanvas = Map Canvas/Mission Canvas
+            Map.m_kMissionScript = Mission
+            MissionMap.m_kArrowsStage1 # 2
+            MissionMap.m_kArrowsStage2 # 1
+            MissionMap.m_kArrowsStage3 # 2
+            MissionMap.m_kArrowsStage4 # 1
+            MissionMap.m_kArrowsStage5 # 2
             !Map Canvas/kGoPopUp
             Map Canvas/Options: OptionsMap
             Map.m_kNameField = Map Canvas/m_kNameField
@@ -325,6 +339,17 @@ public static class SceneTable
             OfficeGUIHelper.kLbWorkingHoursContent = Office Canvas/Settings/WorkingHours/Value
             OfficeGUIHelper.kLbHolidays = Office Canvas/Settings/Holidays
             OfficeGUIHelper.kLbHolidaysContent = Office Canvas/Settings/Holidays/Value
+            Mission Canvas/Adviser: Animation
+            MissionOffice.m_kMissionAdvice = Mission Canvas/Advice
+            MissionOffice.m_kMissionNext = Mission Canvas/BtnNext
+            MissionOffice.m_kMissionBack = Mission Canvas/BtnBack
+            MissionOffice.m_kMissionNextText = Mission Canvas/BtnNext/Text
+            MissionOffice.m_kMissionBackText = Mission Canvas/BtnBack/Text
+            MissionOffice.m_kAdviser = Mission Canvas/Adviser
+            MissionOffice.m_kArrowsStage1 # 13
+            MissionOffice.m_kArrwosStage2 # 15
+            MissionOffice.m_kArrowsStage3 # 4
+            MissionOffice.m_kArrowsStage4 # 1
         " },
         { "Bank", @"
             Main Camera: Camera
@@ -1267,6 +1292,14 @@ public static class SceneTable
             DeveloperOfficeGuiHelper.m_kTglServerDetailShippingOption2 = DeveloperOffice Canvas/Server/Shipping2
             DeveloperOfficeGuiHelper.m_kServerScrollListParent = DeveloperOffice Canvas/Server/List
             DeveloperOfficeGuiHelper.m_kTglsServerMain # 3
+            Mission Canvas/Adviser: Animation
+            MissionDevOffice.m_kMissionAdvice = Mission Canvas/Advice
+            MissionDevOffice.m_kMissionNext = Mission Canvas/BtnNext
+            MissionDevOffice.m_kMissionBack = Mission Canvas/BtnBack
+            MissionDevOffice.m_kMissionNextText = Mission Canvas/BtnNext/Text
+            MissionDevOffice.m_kMissionBackText = Mission Canvas/BtnBack/Text
+            MissionDevOffice.m_kAdviser = Mission Canvas/Adviser
+            MissionDevOffice.m_kArrowsStage1 # 2
         " },
         { "Exhibition", @"
             Main Camera: Camera

@@ -13,6 +13,7 @@ public class StateTests
         GameData.Instance.Difficulty = Difficulty.Easy;
         GameData.Instance.CompanyName = "Test Games";
         GameData.Instance.initGame();
+        Tools.findGameObject<GameManager>("GameManager").checkForFirstReleases();   // due with the game's first scene
         GameData.Instance.CorporateAccount = 275000;
         return Tools.findGameObject<GameManager>("GameManager");
     }

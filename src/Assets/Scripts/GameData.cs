@@ -459,7 +459,24 @@ public class GameData
         // platforms, technologies, licences, job market, companies, shares, contracts, engines
         GameManager kGameManager = Tools.findGameObject<GameManager>("GameManager");
         kGameManager.initGame();
-        kGameManager.checkForFirstReleases();
+
+        // the releases due at the start come as notes on the Hud of the scene that the new game loads next
+        kGameManager.StartCoroutine(checkForFirstReleases(kGameManager, Timeline.Instance));
+    }
+
+    private IEnumerator checkForFirstReleases(GameManager kGameManager, Timeline kTimeline)
+    {
+        Hud kHud = Tools.findGameObject<Hud>("Hud");
+        do
+        {
+            yield return null;
+        } while (Tools.findGameObject<Hud>("Hud") == null || Tools.findGameObject<Hud>("Hud") == kHud);
+
+        // a game set up again in the meantime has its own first releases
+        if (kTimeline == Timeline.Instance)
+        {
+            kGameManager.checkForFirstReleases();
+        }
     }
 
     #endregion

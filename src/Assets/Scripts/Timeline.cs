@@ -141,7 +141,7 @@ public class Timeline
         }
     }
 
-    // the work of a new day: seminars, research, box production and contract deadlines that end today
+    // the work of a new day: seminars, research, box production and contract deadlines that end today; a mission's goal
     private void newDay()
     {
         GameManager kGameManager = Tools.findGameObject<GameManager>("GameManager");
@@ -206,6 +206,12 @@ public class Timeline
             kData.Contracts.Remove(kContract);
             kGameManager.Hud.showNote(Texts.Misc("179").Replace("%X", kContract.sContractName)
                 .Replace("%Y", Tools.getMoneyNumber(fPenalty.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture), 2, false)));
+        }
+
+        // a running mission's goal, met or missed
+        if (kData.MISSION_DATA != null)
+        {
+            kData.MISSION_DATA.checkMission();
         }
     }
 

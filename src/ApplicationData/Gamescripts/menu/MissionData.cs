@@ -607,7 +607,91 @@ public class MissionData : MonoBehaviour {
 			break;
 		}
 	}
-	
+
+	//------------------------------------------------------------------------------- Mission goals
+	// The calendar checks a running mission's goal each day: a met goal shows the win note, a contract that ran out
+	// unfulfilled the lost one; closing the note archives the mission (Hud.onHideMiddleNote) or returns to the menu.
+	public void checkMission() {
+		GameData kData = GameData.Instance;
+
+		if (!kData.MISSION || kData.MISSION_NUMBER < 6 || kData.WaitForMissionEnd || kData.MISSION_FAILED) {
+			return;
+		}
+
+		if (isGoalMet(kData)) {
+			kData.WaitForMissionEnd = true;
+			showMissionEnd(MiddleNodeType.GameWin, Texts.Misc("159"));
+		}
+		else if ((kData.MISSION_NUMBER == 10 || kData.MISSION_NUMBER == 14) && !kData.Contracts.Exists(o => o.sContractName == MISSION_CONTRACT)) {
+			kData.MISSION_FAILED = true;
+			showMissionEnd(MiddleNodeType.GameLose, Texts.Misc("158"));
+		}
+	}
+
+	private void showMissionEnd(MiddleNodeType eType, string sHeader) {
+		GameManager kGameManager = Tools.findGameObject<GameManager>("GameManager");
+		kGameManager.StartCoroutine(kGameManager.Hud.showMiddleNote(eType, sHeader, GetMissionData(GameData.Instance.MISSION_NUMBER.ToString())[0]));
+	}
+
+	private bool isGoalMet(GameData kData) {
+		switch (kData.MISSION_NUMBER) {
+		case 6:
+			return kData.Games.Exists(o => isReleased(o));
+		case 7:
+			return kData.Programmers.Count >= 3 && kData.GraphicArtists.Count >= 3 && kData.SoundDesigner.Count >= 2;
+		case 8:
+			return kData.Researched.FindAll(o => o.Own).Count >= 4;
+		case 9:
+			return kData.Games.Exists(o => o.fIncomeSoldCopies >= 100000);
+		case 10:
+			return kData.Games.Exists(o => o.Publisher != null && o.Publisher.sContractName == MISSION_CONTRACT);
+		case 11:
+			return kData.CorporateAccount >= 1000000;
+		case 12:
+			return kData.PublicEngines.Exists(o => o.SelfDevelopment);
+		case 13:
+			return kData.Games.Exists(o => isReleased(o) && o.Platforms.ContainsKey((int)ProductPlatform.Console));
+		case 14:
+			return kData.Boxes.Exists(o => o.sDistributor == MISSION_CONTRACT && o.eState == ProductionState.Released);
+		case 15:
+			return kData.MarketingOptions.Count >= 3;
+		case 16:
+			return kData.Games.Exists(o => isReleased(o) && kData.AddOns.Exists(a => a.Name == o.Name));
+		case 17:
+			return kData.Games.Exists(o => isReleased(o) && o.Predecessor != null);
+		case 18:
+			return kData.Reputation >= 0.5f;
+		case 19:
+			return kData.Games.Exists(o => isReleased(o) && o.Platforms.ContainsKey((int)ProductPlatform.Handheld));
+		case 20:
+			return kData.MISSION_COUNTER >= 2;
+		case 21:
+			return kData.MISSION_STRINGS.Count >= 5;
+		case 22:
+			float fShares = 0;
+			foreach (FinancialItem kShare in kData.Financials.FindAll(o => o.Type == FinancialType.Share)) {
+				fShares += kShare.getCurrentShareValue() * kShare.Amount;
+			}
+			return fShares >= 250000;
+		case 23:
+			return kData.Games.Exists(o => o.State == State.Online);
+		case 24:
+			return kData.CorporateAccount >= 5000000;
+		case 25:
+			return kData.CorporateAccount >= 10000000;
+		default:
+			return false;
+		}
+	}
+
+	// released, published, sold or online; the states before Released are those in development
+	private static bool isReleased(Product kProduct) {
+		return kProduct.State >= State.Released && kProduct.State != State.None;
+	}
+
+	// the contract of Cheetah GlobalGaming that missions 10 and 14 start with
+	private const string MISSION_CONTRACT = "Cheetah Mission Contract";
+
 	protected Parser m_kLocalizationParserHeader;
 	protected Parser m_kLocalizationParserDesc;
 	protected Parser m_kLocalizationParserTutorial;

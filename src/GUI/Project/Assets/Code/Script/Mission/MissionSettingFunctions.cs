@@ -128,6 +128,8 @@ public class MissionSettingFunctions : MonoBehaviour
 	
 	public void onStartMission()
 	{
+		m_kTutorialSettingsPanel.SetActive(false);
+		m_kMissionsSettingsPanel.SetActive(false);
 		m_kMissions.StartMission(m_nSelectedMission.ToString());
 	}
 	

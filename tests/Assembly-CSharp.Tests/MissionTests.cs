@@ -1,0 +1,142 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// J5: the tutorials and missions chosen in the menu, their world, the adviser of each scene, their goals and the progress file.
+public class MissionTests
+{
+    static string play(params string[] asLines)
+    {
+        StringWriter kOut = new StringWriter();
+        foreach (string s in asLines) Commands.execute(s, kOut);
+        return kOut.ToString();
+    }
+
+    static string advice()
+    {
+        return GameObject.Find("Mission Canvas/Advice").GetComponent<Text>().text;
+    }
+
+    static void boot()
+    {
+        PlayerPrefs.DeleteAll();
+        File.Delete("missionOverview.gt2s");
+        Commands.boot();
+        play("key Space");
+    }
+
+    [Fact]
+    public void TheFirstTutorialLeadsThroughOfficeUniversityAndDeveloperOfficeAndUnlocksTheSecond()
+    {
+        boot();
+        Assert.Contains("TutorialSettings/Title:  The company", play("call MainMenuScripts onShowGamePanel 0", "call MainMenuScripts onSubMenuNew 0", "show \"Menu Canvas\""));
+        play("call SettingScripts onStartMission", "wait 1");
+        GameData kData = GameData.Instance;
+        Office kOffice = Tools.findGameObject<Office>("Scripts");
+        Assert.Equal("Office", Application.loadedLevelName);
+        Assert.Equal(DateTime.Now.Date, Timeline.Instance.Time.Date);
+        Assert.Equal(new[] { "Graphic.1", "Control.1" }, kData.Researched.Where(o => o.Own).Select(o => o.ID));
+        Assert.Equal(new object[] { 275000m, "Sunlight Games", 1 }, new object[] { kData.CorporateAccount, kData.CompanyName, kData.MISSION_NUMBER });
+        Assert.Equal(kData.MISSION_DATA.GetAdviserText(1), advice());
+        Assert.Null(GameObject.Find("TutorialSettings"));
+
+        // the computer stays blocked until the adviser points at it
+        play("call Scripts on3dObject 0");
+        Assert.False(kOffice.kPanelPC.activeSelf);
+        for (int i = 0; i < 20; i++) play("call Scripts onNext");
+        Assert.Equal(kData.MISSION_DATA.GetAdviserText(22), advice());
+        Assert.Null(GameObject.Find("Mission Canvas/BtnNext"));
+
+        // the game is planned on the computer, step by step with the adviser
+        play("call Scripts on3dObject 0", "wait 0.5", "call Scripts onNext", "call Scripts onNext", "call Scripts onNext",
+            "call Scripts onBtn_Start_GameNew", "wait 0.5", "call Scripts onBtn_Genre_Genre 4", "type \"Office Canvas/PC/Genre/Title\" Pixel Quest",
+            "call Scripts onBtn_Genre_Next", "wait 0.5", "call Scripts onBtn_Skills_Story 1", "call Scripts onBtn_Skills_Gameplay 1",
+            "call Scripts onBtn_Skills_Next", "wait 0.5", "click \"Office Canvas/PC/Technology/List/2D graphics\"", "call Scripts onNext",
+            "call Scripts onNext", "call Scripts onNext", "call Scripts onBtn_Technology_Next", "wait 0.5", "call Scripts onNext",
+            "call Scripts onNext", "call Scripts onNext", "call Scripts onBtn_Settings_Systems 1", "call Scripts onBtn_Settings_Budget 1",
+            "call Scripts onBtn_Settings_FinishGame", "wait 0.5");
+        Assert.Equal("Pixel Quest", kData.Games.Single().Name);
+        Assert.Equal(35, kData.MISSION_TEXT);
+
+        // on the map only the University is open; there the tutorial waits for one employee of each kind
+        play("call Scripts onBack", "call Map onBank", "wait 0.5");
+        Assert.Equal(kData.MISSION_DATA.GetAdviserText(36), GameObject.Find("Map Canvas/Mission Canvas/Advice").GetComponent<Text>().text);
+        play("call Map onUniversity", "wait 0.5", "call University onNext", "call University onNext", "call University onNext",
+            "call University onEmployeeBoard", "wait 1.5", "call University onNext", "call University onEmployee 0", "wait 1.5");
+        University kUniversity = Tools.findGameObject<University>("University");
+        Assert.True(kUniversity.bBlockEscape);
+        play("call University onChangeEmployeeBoard 1", "call University onEmployee 0", "call University onChangeEmployeeBoard 1",
+            "call University onEmployee 0", "wait 1.5");
+        Assert.False(kUniversity.bBlockEscape);
+        Assert.Equal(new[] { 1, 1, 1 }, new[] { kData.Programmers.Count, kData.GraphicArtists.Count, kData.SoundDesigner.Count });
+
+        // back to the office and into the developer office, where the adviser ends the tutorial
+        play("call University onBack", "call University onBack", "call Map onOffice", "wait 0.5", "call Scripts on3dObject 1", "wait 0.5",
+            "call DeveloperOffice onNext", "call DeveloperOffice onNext", "call DeveloperOffice onShowProjectsPanel", "wait 1.5");
+        for (int i = 0; i < 3; i++) play("call DeveloperOffice onNext");
+        Assert.Contains("Mission Canvas/BtnNext/Text: Quit", play("show \"Mission Canvas\""));
+        Assert.False(File.Exists("missionOverview.gt2s"));
+        play("call DeveloperOffice onNext");
+        Assert.True(File.Exists("missionOverview.gt2s"));
+
+        // the menu: the first tutorial done, the second one open and chosen
+        string sMenu = play("call MainMenuScripts onSubMenuNew 0", "show \"Menu Canvas\"");
+        Assert.Contains("TutorialSettings/Title:  Licences", sMenu);
+        MissionSettingFunctions kSettings = Tools.findGameObject<MissionSettingFunctions>("SettingScripts");
+        Assert.Equal(new[] { true, true, false }, kSettings.m_kMissionButtons.Take(3).Select(o => o.interactable));
+        Assert.Same(kSettings.m_kCompletedMission, kSettings.m_kMissionButtons[0].image.sprite);
+    }
+
+    [Fact]
+    public void AMissionOfItsYearIsLostWhenItsContractRunsOutAndWonByTheGameDeliveredForIt()
+    {
+        boot();
+        play("call MainMenuScripts onShowGamePanel 1", "call MainMenuScripts onSubMenuNew 1", "call SettingScripts onMissionSelect 10",
+            "call SettingScripts onStartMission", "wait 1");
+        GameData kData = GameData.Instance;
+        Contract kContract = kData.Contracts.Single(o => o.sContractName == "Cheetah Mission Contract");
+        Assert.Equal(new DateTime(1985, 1, 1), Timeline.Instance.Time);
+        Assert.True(kContract.bSigned);
+        Assert.Null(GameObject.Find("Mission Canvas"));
+
+        // the contract runs out: its penalty, the lost note, and back to the menu
+        kContract.nDeadlineDay = 3;
+        kContract.nDeadlineMonth = 1;
+        kContract.nDeadlineYear = 1985;
+        string sNote = play("key LeftControl+Alpha1", "wait 4", "show Hud");
+        Assert.Contains("kMiddleNote/kLbMiddleNoteTitle: Game over", sNote);
+        Assert.Contains(kData.MISSION_DATA.GetMissionData("10")[0], sNote);
+        Assert.True(kData.MISSION_FAILED);
+        play("call Hud onHideMiddleNote");
+        Assert.True(GameObject.Find("Main Menu Panel") != null);
+        Assert.False(File.Exists("missionOverview.gt2s"));
+
+        // again: an adventure of the contract's quality handed to Cheetah at the lawyer wins it the next day
+        play("call MainMenuScripts onSubMenuNew 1", "call SettingScripts onMissionSelect 10", "call SettingScripts onStartMission", "wait 1",
+            "call Scripts onBack", "call Map onLawyer", "call Scripts on3dObject 2", "wait 0.5");
+        kContract = kData.Contracts.Single(o => o.sContractName == "Cheetah Mission Contract");
+        Game kGame = new Game("Jungle Quest");
+        kGame.Genre = Genre.Adventure;
+        kGame.Platforms[(int)ProductPlatform.PC].Add(1);
+        kGame.Technologies.Add(Tools.findGameObject<GameManager>("GameManager").Technology.getAllAvailableTechnology()[0]);
+        kGame.State = State.Released;
+        kGame.fRandomQuality += kContract.fQuality * 100 + 1 - kGame.calculateGameQuality();
+        kData.Games.Add(kGame);
+        play("call Scripts onBtnLawyerSignedClick", "call Scripts onScrollLawyerClick \"Cheetah Mission Contract\"", "wait 0.5",
+            "call CbxGames SelectItem 1", "call Scripts onBtnLawyerPublishGame");
+        Assert.Same(kContract, kGame.Publisher);
+        sNote = play("call Hud onHideMiddleNote", "key LeftControl+Alpha1", "key LeftControl+Alpha1", "wait 2", "show Hud");
+        Assert.Contains("kMiddleNote/kLbMiddleNoteTitle: Mission accomplished", sNote);
+        Assert.True(kData.WaitForMissionEnd);
+
+        // closing the note archives the mission: the next one is open in the menu
+        play("call Hud onHideMiddleNote");
+        Assert.True(File.Exists("missionOverview.gt2s"));
+        Assert.Contains("MissionSettings/Title:  " + kData.MISSION_DATA.GetMissionData("11")[0].Split(':')[1].Trim(),
+            play("call MainMenuScripts onSubMenuNew 1", "show \"Menu Canvas\""));
+        Assert.True(Tools.findGameObject<MissionSettingFunctions>("SettingScripts").m_kMissionButtons[10].interactable);
+    }
+}
