@@ -63,6 +63,7 @@ public class MissionTests
 
         // on the map only the University is open; there the tutorial waits for one employee of each kind
         play("call Scripts onBack", "call Map onBank", "wait 0.5");
+        Assert.Equal("Office", Application.loadedLevelName);
         Assert.Equal(kData.MISSION_DATA.GetAdviserText(36), GameObject.Find("Map Canvas/Mission Canvas/Advice").GetComponent<Text>().text);
         play("call Map onUniversity", "wait 0.5", "call University onNext", "call University onNext", "call University onNext",
             "call University onEmployeeBoard", "wait 1.5", "call University onNext", "call University onEmployee 0", "wait 1.5");
@@ -84,7 +85,7 @@ public class MissionTests
 
         // the menu: the first tutorial done, the second one open and chosen
         string sMenu = play("call MainMenuScripts onSubMenuNew 0", "show \"Menu Canvas\"");
-        Assert.Contains("TutorialSettings/Title:  Licences", sMenu);
+        Assert.Contains("TutorialSettings/Header: Tutorial 2", sMenu);
         MissionSettingFunctions kSettings = Tools.findGameObject<MissionSettingFunctions>("SettingScripts");
         Assert.Equal(new[] { true, true, false }, kSettings.m_kMissionButtons.Take(3).Select(o => o.interactable));
         Assert.Same(kSettings.m_kCompletedMission, kSettings.m_kMissionButtons[0].image.sprite);
