@@ -1260,6 +1260,14 @@ public static class SceneTable
             DeveloperOffice.m_kDeleteProjectButtonText = DeveloperOffice Canvas/Projects/BtnDelete/Text
             DeveloperOffice.m_kTimePositionerRectTransform = DeveloperOffice Canvas/Projects/Today
             DeveloperOffice.m_kMissionCanvas = Mission Canvas
+            Mission Canvas/Adviser: Animation
+            MissionDevOffice.m_kMissionAdvice = Mission Canvas/Advice
+            MissionDevOffice.m_kMissionNext = Mission Canvas/BtnNext
+            MissionDevOffice.m_kMissionBack = Mission Canvas/BtnBack
+            MissionDevOffice.m_kMissionNextText = Mission Canvas/BtnNext/Text
+            MissionDevOffice.m_kMissionBackText = Mission Canvas/BtnBack/Text
+            MissionDevOffice.m_kAdviser = Mission Canvas/Adviser
+            MissionDevOffice.m_kArrowsStage1 # 2
             DeveloperOffice.m_kPanelServer = DeveloperOffice Canvas/Server
             DeveloperOffice.m_kSubPanelServer = DeveloperOffice Canvas/Server/Shop | DeveloperOffice Canvas/Server/Server | DeveloperOffice Canvas/Server/Publisher
             DeveloperOfficeGuiHelper.m_kYearText = DeveloperOffice Canvas/Projects/Year
@@ -1292,14 +1300,6 @@ public static class SceneTable
             DeveloperOfficeGuiHelper.m_kTglServerDetailShippingOption2 = DeveloperOffice Canvas/Server/Shipping2
             DeveloperOfficeGuiHelper.m_kServerScrollListParent = DeveloperOffice Canvas/Server/List
             DeveloperOfficeGuiHelper.m_kTglsServerMain # 3
-            Mission Canvas/Adviser: Animation
-            MissionDevOffice.m_kMissionAdvice = Mission Canvas/Advice
-            MissionDevOffice.m_kMissionNext = Mission Canvas/BtnNext
-            MissionDevOffice.m_kMissionBack = Mission Canvas/BtnBack
-            MissionDevOffice.m_kMissionNextText = Mission Canvas/BtnNext/Text
-            MissionDevOffice.m_kMissionBackText = Mission Canvas/BtnBack/Text
-            MissionDevOffice.m_kAdviser = Mission Canvas/Adviser
-            MissionDevOffice.m_kArrowsStage1 # 2
         " },
         { "Exhibition", @"
             Main Camera: Camera
