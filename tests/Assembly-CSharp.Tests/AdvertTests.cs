@@ -2,18 +2,13 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 // J14: the advertising agency, reached through the map, played with the start's typed commands.
 public class AdvertTests
 {
     const string A = "\"Advert Canvas/Advert";
 
-    static string play(params string[] asLines)
-    {
-        StringWriter kOut = new StringWriter();
-        foreach (string s in asLines) Commands.execute(s, kOut);
-        return kOut.ToString();
-    }
 
     static void newGame(int nStartYearSteps)
     {

@@ -3,17 +3,11 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Player;
 
 // J12: the Bank scene as the start builds it, reached through the map from the office, played with the typed commands.
 public class BankTests
 {
-    static string play(params string[] asLines)
-    {
-        StringWriter kOut = new StringWriter();
-        foreach (string s in asLines) Commands.execute(s, kOut);
-        return kOut.ToString();
-    }
-
     // a new endless game (275,000 on the account), then the Bank
     static GameData enterBank()
     {

@@ -3,18 +3,12 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Player;
 
 // J11: the developer office's online shop, server and online publisher in a new endless game of 2000, played with the
 // start's typed commands; the month's income comes from the calendar.
 public class DevOfficeTests
 {
-    static string play(params string[] asLines)
-    {
-        StringWriter kOut = new StringWriter();
-        foreach (string s in asLines) Commands.execute(s, kOut);
-        return kOut.ToString();
-    }
-
     static void newGame(int nStartYearSteps)
     {
         PlayerPrefs.DeleteAll();

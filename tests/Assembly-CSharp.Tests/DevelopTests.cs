@@ -3,18 +3,12 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 // J9: the office PC's wizard plans a game, an engine or an add-on; the developer office staffs and starts it; the
 // calendar develops it through its beta phase to its release.
 public class DevelopTests
 {
-    static string play(params string[] asLines)
-    {
-        StringWriter kOut = new StringWriter();
-        foreach (string s in asLines) Commands.execute(s, kOut);
-        return kOut.ToString();
-    }
-
     // a new endless game of 1980 in the office; staff and technologies put in as the job portal and research would
     static GameManager newCompany(int nProgrammers, int nArtists, params string[] asTechnologies)
     {

@@ -3,17 +3,11 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 // J7: the calendar's daily, monthly and yearly work, played from the start in a new endless game.
 public class EconomyTests
 {
-    static string play(params string[] asLines)
-    {
-        StringWriter kOut = new StringWriter();
-        foreach (string s in asLines) Commands.execute(s, kOut);
-        return kOut.ToString();
-    }
-
     // a new endless game of 1980 in the Office, the calendar still paused
     static void newGame(bool bHard = false)
     {

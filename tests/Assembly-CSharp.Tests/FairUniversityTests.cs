@@ -3,6 +3,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Player;
 
 // J16 and J17: the trade fair and the university, reached through the map, played with the start's typed commands.
 public class FairUniversityTests
@@ -10,12 +11,6 @@ public class FairUniversityTests
     const string T = "\"Tradefair Canvas/Tradefair\"";
     const string K = "\"University Canvas/Kiosk\"";
 
-    static string play(params string[] asLines)
-    {
-        StringWriter kOut = new StringWriter();
-        foreach (string s in asLines) Commands.execute(s, kOut);
-        return kOut.ToString();
-    }
 
     static void newGame(int nStartYearSteps)
     {

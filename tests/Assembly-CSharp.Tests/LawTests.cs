@@ -3,17 +3,11 @@ using System.Linq;
 using Talmevia.uGUI;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 // J13: the Law scene reached through the map, its notary and lawyer played with the start's typed commands.
 public class LawTests
 {
-    static string play(params string[] asLines)
-    {
-        StringWriter kOut = new StringWriter();
-        foreach (string s in asLines) Commands.execute(s, kOut);
-        return kOut.ToString();
-    }
-
     // a new endless game of 1980 (easy), the map's lawyer building, its notary (door 0) or lawyer (door 2)
     static void enterLaw(int nDoor)
     {

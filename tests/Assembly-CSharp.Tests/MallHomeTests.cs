@@ -4,18 +4,13 @@ using Steamworks;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Player;
 
 // J18, J19: the Mall and the Home, reached through the map, played with the start's typed commands.
 public class MallHomeTests
 {
     const string F = "\"Mall Canvas/Furniture";
 
-    static string play(params string[] asLines)
-    {
-        StringWriter kOut = new StringWriter();
-        foreach (string s in asLines) Commands.execute(s, kOut);
-        return kOut.ToString();
-    }
 
     // a new endless game (easy: 275000 on the account, no private money), then the Mall
     static GameData mall()

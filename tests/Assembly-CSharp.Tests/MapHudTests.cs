@@ -3,18 +3,12 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 // J20 and J21: the map, the Hud, the in-game menu, the help system, the cheat console, achievements and the music,
 // in a new endless game of 1980 played with the start's typed commands.
 public class MapHudTests
 {
-    static string play(params string[] asLines)
-    {
-        StringWriter kOut = new StringWriter();
-        foreach (string s in asLines) Commands.execute(s, kOut);
-        return kOut.ToString();
-    }
-
     // a new endless game: the office, with the map shown over it until the player enters the office
     static GameManager newGame(string sDifficulty = "onEasyDifficulty")
     {

@@ -3,17 +3,11 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Player;
 
 // J1 to J4: StartScene as the start builds it, played with the start's typed commands.
 public class MenuTests
 {
-    static string play(params string[] asLines)
-    {
-        StringWriter kOut = new StringWriter();
-        foreach (string s in asLines) Commands.execute(s, kOut);
-        return kOut.ToString();
-    }
-
     static void boot()
     {
         PlayerPrefs.DeleteAll();

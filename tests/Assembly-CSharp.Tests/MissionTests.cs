@@ -4,17 +4,11 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Player;
 
 // J5: the tutorials and missions chosen in the menu, their world, the adviser of each scene, their goals and the progress file.
 public class MissionTests
 {
-    static string play(params string[] asLines)
-    {
-        StringWriter kOut = new StringWriter();
-        foreach (string s in asLines) Commands.execute(s, kOut);
-        return kOut.ToString();
-    }
-
     static string advice()
     {
         return GameObject.Find("Mission Canvas/Advice").GetComponent<Text>().text;

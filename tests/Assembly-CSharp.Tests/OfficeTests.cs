@@ -3,17 +3,11 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Player;
 
 // J8, J10 and the office's statistics, balance sheet and message log: the Office scene of a new game of 1980, played with the start's typed commands.
 public class OfficeTests
 {
-    static string play(params string[] asLines)
-    {
-        StringWriter kOut = new StringWriter();
-        foreach (string s in asLines) Commands.execute(s, kOut);
-        return kOut.ToString();
-    }
-
     static Office newGame()
     {
         PlayerPrefs.DeleteAll();

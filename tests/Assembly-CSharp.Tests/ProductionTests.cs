@@ -4,6 +4,7 @@ using System.Linq;
 using Talmevia.uGUI;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 // J15: the production hall, reached through the map, played with the start's typed commands. The released game is made
 // here as a release leaves it, the distributor contract as the lawyer signs it.
@@ -13,12 +14,6 @@ public class ProductionTests
     const string S = "\"Production Canvas/Storage";
     const string K = "\"Production Canvas/Packaging";
 
-    static string play(params string[] asLines)
-    {
-        StringWriter kOut = new StringWriter();
-        foreach (string s in asLines) Commands.execute(s, kOut);
-        return kOut.ToString();
-    }
 
     static string click(string sList, string sRow)
     {

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 // J6: save games are the .gt2s files in the working directory; each test plays in an empty directory of its own.
 public class SavesTests : IDisposable
@@ -23,12 +24,6 @@ public class SavesTests : IDisposable
         m_kDirectory.Delete(true);
     }
 
-    static string play(params string[] asLines)
-    {
-        StringWriter kOut = new StringWriter();
-        foreach (string s in asLines) Commands.execute(s, kOut);
-        return kOut.ToString();
-    }
 
     static string saveFile(string sPattern)
     {
