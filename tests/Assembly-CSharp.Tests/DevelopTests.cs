@@ -9,7 +9,7 @@ using static Player;
 // calendar develops it through its beta phase to its release.
 public class DevelopTests
 {
-    // a new endless game of 1980 in the office; staff and technologies put in as the job portal and research would
+    // a new endless game of 1980 in the office; staff and technologies put in as hiring and research leave them
     static GameManager newCompany(int nProgrammers, int nArtists, params string[] asTechnologies)
     {
         PlayerPrefs.DeleteAll();
@@ -56,7 +56,6 @@ public class DevelopTests
             "call Scripts onBtn_Settings_Budget 1", "call Scripts onBtn_Settings_USK 12", "call Scripts onBtn_Settings_Betaphase 20",
             "call Scripts onBtn_ProjectOverview_Programmer 1", "show \"Office Canvas/PC\"", "call Scripts onBtn_Settings_FinishGame");
 
-        System.Console.WriteLine(sWizard);
         Assert.Contains("Included/IncludeFeaturesListText(Clone)/m_kLabel: Joystick", sWizard);
         Assert.Contains("Settings/Setting0: Platforms: Apex II", sWizard);
         Assert.Contains("ProjectOverview/Staff0: Programmer: 2", sWizard);
@@ -94,8 +93,7 @@ public class DevelopTests
 
         // a patch from the stats tab, once the player says yes to the office's question
         kGame.BugValue = 10f;
-        play("click \"Office Canvas/PC/Stats/List/Pixel Quest/m_kPatch\"");
-        Tools.findGameObject<OfficeGUIHelper>("Scripts").bPatchPopUp = true;
+        Assert.Contains("PopUp/Text: Do you want to release a patch for this game?", play("click \"Office Canvas/PC/Stats/List/Pixel Quest/m_kPatch\"", "show \"Office Canvas/PopUp\""));
         sStats = play("call Scripts onPopUpOK false", "show \"Office Canvas/PC/Stats\"");
         Assert.Equal(9f, kGame.BugValue);
         Assert.Contains("Pixel Quest/m_kBugs: % 5", sStats);

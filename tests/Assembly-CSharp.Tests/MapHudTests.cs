@@ -43,7 +43,7 @@ public class MapHudTests
         Assert.NotNull(GameObject.Find("Main Menu Panel"));
         play("call MainMenuScripts onResume");
 
-        // each location's scene (the scenes without a table yet load empty: back to the office as its Hud would)
+        // each location's scene, then back to the office
         foreach (string[] a in new[] { new[] { "onBank", "Bank" }, new[] { "onAdvertisingAgency", "AdvertisingAgency" },
             new[] { "onHome", "Home" }, new[] { "onLawyer", "Law" }, new[] { "onMall", "Mall" }, new[] { "onProduction", "Production" },
             new[] { "onUniversity", "University" }, new[] { "onTradefair", "Exhibition" } })
