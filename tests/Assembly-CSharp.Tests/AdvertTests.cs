@@ -12,10 +12,7 @@ public class AdvertTests
 
     static void newGame(int nStartYearSteps)
     {
-        PlayerPrefs.DeleteAll();
-        Commands.boot();
-        play("key Space", "call MainMenuScripts onShowGamePanel 2", "call MainMenuScripts onBtnGameMenu_New",
-            "call GameSettings onStartYear " + nStartYearSteps, "call GameSettings onStart");
+        newEndlessGame("call GameSettings onStartYear " + nStartYearSteps, "call GameSettings onStart");
     }
 
     // a new endless game (easy: 275000) in the agency, its advert panel open; 1995 is a start year once a game reached it

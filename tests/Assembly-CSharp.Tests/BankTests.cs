@@ -11,10 +11,7 @@ public class BankTests
     // a new endless game (275,000 on the account), then the Bank
     static GameData enterBank()
     {
-        PlayerPrefs.DeleteAll();
-        Commands.boot();
-        play("key Space", "call MainMenuScripts onShowGamePanel 2", "call MainMenuScripts onBtnGameMenu_New",
-            "call GameSettings onStart", "call Map onOffice", "call Map onBank");
+        newEndlessGame("call GameSettings onStart", "call Map onOffice", "call Map onBank");
         Assert.Equal("Bank", Application.loadedLevelName);
         return GameData.Instance;
     }

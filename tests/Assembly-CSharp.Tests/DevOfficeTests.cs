@@ -11,10 +11,7 @@ public class DevOfficeTests
 {
     static void newGame(int nStartYearSteps)
     {
-        PlayerPrefs.DeleteAll();
-        Commands.boot();
-        play("key Space", "call MainMenuScripts onShowGamePanel 2", "call MainMenuScripts onBtnGameMenu_New",
-            "call GameSettings onStartYear " + nStartYearSteps, "call GameSettings onStart", "call Map onOffice");
+        newEndlessGame("call GameSettings onStartYear " + nStartYearSteps, "call GameSettings onStart", "call Map onOffice");
     }
 
     // a game as the development leaves it, released on the market

@@ -12,9 +12,7 @@ public class DevelopTests
     // a new endless game of 1980 in the office; staff and technologies put in as hiring and research leave them
     static GameManager newCompany(int nProgrammers, int nArtists, params string[] asTechnologies)
     {
-        PlayerPrefs.DeleteAll();
-        Commands.boot();
-        play("key Space", "call MainMenuScripts onShowGamePanel 2", "call MainMenuScripts onBtnGameMenu_New", "call GameSettings onStart", "call Map onOffice");
+        newEndlessGame("call GameSettings onStart", "call Map onOffice");
         GameData kData = GameData.Instance;
         GameManager kGameManager = Tools.findGameObject<GameManager>("GameManager");
 

@@ -11,9 +11,7 @@ public class EconomyTests
     // a new endless game of 1980 in the Office, the calendar still paused
     static void newGame(bool bHard = false)
     {
-        PlayerPrefs.DeleteAll();
-        Commands.boot();
-        play("key Space", "call MainMenuScripts onShowGamePanel 2", "call MainMenuScripts onBtnGameMenu_New");
+        newEndlessGame();
         if (bHard) play("call GameSettings onHardDifficulty");
         play("call GameSettings onStart", "call Map onOffice");
     }

@@ -14,10 +14,7 @@ public class FairUniversityTests
 
     static void newGame(int nStartYearSteps)
     {
-        PlayerPrefs.DeleteAll();
-        Commands.boot();
-        play("key Space", "call MainMenuScripts onShowGamePanel 2", "call MainMenuScripts onBtnGameMenu_New",
-            "call GameSettings onStartYear " + nStartYearSteps, "call GameSettings onStart");
+        newEndlessGame("call GameSettings onStartYear " + nStartYearSteps, "call GameSettings onStart");
     }
 
     // a new endless game (easy: 275,000) on 1 January 1995, the map shown; 1995 is a start year once a game reached it

@@ -11,9 +11,7 @@ public class LawTests
     // a new endless game of 1980 (easy), the map's lawyer building, its notary (door 0) or lawyer (door 2)
     static void enterLaw(int nDoor)
     {
-        PlayerPrefs.DeleteAll();
-        Commands.boot();
-        play("key Space", "call MainMenuScripts onShowGamePanel 2", "call MainMenuScripts onBtnGameMenu_New", "call GameSettings onStart",
+        newEndlessGame("call GameSettings onStart",
             "call Map onLawyer", "call Scripts on3dObject " + nDoor, "wait 0.5");
     }
 

@@ -15,10 +15,7 @@ public class MallHomeTests
     // a new endless game (easy: 275000 on the account, no private money), then the Mall
     static GameData mall()
     {
-        PlayerPrefs.DeleteAll();
-        Commands.boot();
-        play("key Space", "call MainMenuScripts onShowGamePanel 2", "call MainMenuScripts onBtnGameMenu_New",
-            "call GameSettings onStart", "call Map onMall");
+        newEndlessGame("call GameSettings onStart", "call Map onMall");
         Assert.Equal("Mall", Application.loadedLevelName);
         return GameData.Instance;
     }

@@ -12,10 +12,7 @@ public class MapHudTests
     // a new endless game: the office, with the map shown over it until the player enters the office
     static GameManager newGame(string sDifficulty = "onEasyDifficulty")
     {
-        PlayerPrefs.DeleteAll();
-        Commands.boot();
-        play("key Space", "call MainMenuScripts onShowGamePanel 2", "call MainMenuScripts onBtnGameMenu_New",
-            "call GameSettings " + sDifficulty, "call GameSettings onStart");
+        newEndlessGame("call GameSettings " + sDifficulty, "call GameSettings onStart");
         return Tools.findGameObject<GameManager>("GameManager");
     }
 

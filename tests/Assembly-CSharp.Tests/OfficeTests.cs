@@ -10,9 +10,7 @@ public class OfficeTests
 {
     static Office newGame()
     {
-        PlayerPrefs.DeleteAll();
-        Commands.boot();
-        play("key Space", "call MainMenuScripts onShowGamePanel 2", "call MainMenuScripts onBtnGameMenu_New", "call GameSettings onStart", "call Map onOffice");
+        newEndlessGame("call GameSettings onStart", "call Map onOffice");
         return Tools.findGameObject<Office>("Scripts");
     }
 

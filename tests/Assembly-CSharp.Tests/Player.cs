@@ -1,4 +1,6 @@
 using System.IO;
+using System.Linq;
+using UnityEngine;
 
 // The player's typed lines, played through the start's commands as `dotnet run --project start` reads them.
 static class Player
@@ -9,5 +11,14 @@ static class Player
         StringWriter kOut = new StringWriter();
         foreach (string s in asLines) Commands.execute(s, kOut);
         return kOut.ToString();
+    }
+
+    /// <summary>A fresh start (no PlayerPrefs), the endless game's settings opened from the menu, then the lines (settings,
+    /// onStart, ...); returns what they printed.</summary>
+    public static string newEndlessGame(params string[] asLines)
+    {
+        PlayerPrefs.DeleteAll();
+        Commands.boot();
+        return play(new[] { "key Space", "call MainMenuScripts onShowGamePanel 2", "call MainMenuScripts onBtnGameMenu_New" }.Concat(asLines).ToArray());
     }
 }

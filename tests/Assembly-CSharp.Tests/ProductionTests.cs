@@ -28,9 +28,7 @@ public class ProductionTests
     // a new endless game of 1980 (easy: 275000) with the adventure "Space Race" for the first PC, released today
     static Game newGame()
     {
-        PlayerPrefs.DeleteAll();
-        Commands.boot();
-        play("key Space", "call MainMenuScripts onShowGamePanel 2", "call MainMenuScripts onBtnGameMenu_New", "call GameSettings onStart");
+        newEndlessGame("call GameSettings onStart");
         Game kGame = new Game("Space Race");
         kGame.Genre = Genre.Adventure;
         kGame.Budget = Budget.Middle;

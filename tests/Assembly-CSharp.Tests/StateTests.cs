@@ -47,17 +47,13 @@ public class StateTests
     public void AtSpeedOneTheDatePassesTheMonthEndAndNewMonthAddsOneBalanceSheet()
     {
         // a new endless game of 1980, in the Office, where GameManager drives the calendar frame by frame
-        System.IO.StringWriter kOut = new System.IO.StringWriter();
-        PlayerPrefs.DeleteAll();
-        Commands.boot();
-        foreach (string s in new[] { "key Space", "call MainMenuScripts onShowGamePanel 2", "call MainMenuScripts onBtnGameMenu_New", "call GameSettings onStart", "call Map onOffice" })
-            Commands.execute(s, kOut);
+        Player.newEndlessGame("call GameSettings onStart", "call Map onOffice");
         Assert.Equal(0, Timeline.Instance.Speed);   // a new calendar is paused
         Assert.Single(GameData.Instance.BalanceSheets);
 
-        Commands.execute("call Hud onPauseGame", kOut);
+        Player.play("call Hud onPauseGame");
         Assert.Equal(1, Timeline.Instance.Speed);
-        Commands.execute("wait 40", kOut);
+        Player.play("wait 40");
 
         Assert.Equal(2, Timeline.Instance.Month);
         Assert.InRange(Timeline.Instance.Day, 5, 15);
