@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Steamworks;
 using UnityEngine;
 using UnityEngine.UI;
@@ -110,6 +111,20 @@ public class MallHomeTests
         Assert.Equal(1, kData.AssassinatedEnemies);
         Assert.Contains(kData.MessageLog, s => s.EndsWith("The company " + kLast.LongName + " suffered severe damage!"));
         Assert.Equal(1000000000m - nTries * 1500000m, kData.CorporateAccount);
+
+        // the note counts the competitors left; the player is the last studio only when none is left
+        foreach (Company k in akEnemies.Take(2))
+        {
+            k.Reputation = -2f;
+            play("key Mouse0", "call Hud onHideMiddleNote", "wait 0.1");
+        }
+        Assert.Equal(new[] { "There are still 2 competitors on the market.", "There are still 1 competitors on the market.", "You are the last game studio on the market!" },
+            kData.MessageLog.Where(s => s.Contains(";A competitor gives up: ")).Select(s => s.Split('\n').Last()));
+
+        // with no competitor left a successful sabotage hits nobody and returns
+        Task<string> kSabotages = Task.Run(() => play(Enumerable.Repeat("call Scripts finalizePizzeria", 60).ToArray()));
+        Assert.True(kSabotages.Wait(20000));
+        Assert.Equal(string.Empty, kSabotages.Result);
     }
 
     [Fact]

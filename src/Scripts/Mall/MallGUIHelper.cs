@@ -555,13 +555,14 @@ public class MallGUIHelper : MonoBehaviour
                 return;
             }
 
+            if(!GameData.Instance.Companies.Exists(delegate(Company o) { return o.IsEnemy; })) return;
             while(!bVictory)
             {          
                 nCompany = UnityEngine.Random.Range(0, GameData.Instance.Companies.Count);
                 kCompany = GameData.Instance.Companies[nCompany];
-                if(kCompany.IsEnemy == true)
+                if(GameData.Instance.Companies[nCompany].IsEnemy == true)
                 {
-                    kCompany.Reputation = kCompany.Reputation - 0.25f;
+                    GameData.Instance.Companies[nCompany].Reputation = GameData.Instance.Companies[nCompany].Reputation - 0.25f;
                     if(kCompany.Reputation < -1.0)
                     {
                         GameData.Instance.AssassinatedEnemies += 1;
@@ -587,13 +588,14 @@ public class MallGUIHelper : MonoBehaviour
                 return;
             }
 
+            if(!GameData.Instance.Companies.Exists(delegate(Company o) { return o.IsEnemy; })) return;
             while(!bVictory)
             {          
                 nCompany = UnityEngine.Random.Range(0, GameData.Instance.Companies.Count);
                 kCompany = GameData.Instance.Companies[nCompany];
-                if(kCompany.IsEnemy == true)
+                if(GameData.Instance.Companies[nCompany].IsEnemy == true)
                 {
-                    kCompany.Reputation = kCompany.Reputation - 0.75f;
+                    GameData.Instance.Companies[nCompany].Reputation = GameData.Instance.Companies[nCompany].Reputation - 0.75f;
                     if(kCompany.Reputation < -1.0)
                     {
                         GameData.Instance.AssassinatedEnemies += 1;

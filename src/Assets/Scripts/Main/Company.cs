@@ -82,7 +82,7 @@ public class Company {
 					int nNoteTyp = 1;
 					string sTitle = Texts.Misc("101");
 					string sContent = Regex.Replace(Texts.Misc("102"), "%X", this.LongName)+"\n\n";
-					if (GameData.Instance.Companies.FindAll(delegate(Company o) { return o.IsEnemy; }).Count > 1) {
+					if (GameData.Instance.Companies.FindAll(delegate(Company o) { return o.IsEnemy; }).Count > 0) {
 						sContent += Regex.Replace(Texts.Misc("103"), "%X", GameData.Instance.Companies.FindAll(delegate(Company o) { return o.IsEnemy; }).Count.ToString());
 					} else {
 						sContent += Texts.Misc("104");
@@ -182,7 +182,7 @@ public class Company {
 						GameData.Instance.Companies.Remove(company);
 						/* Midnote <enemy disappear> */
 						Tools.findGameObject<GameManager>("GameManager").Hud.startCoRoutineShowMiddleNote(MiddleNodeType.SystemAnnouncment, Texts.Misc("101"), Regex.Replace(Texts.Misc("102"), "%X", this.LongName)+"\n\n"+
-							((GameData.Instance.Companies.FindAll(delegate(Company o) { return o.IsEnemy; }).Count > 1)
+							((GameData.Instance.Companies.FindAll(delegate(Company o) { return o.IsEnemy; }).Count > 0)
 							? Regex.Replace(Texts.Misc("103"), "%X", GameData.Instance.Companies.FindAll(delegate(Company o) { return o.IsEnemy; }).Count.ToString())
 							: Texts.Misc("104")), "Textures/Awards/-4", string.Empty, 0, 0f, false);
 						/* End Midnote */
