@@ -18,6 +18,7 @@ public class GameManager : MonoBehaviour
     public Map m_kMap;
     public GameObject m_kMenuPanel;
     public string m_sActiveMusic;
+    private string m_sSceneMusic;
 
     private PauseState m_ePauseState;
 
@@ -574,6 +575,7 @@ public class GameManager : MonoBehaviour
         pause();
         if (m_sActiveMusic != "Menu-Music" || !Sound.isSoundPlaying())
         {
+            m_sSceneMusic = m_sActiveMusic;
             m_sActiveMusic = "Menu-Music";
             StartCoroutine(Sound.playMusic("Menu-Music", true, GameData.Instance.MusicVolume));
         }
@@ -599,6 +601,7 @@ public class GameManager : MonoBehaviour
     public void hideMenu()
     {
         resume();
+        m_sActiveMusic = m_sSceneMusic;
 		if (m_sActiveMusic != string.Empty)
 		{
 			StartCoroutine(Sound.playMusic(m_sActiveMusic, true, GameData.Instance.MusicVolume));

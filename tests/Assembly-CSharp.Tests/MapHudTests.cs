@@ -235,6 +235,8 @@ public class MapHudTests
 
         play("key Escape", "wait 1");
         Assert.Equal("Sound [playing]: Menu-Music, volume 0.25", play("show Sound").Trim());
+        play("call MainMenuScripts onResume", "wait 1");
+        Assert.Equal("Sound [playing]: Dev-Music, volume 0.25", play("show Sound").Trim());   // the scene's music again
         kGameManager.Sound.stopMusic();
         Assert.Equal(string.Empty, play("show Sound"));
     }
