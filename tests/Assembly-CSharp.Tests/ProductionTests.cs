@@ -75,6 +75,7 @@ public class ProductionTests
         // packaging: the low case with a manual, a sticker and a collector card; the pattern waits as a concept
         play("call Map onProduction", "call Scripts onStartPacking");
         click(K + "/Games", "Space Race");
+        Assert.Contains("Packaging/Calc: $ 1.20", play("call Scripts addManual 2", "call Scripts removeManual", "show " + K + "\""));   // not charged once taken out
         string sPacking = play("type " + K + "/BoxName\" Space Race Deluxe", "call Scripts addBoxName", "call Scripts addManual 0",
             "call Scripts addGoodies 0", "call Scripts addGoodies 3", "show " + K + "\"", "call Scripts onFinalizePacking");
         Assert.Contains("Packaging/Calc: $ 2.25", sPacking);

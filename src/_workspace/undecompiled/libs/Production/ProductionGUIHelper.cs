@@ -967,7 +967,7 @@ public class ProductionGUIHelper : MonoBehaviour
 
 	public void removeManual()
 	{
-		this.m_kBox.eManual = ManualType.Low;
+		this.m_kBox.eManual = ManualType.None;
 		this.m_kImgManual.gameObject.SetActive(false);
 		foreach (var toggle in this.m_kTglManuals)
 		{
