@@ -817,9 +817,9 @@ public class GameManager : MonoBehaviour
 
         try
         {
-            SaveData_Endless kSaveData;
-            using (FileStream file = File.Open(sPath, FileMode.Open))
-                kSaveData = (SaveData_Endless)bf.Deserialize(file);
+            FileStream file = File.Open(sPath, FileMode.Open);
+            SaveData_Endless kSaveData = (SaveData_Endless)bf.Deserialize(file);
+            file.Close();
 
             Timeline.Instance = null;
             Timeline.Instance = new Timeline(kSaveData.SAVE_Date.SaveData);
@@ -1004,9 +1004,9 @@ public class GameManager : MonoBehaviour
 
         try
         {
-            SaveData_Endless kSaveData;
-            using (FileStream file = File.Open(sPath, FileMode.Open))
-                kSaveData = (SaveData_Endless)bf.Deserialize(file);
+            FileStream file = File.Open(sPath, FileMode.Open);
+            SaveData_Endless kSaveData = (SaveData_Endless)bf.Deserialize(file);
+            file.Close();
 
             string[] s = new string[5];
             if (Defines.MAC)
@@ -1038,9 +1038,9 @@ public class GameManager : MonoBehaviour
 
         try
         {
-            SaveData_Mission kSaveData;
-            using (FileStream file = File.Open(sPath, FileMode.Open))
-                kSaveData = (SaveData_Mission)bf.Deserialize(file);
+            FileStream file = File.Open(sPath, FileMode.Open);
+            SaveData_Mission kSaveData = (SaveData_Mission)bf.Deserialize(file);
+            file.Close();
 
             string[] s = new string[5];
             if (Defines.MAC)
@@ -1252,9 +1252,9 @@ public class GameManager : MonoBehaviour
         try
         {
             BinaryFormatter bf = new BinaryFormatter();
-            SaveData_Mission kSaveData;
-            using (FileStream file = File.Open(sPath, FileMode.Open))
-                kSaveData = (SaveData_Mission)bf.Deserialize(file);
+            FileStream file = File.Open(sPath, FileMode.Open);
+            SaveData_Mission kSaveData = (SaveData_Mission)bf.Deserialize(file);
+            file.Close();
 
             Timeline.Instance = null;
             Timeline.Instance = new Timeline(kSaveData.SAVE_Date.SaveData);

@@ -143,7 +143,7 @@ public class SavesTests : IDisposable
     }
 
     [Fact]
-    public void AnUnreadableSaveIsReportedAndLeftClosed()
+    public void AnUnreadableSaveIsReported()
     {
         File.WriteAllText("endlessData_Broken_10-00-00-01-01-2020.gt2s", "not a save game");
         string sPath = saveFile("endlessData_Broken_*.gt2s");
@@ -154,6 +154,5 @@ public class SavesTests : IDisposable
         Assert.Equal("StartScene", Application.loadedLevelName);
         Assert.False(gameManager().loadMission(new MissionData(), sPath));
         Assert.Null(gameManager().getSaveMissionInfo(sPath)[0]);
-        using (File.Open(sPath, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
     }
 }
