@@ -13,9 +13,11 @@ public class HelpSystem : MonoBehaviour
         GameObject kParent = new GameObject("HelpSystemBox");
         kParent.transform.SetParent(Tools.findGameObject<RectTransform>("Hud Canvas"), false);
         m_kBackground = kParent.AddComponent<Image>();
+        m_kBackground.rectTransform.parent.SetParent(kParent.transform);
         GameObject kText = new GameObject("HelpSystemText");
         kText.transform.SetParent(kParent.GetComponent<Image>().rectTransform, false);
         m_kText = kText.AddComponent<Text>();
+        m_kText.rectTransform.parent.SetParent(kText.transform);
         Sprite kSprite = (Sprite)Resources.Load("Textures/_HelperGraphics/info_icon_box4", typeof(Sprite));
         m_kBackground.sprite = kSprite;
         m_kBackground.type = Image.Type.Sliced;
@@ -37,9 +39,11 @@ public class HelpSystem : MonoBehaviour
         GameObject kParent = new GameObject("HelpSystemBox");
         kParent.transform.SetParent(Tools.findGameObject<RectTransform>("Hud Canvas"), false);
         m_kBackground = kParent.AddComponent<Image>();
+        m_kBackground.rectTransform.parent.SetParent(kParent.transform);
         GameObject kText = new GameObject("HelpSystemText");
         kText.transform.SetParent(kParent.GetComponent<Image>().rectTransform, false);
         m_kText = kText.AddComponent<Text>();
+        m_kText.rectTransform.parent.SetParent(kText.transform);
         Sprite kSprite = (Sprite)Resources.Load("Textures/_HelperGraphics/info_icon_box4", typeof(Sprite));
         m_kBackground.sprite = kSprite;
         m_kBackground.type = Image.Type.Sliced;
