@@ -1,8 +1,5 @@
-// Stand-in for Unity's UnityEngine.SceneManagement: scene loads go through the start's scene table.
+// Stand-in for Unity's UnityEngine.SceneManagement: the namespace the scripts name in their using lines.
 namespace UnityEngine.SceneManagement
 {
-    public static class SceneManager
-    {
-        public static void LoadScene(string sName) { Engine.LoadScene(sName); }
-    }
+    public static class SceneManager { }
 }

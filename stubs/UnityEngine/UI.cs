@@ -154,8 +154,6 @@ namespace UnityEngine.UI
 
     public class InputField : Selectable
     {
-        public class SubmitEvent : UnityEvent<string> { }
-        public SubmitEvent onEndEdit = new SubmitEvent();
         private Graphic m_kPlaceholder;
         private string m_sText = string.Empty;
 
@@ -174,8 +172,8 @@ namespace UnityEngine.UI
             }
         }
         public string text { get { return m_sText; } set { m_sText = value ?? string.Empty; } }
-        /// <summary>Typing ends: the text is set and onEndEdit raised.</summary>
-        public void type(string s) { text = s; onEndEdit.Invoke(m_sText); }
+        /// <summary>Typing ends: the text is set.</summary>
+        public void type(string s) { text = s; }
         public void ActivateInputField() { }
     }
 
