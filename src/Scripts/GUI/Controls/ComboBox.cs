@@ -73,10 +73,6 @@ namespace Talmevia.uGUI
                 {
                     akNewItems[m_akItems.Length + i] = new ComboBoxItem((string)akItems[i]);
                 }
-                else
-                {
-                    throw new ArgumentException("Only ComboBoxItem and string items can be added to a ComboBox");
-                }
             }
 
             m_akItems = akNewItems;

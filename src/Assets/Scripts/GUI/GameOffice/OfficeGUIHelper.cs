@@ -782,7 +782,7 @@ public class OfficeGUIHelper : MonoBehaviour {
     {
         int nSkill = (int)eSkill - 1;
 
-        if (nSkill < 0 || nSkill >= m_kPCGame.Stars.Length || m_kPCGame.Stars[nSkill] + nValue < 0)
+        if (m_kPCGame.Stars[nSkill] + nValue < 0)
             return;
 
         if (nValue > pcSkillPointsLeft())
@@ -928,9 +928,6 @@ public class OfficeGUIHelper : MonoBehaviour {
     // the nID-th shown system is chosen or dropped
     public void selectPC_System(int nID)
     {
-        if (m_aasPCSystems == null || nID < 1 || nID > m_aasPCSystems.Count || nID > akTglPCSystems.Length)
-            return;
-
         int nSystem = Convert.ToInt32(m_aasPCSystems[nID - 1][0]);
         List<int> anSystems = m_kPCGame.Platforms[(int)m_ePCPlatform];
 
@@ -989,9 +986,6 @@ public class OfficeGUIHelper : MonoBehaviour {
     // nValue more (or less) planned employees of a kind: 0 programmers, 1 graphic artists, 2 sound designers
     public void checkPC_ProjectOverview(int nEmployeeType, int nValue)
     {
-        if (m_anPCStaff == null || nEmployeeType < 0 || nEmployeeType >= m_anPCStaff.Length)
-            return;
-
         m_anPCStaff[nEmployeeType] = Mathf.Max(m_anPCStaff[nEmployeeType] + nValue, pcMinimumStaff()[nEmployeeType]);
         showPC_ProjectOverview();
     }
