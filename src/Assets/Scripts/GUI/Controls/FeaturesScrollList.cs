@@ -21,7 +21,6 @@ public class FeaturesScrollList : CreateScrollList
         foreach (string sFeature in asFeatures)
         {
             GameObject pButton = UnityEngine.Object.Instantiate(m_kListObject);
-            pButton.name = sFeature;
 
             FeaturesListButton pListButton = pButton.GetComponent<FeaturesListButton>();            
             pListButton.m_kNameLabel.text = sFeature;
@@ -41,7 +40,6 @@ public class FeaturesScrollList : CreateScrollList
         for(int i = 0; i < asFeatures.Length; i++)
         { 
             GameObject pButton = UnityEngine.Object.Instantiate(m_kListObject);
-            pButton.name = asFeatures[i];
 
             FeaturesListButton pListButton = pButton.GetComponent<FeaturesListButton>();
             pListButton.m_kNameLabel.text = asFeatures[i];
