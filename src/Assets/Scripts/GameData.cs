@@ -720,13 +720,19 @@ public class GameData
         {
             if (kCompany.IsAG)
             {
-                int nMaxShare = UnityEngine.Random.Range(10, 101) * 1000;
-                m_akFinancials.Add(new FinancialItem(FinancialType.Share, kCompany.LongName,
-                    UnityEngine.Random.Range(2.0f, 10.0f), 0, nMaxShare / 2, nMaxShare,
-                    new List<int>() { UnityEngine.Random.Range(3, 10) },
-                    new List<int>() { UnityEngine.Random.Range(2, 7) }));
+                addShare(kCompany);
             }
         }
+    }
+
+    // the company's shares at the bank
+    private void addShare(Company kCompany)
+    {
+        int nMaxShare = UnityEngine.Random.Range(10, 101) * 1000;
+        m_akFinancials.Add(new FinancialItem(FinancialType.Share, kCompany.LongName,
+            UnityEngine.Random.Range(2.0f, 10.0f), 0, nMaxShare / 2, nMaxShare,
+            new List<int>() { UnityEngine.Random.Range(3, 10) },
+            new List<int>() { UnityEngine.Random.Range(2, 7) }));
     }
 
     #endregion
@@ -1238,12 +1244,7 @@ public class GameData
 
         Company kCompany = createCompany(false, UnityEngine.Random.Range(0, 3));
         m_akCompanies.Add(kCompany);
-
-        int nMaxShare = UnityEngine.Random.Range(10, 101) * 1000;
-        m_akFinancials.Add(new FinancialItem(FinancialType.Share, kCompany.LongName,
-            UnityEngine.Random.Range(2.0f, 10.0f), 0, nMaxShare / 2, nMaxShare,
-            new List<int>() { UnityEngine.Random.Range(3, 10) },
-            new List<int>() { UnityEngine.Random.Range(2, 7) }));
+        addShare(kCompany);
     }
 
     #endregion
