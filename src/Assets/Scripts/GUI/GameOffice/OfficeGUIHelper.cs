@@ -317,9 +317,7 @@ public class OfficeGUIHelper : MonoBehaviour {
 
     private void createTechLists()
     {
-        if (m_kTechList != null) m_kTechList.clear();
-        if (m_kFeatureList != null) m_kFeatureList.clear();
-        m_kFeatureList = null;
+        clearTechLists();
 
         m_kTechList = new TechScrollList(m_kGameManager.Technology.getAvailableTechnologyNames(m_eResearchCategory), kResearchListParent, delegate(string s) { onSelectTech(s); });
         if (m_kActiveTech == null) return;
@@ -478,12 +476,17 @@ public class OfficeGUIHelper : MonoBehaviour {
 
     public void deinitializeResearchPanel()
     {
+        clearTechLists();
+        m_kActiveTech = null;
+        m_kActiveFeature = null;
+    }
+
+    private void clearTechLists()
+    {
         if (m_kTechList != null) m_kTechList.clear();
         if (m_kFeatureList != null) m_kFeatureList.clear();
         m_kTechList = null;
         m_kFeatureList = null;
-        m_kActiveTech = null;
-        m_kActiveFeature = null;
     }
 
     public void initializeStatistics()
