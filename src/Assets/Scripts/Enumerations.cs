@@ -305,7 +305,11 @@ public enum State
     Sold,
     Online,
     MobileBrowser,
-    Idle = Pattern, Planned = Pattern, Mass_producing = Production, Finalized = Released, Produced = Released
+    Idle = Pattern,
+    Planned = Pattern,
+    Mass_producing = Production,
+    Finalized = Released,
+    Produced = Released
 }
 
 [Serializable]
