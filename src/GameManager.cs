@@ -820,9 +820,9 @@ public class GameManager : MonoBehaviour
 
         try
         {
-            SaveData_Endless kSaveData;
-            using (FileStream file = File.Open(sPath, FileMode.Open))
-                kSaveData = (SaveData_Endless)bf.Deserialize(file);
+            FileStream file = File.Open(sPath, FileMode.Open);
+            SaveData_Endless kSaveData = (SaveData_Endless)bf.Deserialize(file);
+            file.Close();
 
             Timeline.Instance = null;
             Timeline.Instance = new Timeline(kSaveData.SAVE_Date.SaveData);
@@ -1007,9 +1007,9 @@ public class GameManager : MonoBehaviour
 
         try
         {
-            SaveData_Endless kSaveData;
-            using (FileStream file = File.Open(sPath, FileMode.Open))
-                kSaveData = (SaveData_Endless)bf.Deserialize(file);
+            FileStream file = File.Open(sPath, FileMode.Open);
+            SaveData_Endless kSaveData = (SaveData_Endless)bf.Deserialize(file);
+            file.Close();
 
             string[] s = new string[5];
             if (Defines.MAC)
@@ -1041,9 +1041,9 @@ public class GameManager : MonoBehaviour
 
         try
         {
-            SaveData_Mission kSaveData;
-            using (FileStream file = File.Open(sPath, FileMode.Open))
-                kSaveData = (SaveData_Mission)bf.Deserialize(file);
+            FileStream file = File.Open(sPath, FileMode.Open);
+            SaveData_Mission kSaveData = (SaveData_Mission)bf.Deserialize(file);
+            file.Close();
 
             string[] s = new string[5];
             if (Defines.MAC)
@@ -1255,9 +1255,9 @@ public class GameManager : MonoBehaviour
         try
         {
             BinaryFormatter bf = new BinaryFormatter();
-            SaveData_Mission kSaveData;
-            using (FileStream file = File.Open(sPath, FileMode.Open))
-                kSaveData = (SaveData_Mission)bf.Deserialize(file);
+            FileStream file = File.Open(sPath, FileMode.Open);
+            SaveData_Mission kSaveData = (SaveData_Mission)bf.Deserialize(file);
+            file.Close();
 
             Timeline.Instance = null;
             Timeline.Instance = new Timeline(kSaveData.SAVE_Date.SaveData);
