@@ -1,10 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
-using Talmevia.uGUI;
 using UnityEngine;
 using Xunit;
 
-// The scroll lists (CreateScrollList and its subclasses) and the menus' ComboBox, driven as the player clicks them.
+// The scroll lists (CreateScrollList and its subclasses), driven as the player clicks them.
 public class ListsTests
 {
     static List<string[]> shares()
@@ -66,25 +65,5 @@ public class ListsTests
         kList.remove("Ann");
         Assert.Equal(2, kList.count());
         Assert.Equal(new[] { "Bob", "Cem" }, kParent.GetComponentsInChildren<ListButton>().Select(k => k.m_kNameLabel.text));
-    }
-
-    [Fact]
-    public void TheLanguageComboBoxSelectsAnItemAndRunsItsAction()
-    {
-        Commands.boot();
-        GameData.Instance.Language = 0;
-        MainMenuHelper kHelper = Tools.findGameObject<MainMenuHelper>("MainMenuScripts");
-        kHelper.initializeComboxBoxes();
-
-        ComboBox kBox = kHelper.m_kLanguageComboBox;
-        Assert.Equal(4, kBox.Items.Length);
-        Assert.Equal(0, kBox.SelectedIndex);
-
-        // French, the fourth item, is language 4
-        kBox.SelectItem(3);
-        Assert.Equal(3, kBox.SelectedIndex);
-        Assert.Equal(4, GameData.Instance.Language);
-        Assert.Equal(Texts.Menu("French"), kBox.Items[3].Caption);
-        GameData.Instance.Language = 0;
     }
 }

@@ -1,6 +1,10 @@
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using Xunit;
+
+// the game's state is global (as in Unity): tests run one at a time
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // The player's typed lines, played through the start's commands as `dotnet run --project start` reads them.
 static class Player
