@@ -1,5 +1,6 @@
 // The start's typed commands, the player's clicks and keys:
-//   call <object> <method> [args]   a click on a control wired to that method (object by name or path a/b)
+//   call <object> <method> [args]   a click on a control wired to that method (object by name or path a/b): through the Button the scene
+//                                    wires to it, refused while that is hidden or disabled; a method no Button is wired to is called
 //   type <object path> <text>        typing into an InputField (ends the edit), or a value for a Slider
 //   toggle <object path>             a click on a Toggle
 //   click <object path>              a click on a Button (a list row's, say)
@@ -85,7 +86,8 @@ public static class Commands
         return go.GetComponent<T>() ?? go.GetComponentInChildren<T>();
     }
 
-    /// <summary>Calls the method on the first component of the object that has it, the arguments converted to its parameters.</summary>
+    /// <summary>Calls the method on the first component of the object that has it, the arguments converted to its parameters; where the
+    /// scene wires Buttons to that method, a click on the shown one instead, refused while none is shown or it is disabled.</summary>
     public static void call(string sObject, string sMethod, params string[] asArgs)
     {
         GameObject go = GameObject.Find(sObject);
@@ -95,6 +97,15 @@ public static class Commands
             MethodInfo m = k.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
                 .FirstOrDefault(x => x.Name == sMethod && x.GetParameters().Length == asArgs.Length);
             if (m == null) continue;
+            Button[] akButtons = SceneTable.Wired.Where(w => w.Value.Target == (object)k && w.Value.Method.Name == sMethod).Select(w => w.Key).ToArray();
+            if (akButtons.Length > 0)
+            {
+                Button kButton = akButtons.FirstOrDefault(b => b.isActiveAndEnabled) ?? akButtons[0];
+                if (!kButton.isActiveAndEnabled || !kButton.interactable)
+                    throw new InvalidOperationException("refused: " + path(kButton.transform) + (kButton.isActiveAndEnabled ? " is disabled" : " is hidden"));
+                kButton.OnPointerClick(null);
+                return;
+            }
             ParameterInfo[] ak = m.GetParameters();
             object[] ao = new object[ak.Length];
             for (int i = 0; i < ak.Length; i++) ao[i] = convert(asArgs[i], ak[i].ParameterType);

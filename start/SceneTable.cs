@@ -1,19 +1,21 @@
 // The start's scene and prefab tables: what Unity's scenes and prefabs would hold for the scripts. Each scene lists its
 // objects as "path: Component, Component" ("!" before the path: inactive; "path @ x,y,z": its position), field links as "Type.field = path" (an array's
 // elements: "path | path", where "path#3" stands for path0, path1, path2; "Type.field @ path = ..." only for the component at path; a field of a plain
-// type takes the value written), array lengths as "Type.field # n". Components are found by name in the game's scripts and in the Unity stand-in; a name
-// that is not in the build yet is passed over.
+// type takes the value written), array lengths as "Type.field # n", a script's method wired to Buttons (a click on one calls it) as "Type.method = path".
+// Components are found by name in the game's scripts and in the Unity stand-in; a name that is not in the build yet is passed over.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
 
 public static class SceneTable
 {
     public static readonly string[] Names =
     {
-        "StartScene", "Office", "DeveloperOffice", "Bank", "Law", "Mall", "Home", "University", "AdvertisingAgency", "Production", "Exhibition"
+        "StartScene", "Office", "DeveloperOffice", "Bank", "Law", "Mall", "Home", "University", "Exhibition", "AdvertisingAgency", "Production"
     };
 
     private static readonly Dictionary<string, string> s_akScenes = new Dictionary<string, string>
@@ -23,7 +25,7 @@ public static class SceneTable
             Initializer: Initializer
             Sound: Sound
             GameManager: GameManager
-            Status: Text
+            Menu Canvas/Status: Text
             !Map Canvas: Canvas
             Map: Map
             Map.m_kCanvas = Map Canvas
@@ -36,6 +38,8 @@ public static class SceneTable
             Mission: MissionMap
             Map.m_kMissionCanvas = Map Canvas/Mission Canvas
             Map.m_kMissionScript = Mission
+            MissionMap.onNext = Map Canvas/Mission Canvas/Btn_Next
+            MissionMap.onBack = Map Canvas/Mission Canvas/Btn_Back
             MissionMap.m_kArrowsStage1 # 2
             MissionMap.m_kArrowsStage2 # 1
             MissionMap.m_kArrowsStage3 # 2
@@ -343,6 +347,8 @@ public static class SceneTable
             MissionOffice.m_kMissionAdvice = Mission Canvas/Advice
             MissionOffice.m_kMissionNext = Mission Canvas/BtnNext
             MissionOffice.m_kMissionBack = Mission Canvas/BtnBack
+            MissionOffice.onNext = Mission Canvas/BtnNext
+            MissionOffice.onBack = Mission Canvas/BtnBack
             MissionOffice.m_kMissionNextText = Mission Canvas/BtnNext/Text
             MissionOffice.m_kMissionBackText = Mission Canvas/BtnBack/Text
             MissionOffice.m_kAdviser = Mission Canvas/Adviser
@@ -356,6 +362,8 @@ public static class SceneTable
             Hud Canvas: Canvas
             Hud Canvas/Hud: Hud
             Production Canvas: Canvas
+            Production Canvas/Help: HelpSystem
+            HelpSystem.nTextID = 8
             !Production Canvas/Packaging
             Production Canvas/Packaging/Games: ScrollRect
             Production Canvas/Packaging/Games/List
@@ -515,6 +523,8 @@ public static class SceneTable
             MissionProduction.m_kMissionAdvice = Mission Canvas/Advice
             MissionProduction.m_kMissionNext = Mission Canvas/BtnNext
             MissionProduction.m_kMissionBack = Mission Canvas/BtnBack
+            MissionProduction.onNext = Mission Canvas/BtnNext
+            MissionProduction.onBack = Mission Canvas/BtnBack
             MissionProduction.m_kMissionNextText = Mission Canvas/BtnNext/Text
             MissionProduction.m_kMissionBackText = Mission Canvas/BtnBack/Text
             MissionProduction.m_kArrowsStage1 = Mission Canvas/Arrow#3
@@ -525,6 +535,8 @@ public static class SceneTable
             Hud Canvas: Canvas
             Hud Canvas/Hud: Hud
             Bank Canvas: Canvas
+            Bank Canvas/Help: HelpSystem
+            HelpSystem.nTextID = 5
             !Bank Canvas/Finance
             Bank Canvas/Finance/Tabs/BtnCredit: Toggle
             Bank Canvas/Finance/Tabs/BtnInvestment: Toggle
@@ -667,6 +679,8 @@ public static class SceneTable
             MissionBank.m_kMissionAdvice = Mission Canvas/Advice
             MissionBank.m_kMissionNext = Mission Canvas/BtnNext
             MissionBank.m_kMissionBack = Mission Canvas/BtnBack
+            MissionBank.onNext = Mission Canvas/BtnNext
+            MissionBank.onBack = Mission Canvas/BtnBack
             MissionBank.m_kMissionNextText = Mission Canvas/BtnNext/Text
             MissionBank.m_kMissionBackText = Mission Canvas/BtnBack/Text
             MissionBank.m_kArrowsStage1 = Mission Canvas/Arrow#7
@@ -677,6 +691,8 @@ public static class SceneTable
             Hud Canvas: Canvas
             Hud Canvas/Hud: Hud
             Mall Canvas: Canvas
+            Mall Canvas/Help: HelpSystem
+            HelpSystem.nTextID = 10
             !Mall Canvas/Furniture
             Mall Canvas/Furniture/Tabs/Couches: Toggle
             Mall Canvas/Furniture/Tabs/CoffeeTables: Toggle
@@ -789,6 +805,7 @@ public static class SceneTable
             MallGUIHelper.kBtnLbFurnitureOption3 = Mall Canvas/Furniture/Tabs/Cabinets/Label
             MallGUIHelper.kBtnLbFurnitureOption4 = Mall Canvas/Furniture/Tabs/Decoration/Label
             MallGUIHelper.kBtnLbFurnitureFinalize = Mall Canvas/Furniture/BtnBuy/Text
+            MallGUIHelper.buyObject = Mall Canvas/Furniture/BtnBuy | Mall Canvas/Boutique/BtnBuy | Mall Canvas/CarDealer/BtnBuy | Mall Canvas/ElectroStore/BtnBuy
             MallGUIHelper.kLbFurniturePrice = Mall Canvas/Furniture/PriceLabel
             MallGUIHelper.kLbFurniturePriceContent = Mall Canvas/Furniture/Price
             MallGUIHelper.kLbFurnitureDelivery = Mall Canvas/Furniture/DeliveryLabel
@@ -910,6 +927,8 @@ public static class SceneTable
             MissionMall.m_kMissionAdvice = Mission Canvas/Advice
             MissionMall.m_kMissionNext = Mission Canvas/BtnNext
             MissionMall.m_kMissionBack = Mission Canvas/BtnBack
+            MissionMall.onNext = Mission Canvas/BtnNext
+            MissionMall.onBack = Mission Canvas/BtnBack
             MissionMall.m_kMissionNextText = Mission Canvas/BtnNext/Text
             MissionMall.m_kMissionBackText = Mission Canvas/BtnBack/Text
             MissionMall.m_kArrowsStage1 = Mission Canvas/Arrow#2
@@ -964,6 +983,7 @@ public static class SceneTable
             HomeGUIHelper.kWater = Pool/Water
             HomeGUIHelper.kGold = Pool/Gold
             HomeGUIHelper.kBtnPool = Home Canvas/BtnPool
+            HomeGUIHelper.onPool = Home Canvas/BtnPool
             EasterEggHome.kMarco = Guests/Marco
             EasterEggHome.kMicha = Guests/Micha
             EasterEggHome.kSeb1 = Guests/Seb1
@@ -1009,6 +1029,8 @@ public static class SceneTable
             MissionHome.m_kMissionAdvice = Mission Canvas/Advice
             MissionHome.m_kMissionNext = Mission Canvas/BtnNext
             MissionHome.m_kMissionBack = Mission Canvas/BtnBack
+            MissionHome.onNext = Mission Canvas/BtnNext
+            MissionHome.onBack = Mission Canvas/BtnBack
             MissionHome.m_kMissionNextText = Mission Canvas/BtnNext/Text
             MissionHome.m_kMissionBackText = Mission Canvas/BtnBack/Text
             MissionHome.m_kAdviser = Mission Canvas/Adviser
@@ -1019,6 +1041,8 @@ public static class SceneTable
             Hud Canvas: Canvas
             Hud Canvas/Hud: Hud
             University Canvas: Canvas
+            University Canvas/Help: HelpSystem
+            HelpSystem.nTextID = 4
             University Canvas/BtnEmployeeBoard: Button
             !University Canvas/EmployeeBoard
             University Canvas/EmployeeBoard/Employee0: EmployeeNode
@@ -1084,6 +1108,8 @@ public static class SceneTable
             MissionUniversity.m_kMissionAdvice = Mission Canvas/Advice
             MissionUniversity.m_kMissionNext = Mission Canvas/BtnNext
             MissionUniversity.m_kMissionBack = Mission Canvas/BtnBack
+            MissionUniversity.onNext = Mission Canvas/BtnNext
+            MissionUniversity.onBack = Mission Canvas/BtnBack
             MissionUniversity.m_kMissionNextText = Mission Canvas/BtnNext/Text
             MissionUniversity.m_kMissionBackText = Mission Canvas/BtnBack/Text
             MissionUniversity.m_kArrowsStage1 = Mission Canvas/Arrow#2
@@ -1094,6 +1120,8 @@ public static class SceneTable
             Hud Canvas: Canvas
             Hud Canvas/Hud: Hud
             Advert Canvas: Canvas
+            Advert Canvas/Help: HelpSystem
+            HelpSystem.nTextID = 7
             !Advert Canvas/Advert
             Advert Canvas/Advert/Main/TglCompany: Toggle
             Advert Canvas/Advert/Main/TglProduct: Toggle
@@ -1230,6 +1258,8 @@ public static class SceneTable
             MissionAdvert.m_kMissionAdvice = Mission Canvas/Advice
             MissionAdvert.m_kMissionNext = Mission Canvas/BtnNext
             MissionAdvert.m_kMissionBack = Mission Canvas/BtnBack
+            MissionAdvert.onNext = Mission Canvas/BtnNext
+            MissionAdvert.onBack = Mission Canvas/BtnBack
             MissionAdvert.m_kMissionNextText = Mission Canvas/BtnNext/Text
             MissionAdvert.m_kMissionBackText = Mission Canvas/BtnBack/Text
             MissionAdvert.m_kAdviser = Mission Canvas/Adviser
@@ -1240,6 +1270,8 @@ public static class SceneTable
             Hud Canvas: Canvas
             Hud Canvas/Hud: Hud
             Law Canvas: Canvas
+            Law Canvas/Help: HelpSystem
+            HelpSystem.nTextID = 6
             !Law Canvas/Notary
             Law Canvas/Notary/Tabs/Licenses: Toggle
             Law Canvas/Notary/Tabs/BuyEngine: Toggle
@@ -1385,6 +1417,8 @@ public static class SceneTable
             MissionLaw.m_kMissionAdvice = Mission Canvas/Advice
             MissionLaw.m_kMissionNext = Mission Canvas/Btn_Next
             MissionLaw.m_kMissionBack = Mission Canvas/Btn_Back
+            MissionLaw.onNext = Mission Canvas/Btn_Next
+            MissionLaw.onBack = Mission Canvas/Btn_Back
             MissionLaw.m_kMissionNextText = Mission Canvas/Btn_Next/Text
             MissionLaw.m_kMissionBackText = Mission Canvas/Btn_Back/Text
             MissionLaw.m_kAdviser = Mission Canvas/Adviser
@@ -1395,6 +1429,8 @@ public static class SceneTable
             Hud Canvas: Canvas
             Hud Canvas/Hud: Hud
             DeveloperOffice Canvas: Canvas
+            DeveloperOffice Canvas/Help: HelpSystem
+            HelpSystem.nTextID = 2
             !DeveloperOffice Canvas/Projects
             DeveloperOffice Canvas/Projects/BtnAssign/Text: Text
             DeveloperOffice Canvas/Projects/BtnFree/Text: Text
@@ -1436,6 +1472,8 @@ public static class SceneTable
             MissionDevOffice.m_kMissionAdvice = Mission Canvas/Advice
             MissionDevOffice.m_kMissionNext = Mission Canvas/BtnNext
             MissionDevOffice.m_kMissionBack = Mission Canvas/BtnBack
+            MissionDevOffice.onNext = Mission Canvas/BtnNext
+            MissionDevOffice.onBack = Mission Canvas/BtnBack
             MissionDevOffice.m_kMissionNextText = Mission Canvas/BtnNext/Text
             MissionDevOffice.m_kMissionBackText = Mission Canvas/BtnBack/Text
             MissionDevOffice.m_kAdviser = Mission Canvas/Adviser
@@ -1480,6 +1518,8 @@ public static class SceneTable
             Hud Canvas: Canvas
             Hud Canvas/Hud: Hud
             Tradefair Canvas: Canvas
+            Tradefair Canvas/Help: HelpSystem
+            HelpSystem.nTextID = 9
             !Tradefair Canvas/Tradefair
             Tradefair Canvas/Tradefair/Menu/Merchandise: Toggle
             Tradefair Canvas/Tradefair/Menu/Contest: Toggle
@@ -1641,9 +1681,23 @@ public static class SceneTable
         string sTable;
         if (!s_akScenes.TryGetValue(sScene, out sTable)) return;
         if (sTable.Contains("Hud Canvas/Hud: Hud")) sTable += HUD;
+        if (sScene != Names[0]) restart();
+        Wired.RemoveAll(w => w.Key == null);
         UnityEngine.Engine.BeginLoad();
         assemble(sTable, null, new List<GameObject>());
         UnityEngine.Engine.EndLoad();
+    }
+
+    // what StartScene keeps starts each other scene as its table has it (no script resets it there): the menu's panels hidden, its
+    // Status and the map's adviser without text
+    private static void restart()
+    {
+        Transform[] akKept = Resources.FindObjectsOfTypeAll<Transform>().Where(t => t.parent == null).ToArray();
+        Transform kMenu = akKept.Single(t => t.name == "Menu Canvas");
+        foreach (string sLine in lines(s_akScenes[Names[0]]).Where(s => s.StartsWith("!Menu Canvas/")))
+            kMenu.Find(sLine.Substring("!Menu Canvas/".Length).Split(':', '@')[0].Trim()).gameObject.SetActive(false);
+        foreach (Text k in kMenu.Find("Status").GetComponents<Text>().Concat(akKept.Single(t => t.name == "Map Canvas").Find("Mission Canvas").gameObject.GetComponentsInChildren<Text>(true)))
+            k.text = string.Empty;
     }
 
     public static GameObject buildPrefab(string sPath)
@@ -1757,13 +1811,28 @@ public static class SceneTable
             if (asKey[0] != k.GetType().Name) continue;
             if (asScope.Length > 1 && !expand(asScope[1]).Any(s => find(s) == k.gameObject)) continue;
             FieldInfo f = k.GetType().GetField(asKey[1], BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
-            if (f == null) continue;
+            if (f == null) { wire(k, asKey[1], kLink.Value.Split('|').SelectMany(expand).Select(find)); continue; }
             if (!typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType) && !f.FieldType.IsArray) { f.SetValue(k, Convert.ChangeType(kLink.Value, f.FieldType, System.Globalization.CultureInfo.InvariantCulture)); continue; }
             if (!f.FieldType.IsArray) { f.SetValue(k, target(find(kLink.Value), f.FieldType)); continue; }
             string[] asPaths = kLink.Value.Split('|').SelectMany(expand).ToArray();
             Array a = Array.CreateInstance(f.FieldType.GetElementType(), asPaths.Length);
             for (int i = 0; i < asPaths.Length; i++) a.SetValue(target(find(asPaths[i]), f.FieldType.GetElementType()), i);
             f.SetValue(k, a);
+        }
+    }
+
+    /// <summary>The Buttons the tables wire to a script's method, each with the call a click on it makes.</summary>
+    public static readonly List<KeyValuePair<Button, UnityAction>> Wired = new List<KeyValuePair<Button, UnityAction>>();
+
+    // a method linked in the table is wired to the Buttons at those paths: a click on one calls it
+    private static void wire(Component k, string sMethod, IEnumerable<GameObject> akButtons)
+    {
+        UnityAction kCall = (UnityAction)Delegate.CreateDelegate(typeof(UnityAction), k, sMethod);
+        foreach (GameObject go in akButtons)
+        {
+            Button kButton = (Button)target(go, typeof(Button));
+            kButton.onClick.AddListener(kCall);
+            Wired.Add(new KeyValuePair<Button, UnityAction>(kButton, kCall));
         }
     }
 }

@@ -35,10 +35,10 @@ public class MallHomeTests
         Assert.False(kData.HomeInventory[0]);
         Assert.EndsWith(";You cannot afford this item!", kData.MessageLog.Last());
 
-        // with the salary on the private account: the leather couch only after the simple one
+        // with the salary on the private account: the leather couch only after the simple one, which is bought once
         kData.PrivateMoney = 20000;
-        Assert.Contains("Furniture/Delivery: not available yet", play("call Scripts initializeFurniture 2", "show " + F + "\""));
-        play("call Scripts initializeFurniture 1", "call Scripts buyObject");
+        Assert.Contains("Furniture/Delivery: not available yet", play("call Scripts initializeFurniture 2", "call Scripts buyObject", "show " + F + "\""));
+        play("call Scripts initializeFurniture 1", "call Scripts buyObject", "call Scripts buyObject");
         Assert.True(kData.HomeInventory[0]);
         Assert.Equal(19200, kData.PrivateMoney);
         Assert.Contains("Furniture/Delivery: already bought", play("show " + F + "\""));
@@ -132,6 +132,7 @@ public class MallHomeTests
         Button kPool = GameObject.Find("Home Canvas/BtnPool").GetComponent<Button>();
         Assert.False(kPool.interactable);
         Assert.True(active("Pool/Water"));
+        play("call Scripts onPool");
         kData.CorporateAccount = 10000000m;
         play("wait 0.1");
         Assert.True(kPool.interactable);

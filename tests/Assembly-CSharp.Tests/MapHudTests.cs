@@ -50,6 +50,9 @@ public class MapHudTests
             Application.LoadLevel("Office");
             play("wait 0.1");
         }
+        play("call Hud onChangeScene 8");   // the Hud's scene numbers
+        Assert.Equal("Exhibition", Application.loadedLevelName);
+        play("call Hud onChangeScene 1");
 
         // the open-plan office costs 1,500,000: not to be had with 275,000
         play("key Mouse1", "call Map onOffice2");
@@ -163,6 +166,10 @@ public class MapHudTests
         play("key Escape");
         Assert.False(kGameManager.HelpSystemActive);
         Assert.Null(GameObject.Find("Main Menu Panel"));
+
+        // each place has its own help
+        play("key Mouse1", "call Map onBank", "call Help onShowHelpSystem");
+        Assert.Contains("HelpSystemText: The bank gives you loans, investments and shares.", play("show \"Hud Canvas\""));
 
         // switched off in the options, the scene's help is not there
         GameData.Instance.HelpSystem = false;

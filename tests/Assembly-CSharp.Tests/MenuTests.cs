@@ -107,6 +107,9 @@ public class MenuTests
         Assert.NotEmpty(GameData.Instance.AvailableProgrammer);
         Assert.Contains(GameData.Instance.Companies, k => k.IsEnemy);
         Assert.Contains("m_kMoneyText: $ 125,000", play("show Hud"));
+        // the menu's loading screen and background are gone, its Status is empty
+        Assert.Equal(string.Empty, play("show \"Menu Canvas\""));
+        Assert.Null(GameObject.Find("LoadingScreen") ?? GameObject.Find("SubMenuBackground"));
 
         // easy, and a blank name takes the placeholder's name
         newEndlessGame("onEasyDifficulty", "   ");

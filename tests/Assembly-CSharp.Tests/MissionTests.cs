@@ -86,6 +86,31 @@ public class MissionTests
     }
 
     [Fact]
+    public void TheAdvisersButtonsStepItsTextOnAndBack()
+    {
+        boot();
+        play("call MainMenuScripts onShowGamePanel 0", "call MainMenuScripts onSubMenuNew 0", "call SettingScripts onStartMission", "wait 1",
+            "click \"Mission Canvas/BtnNext\"", "click \"Mission Canvas/BtnNext\"", "click \"Mission Canvas/BtnNext\"", "click \"Mission Canvas/BtnBack\"");
+        Assert.Equal(GameData.Instance.MISSION_DATA.GetAdviserText(3), advice());
+    }
+
+    [Fact]
+    public void ANewEndlessGameAfterATutorialOpensTheOfficeAndItsMapWithoutTheAdviser()
+    {
+        boot();
+        play("call MainMenuScripts onShowGamePanel 0", "call MainMenuScripts onSubMenuNew 0", "call SettingScripts onStartMission", "wait 1",
+            "call Map visible True False");
+        Assert.Contains("Map Canvas/Mission Canvas/Advice: " + GameData.Instance.MISSION_DATA.GetAdviserText(36), play("show \"Map Canvas\""));
+        Office kTutorial = Tools.findGameObject<Office>("Scripts");
+
+        string sMap = play("call GameManager showMenu True", "call MainMenuScripts onShowGamePanel 2", "call MainMenuScripts onBtnGameMenu_New",
+            "call GameSettings onStart", "show \"Map Canvas\"");
+        Assert.NotSame(kTutorial, Tools.findGameObject<Office>("Scripts"));
+        Assert.True(Tools.findGameObject<GameManager>("GameManager").Map.visible());
+        Assert.DoesNotContain("Mission Canvas", sMap);
+    }
+
+    [Fact]
     public void AMissionOfItsYearIsLostWhenItsContractRunsOutAndWonByTheGameDeliveredForIt()
     {
         boot();

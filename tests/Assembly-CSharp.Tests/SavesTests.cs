@@ -133,6 +133,7 @@ public class SavesTests : IDisposable
         Assert.Equal("Office", Application.loadedLevelName);
         Assert.Equal("Pixel Forge", GameData.Instance.CompanyName);
         Assert.Equal(kDate, Timeline.Instance.Time, TimeSpan.FromMilliseconds(1));
+        Assert.Equal(string.Empty, play("show \"Menu Canvas\""));   // no menu panel over the office
 
         play("call GameManager showMenu True", "call MainMenuScripts onBtnGameMenu_Load", "call MainMenuScripts selectSaveData " + sFirst,
             "call MainMenuScripts onBtnRemoveSavegame");
