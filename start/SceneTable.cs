@@ -2,7 +2,7 @@
 // objects as "path: Component, Component" ("!" before the path: inactive; "path @ x,y,z": its position), field links as "Type.field = path" (an array's
 // elements: "path | path", where "path#3" stands for path0, path1, path2; "Type.field @ path = ..." only for the component at path; a field of a plain
 // type takes the value written), array lengths as "Type.field # n", a script's method wired to Buttons (a click on one calls it) as "Type.method = path".
-// Components are found by name in the game's scripts and in the Unity stand-in; a name that is not in the build yet is passed over.
+// Components are found by name in the game's scripts, the start and the Unity stand-in; an unknown name is an error.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -60,7 +60,6 @@ public static class SceneTable
             Map.kLbPopUpSubContent = Map Canvas/kGoPopUp/kLbPopUpSubContent
             Map.kBtnOK = Map Canvas/kGoPopUp/kBtnOK
             Map.kLbBtnOK = Map Canvas/kGoPopUp/kBtnOK/kLbBtnOK
-            OptionsMap.m_kOverviewInfo = Map Canvas/Options/m_kOverviewInfo
             Menu Canvas: Canvas, DontDestroyOnLoad
             Splash Canvas: Canvas
             Splash Canvas/Splash: Splash
@@ -150,7 +149,6 @@ public static class SceneTable
             MainMenuHelper.m_kLbCompanyLogo = Menu Canvas/GameSettings/LogoLabel
             MainMenuHelper.m_kLbStartyear = Menu Canvas/GameSettings/StartYearLabel
             MainMenuHelper.m_kLbDifficulty = Menu Canvas/GameSettings/DifficultyLabel
-            MainMenuHelper.m_kLbStartyearContent = Menu Canvas/GameSettings/StartYear
             MainMenuHelper.m_kBtnLbHard = Menu Canvas/GameSettings/BtnHard
             MainMenuHelper.m_kBtnLbEasy = Menu Canvas/GameSettings/BtnEasy
             MainMenuHelper.akBtnLbBack = Menu Canvas/GameSettings/BtnBack | Menu Canvas/TutorialSettings/BtnBack | Menu Canvas/MissionSettings/BtnBack | Menu Canvas/SavePanel/BtnBack | Menu Canvas/LoadPanel/BtnBack
@@ -487,7 +485,6 @@ public static class SceneTable
             ProductionGUIHelper.m_kLbTitleStock = Production Canvas/Storage/StockLabel
             ProductionGUIHelper.m_kLbTitleSells = Production Canvas/Storage/SalesLabel
             ProductionGUIHelper.m_kLbTitleProductScore = Production Canvas/Storage/ScoreLabel
-            ProductionGUIHelper.m_kLbTitleStatus = Production Canvas/Storage/StatusLabel
             ProductionGUIHelper.m_kLbTitlePriceStorage = Production Canvas/Storage/PriceLabel
             ProductionGUIHelper.m_kLbTitlePublisher = Production Canvas/Storage/DistributorLabel
             ProductionGUIHelper.m_kLbTitleBoxContent = Production Canvas/Storage/ContentLabel
@@ -628,7 +625,6 @@ public static class SceneTable
             BankGUIHelper.kLbShareInfoCountContent = Bank Canvas/Shares/Shares/Info/CountContent
             BankGUIHelper.m_kTrendLine = Bank Canvas/Shares/Shares/Trend
             BankGUIHelper.m_kTrendPrefab = TrendPrefab
-            BankGUIHelper.m_kImgPrognosisCompanyArrow = Bank Canvas/Shares/Shares/CompanyArrow
             BankGUIHelper.m_kLbPrognosisCompanyPoints = Bank Canvas/Shares/Shares/CompanyPoints
             BankGUIHelper.m_kLbPopUpTitle = Bank Canvas/PopUp/Title
             BankGUIHelper.m_kLbPopUpContent = Bank Canvas/PopUp/Content
@@ -812,7 +808,6 @@ public static class SceneTable
             MallGUIHelper.kLbFurnitureDeliveryContent = Mall Canvas/Furniture/Delivery
             MallGUIHelper.kLbFurnitureDesc = Mall Canvas/Furniture/DescriptionLabel
             MallGUIHelper.kLbFurnitureDescContent = Mall Canvas/Furniture/Description
-            MallGUIHelper.kImgFurniture = Mall Canvas/Furniture/Image
             MallGUIHelper.kTglsBoutique = Mall Canvas/Boutique/Tabs/Normal | Mall Canvas/Boutique/Tabs/Noble
             MallGUIHelper.kBtnLbBoutiqueOption1 = Mall Canvas/Boutique/Tabs/Normal/Label
             MallGUIHelper.kBtnLbBoutiqueOption2 = Mall Canvas/Boutique/Tabs/Noble/Label
@@ -1076,7 +1071,6 @@ public static class SceneTable
             Door: Animation, UseObject
             University Helper: UniversityGuiHelper
             University: University, MissionUniversity
-            University.m_kEmployeeBoardButton = University Canvas/BtnEmployeeBoard
             University.m_kDoor = Door
             University.m_kHireEmployeePanel = University Canvas/EmployeeBoard
             University.m_kKioskPanel = University Canvas/Kiosk
@@ -1501,7 +1495,6 @@ public static class SceneTable
             DeveloperOfficeGuiHelper.m_kProgrammerInt = DeveloperOffice Canvas/Projects/Programmer/Count
             DeveloperOfficeGuiHelper.m_kGraphicArtistInt = DeveloperOffice Canvas/Projects/GraphicArtist/Count
             DeveloperOfficeGuiHelper.m_kSoundDesignerInt = DeveloperOffice Canvas/Projects/SoundDesigner/Count
-            DeveloperOfficeGuiHelper.m_kTotalCost = DeveloperOffice Canvas/Projects/TotalCost
             DeveloperOfficeGuiHelper.m_kBtnServerScrollList1 = DeveloperOffice Canvas/Server/BtnList1
             DeveloperOfficeGuiHelper.m_kBtnServerScrollList2 = DeveloperOffice Canvas/Server/BtnList2
             DeveloperOfficeGuiHelper.m_kBtnServerUpdateAntiVirus = DeveloperOffice Canvas/Server/BtnAntiVirus
@@ -1772,19 +1765,18 @@ public static class SceneTable
         foreach (string sType in sList.Split(',').Select(s => s.Trim()).Where(s => s.Length > 0))
         {
             Type t = type(sType);
-            if (t != null) ak.Add(go.GetComponent(t) ?? go.AddComponent(t));
+            ak.Add(go.GetComponent(t) ?? go.AddComponent(t));
         }
         return ak;
     }
 
     private static Type type(string sName)
     {
-        Assembly[] akAssemblies = { typeof(Commands).Assembly, typeof(Component).Assembly };
-        try { akAssemblies = akAssemblies.Concat(new[] { Assembly.Load("Assembly-CSharp") }).ToArray(); } catch (Exception) { }
+        Assembly[] akAssemblies = { typeof(Commands).Assembly, typeof(Component).Assembly, Assembly.Load("Assembly-CSharp") };
         foreach (Assembly a in akAssemblies)
             foreach (Type t in a.GetTypes())
                 if ((t.Name == sName || t.FullName == sName) && typeof(Component).IsAssignableFrom(t)) return t;
-        return null;
+        throw new ArgumentException("no component " + sName);
     }
 
     // "a/b#3" stands for a/b0, a/b1, a/b2
