@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static Player;
 
-// J14: the advertising agency, reached through the map, played with the start's typed commands.
+// The advertising agency, reached through the map, played with the start's typed commands.
 public class AdvertTests
 {
     const string A = "\"Advert Canvas/Advert";

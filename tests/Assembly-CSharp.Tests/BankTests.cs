@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Player;
 
-// J12: the Bank scene as the start builds it, reached through the map from the office, played with the typed commands.
+// The Bank scene as the start builds it, reached through the map from the office, played with the typed commands.
 public class BankTests
 {
     // a new endless game (275,000 on the account), then the Bank

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Player;
 
-// J11: the developer office's online shop, server and online publisher in a new endless game of 2000, played with the
+// The developer office's online shop, server and online publisher in a new endless game of 2000, played with the
 // start's typed commands; the month's income comes from the calendar.
 public class DevOfficeTests
 {

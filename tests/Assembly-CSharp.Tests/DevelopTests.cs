@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using static Player;
 
-// J9: the office PC's wizard plans a game, an engine or an add-on; the developer office staffs and starts it; the
+// The office PC's wizard plans a game, an engine or an add-on; the developer office staffs and starts it; the
 // calendar develops it through its beta phase to its release.
 public class DevelopTests
 {

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using static Player;
 
-// J7: the calendar's daily, monthly and yearly work, played from the start in a new endless game.
+// The calendar's daily, monthly and yearly work, played from the start in a new endless game.
 public class EconomyTests
 {
     // a new endless game of 1980 in the Office, the calendar still paused

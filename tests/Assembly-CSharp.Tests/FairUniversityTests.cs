@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Player;
 
-// J16 and J17: the trade fair and the university, reached through the map, played with the start's typed commands.
+// The trade fair and the university, reached through the map, played with the start's typed commands.
 public class FairUniversityTests
 {
     const string T = "\"Tradefair Canvas/Tradefair\"";

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using static Player;
 
-// J13: the Law scene reached through the map, its notary and lawyer played with the start's typed commands.
+// The Law scene reached through the map, its notary and lawyer played with the start's typed commands.
 public class LawTests
 {
     // a new endless game of 1980 (easy), the map's lawyer building, its notary (door 0) or lawyer (door 2)

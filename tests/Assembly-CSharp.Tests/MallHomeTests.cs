@@ -7,7 +7,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Player;
 
-// J18, J19: the Mall and the Home, reached through the map, played with the start's typed commands.
+// The Mall and the Home, reached through the map, played with the start's typed commands.
 public class MallHomeTests
 {
     const string F = "\"Mall Canvas/Furniture";

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using static Player;
 
-// J20 and J21: the map, the Hud, the in-game menu, the help system, the cheat console, achievements and the music,
+// The map, the Hud, the in-game menu, the help system, the cheat console, achievements and the music,
 // in a new endless game of 1980 played with the start's typed commands.
 public class MapHudTests
 {

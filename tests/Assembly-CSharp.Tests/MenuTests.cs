@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Player;
 
-// J1 to J4: StartScene as the start builds it, played with the start's typed commands.
+// StartScene as the start builds it (the splash, the options, the credits, quitting and a new endless game), played with the start's typed commands.
 public class MenuTests
 {
     static void boot()

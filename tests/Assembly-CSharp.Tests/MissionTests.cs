@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Player;
 
-// J5: the tutorials and missions chosen in the menu, their world, the adviser of each scene, their goals and the progress file.
+// The tutorials and missions chosen in the menu, their world, the adviser of each scene, their goals and the progress file.
 public class MissionTests
 {
     static string advice()

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Player;
 
-// J8, J10 and the office's statistics, balance sheet and message log: the Office scene of a new game of 1980, played with the start's typed commands.
+// The office's staff, research, statistics, balance sheet and message log: the Office scene of a new game of 1980, played with the start's typed commands.
 public class OfficeTests
 {
     static Office newGame()

@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 using static Player;
 
-// J15: the production hall, reached through the map, played with the start's typed commands. The released game is made
+// The production hall, reached through the map, played with the start's typed commands. The released game is made
 // here as a release leaves it, the distributor contract as the lawyer signs it.
 public class ProductionTests
 {

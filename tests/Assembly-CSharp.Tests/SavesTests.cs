@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using static Player;
 
-// J6: save games are the .gt2s files in the working directory; each test plays in an empty directory of its own.
+// Save games are the .gt2s files in the working directory; each test plays in an empty directory of its own.
 public class SavesTests : IDisposable
 {
     readonly string m_sHome = Directory.GetCurrentDirectory();
