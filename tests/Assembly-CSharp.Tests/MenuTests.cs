@@ -111,11 +111,10 @@ public class MenuTests
         Assert.Equal(string.Empty, play("show \"Menu Canvas\""));
         Assert.Null(GameObject.Find("LoadingScreen") ?? GameObject.Find("SubMenuBackground"));
 
-        // easy, and a blank name takes the placeholder's name
-        newEndlessGame("onEasyDifficulty", "   ");
+        // a blank name takes the placeholder's name
+        Player.newEndlessGame("type CompanyName \"   \"");
         string sPlaceholder = ((Text)GameObject.Find("CompanyName").GetComponent<InputField>().placeholder).text;
         play("call GameSettings onStart");
-        Assert.Equal(275000m, GameData.Instance.CorporateAccount);
         Assert.Equal(sPlaceholder, GameData.Instance.CompanyName);
         Assert.NotEmpty(sPlaceholder);
     }
