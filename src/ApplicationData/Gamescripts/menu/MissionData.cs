@@ -607,7 +607,7 @@ public class MissionData : MonoBehaviour {
 			break;
 		}
 	}
-
+	
 	//------------------------------------------------------------------------------- Mission goals
 	// The calendar checks a running mission's goal each day: a met goal shows the win note, a contract that ran out
 	// unfulfilled the lost one; closing the note archives the mission (Hud.onHideMiddleNote) or returns to the menu.
@@ -640,7 +640,7 @@ public class MissionData : MonoBehaviour {
 		case 7:
 			return kData.Programmers.Count >= 3 && kData.GraphicArtists.Count >= 3 && kData.SoundDesigner.Count >= 2;
 		case 8:
-			return kData.Researched.FindAll(o => o.Own).Count >= 4;
+			return kData.Researched.FindAll(o => o.Own && !o.IsFeature).Count >= 4;
 		case 9:
 			return kData.Games.Exists(o => o.fIncomeSoldCopies >= 100000);
 		case 10:
@@ -650,19 +650,19 @@ public class MissionData : MonoBehaviour {
 		case 12:
 			return kData.PublicEngines.Exists(o => o.SelfDevelopment);
 		case 13:
-			return kData.Games.Exists(o => isReleased(o) && o.Platforms.ContainsKey((int)ProductPlatform.Console));
+			return kData.Games.Exists(o => isReleased(o) && o.Platforms[(int)ProductPlatform.Console].Count > 0);
 		case 14:
-			return kData.Boxes.Exists(o => o.sDistributor == MISSION_CONTRACT && o.eState == ProductionState.Released);
+			return kData.Boxes.Exists(o => o.sDistributor == "Cheetah GlobalGaming Inc." && o.eState == ProductionState.Released);
 		case 15:
 			return kData.MarketingOptions.Count >= 3;
 		case 16:
 			return kData.Games.Exists(o => isReleased(o) && kData.AddOns.Exists(a => a.Name == o.Name));
 		case 17:
-			return kData.Games.Exists(o => isReleased(o) && o.Predecessor != null);
+			return kData.Games.Exists(o => isReleased(o) && o.Predecessor != null && !kData.AddOns.Exists(a => a.Name == o.Name));
 		case 18:
 			return kData.Reputation >= 0.5f;
 		case 19:
-			return kData.Games.Exists(o => isReleased(o) && o.Platforms.ContainsKey((int)ProductPlatform.Handheld));
+			return kData.Games.Exists(o => isReleased(o) && o.Platforms[(int)ProductPlatform.Handheld].Count > 0);
 		case 20:
 			return kData.MISSION_COUNTER >= 2;
 		case 21:
