@@ -854,11 +854,11 @@ public class AdvertGUIHelper : MonoBehaviour
 				return;
 			}
 		}
-		if (GameData.Instance.MISSION && (!GameData.Instance.MISSION_FAILED) && (GameData.Instance.MISSION_NUMBER == 15))
+		if (GameData.Instance.MISSION && (!GameData.Instance.MISSION_FAILED) && (GameData.Instance.MISSION_NUMBER == 20))
 		{
 			GameData.Instance.MISSION_TIMESTAMP = GameData.Instance.MISSION_TIMESTAMP2;
 			GameData.Instance.MISSION_TIMESTAMP2 = null;
-			GameData.Instance.MISSION_COUNTER -=1;
+			GameData.Instance.MISSION_COUNTER -= GameData.Instance.MISSION_TIMESTAMP != null ? 1 : 0;
 		}
 		GameData.Instance.CorporateAccount += (decimal)fCosts;
 		GameData.Instance.BalanceSheets.Last().IncomeMisc += fCosts;
