@@ -73,6 +73,11 @@ public class MissionSettingFunctions : MonoBehaviour
 			nMissionProgress = 5;
 		}
 		
+		if (nMissionProgress > 24)
+		{
+			nMissionProgress = 24;
+		}
+		
 		m_kMissionButtons[nTutorialProgress].interactable = true;
 		m_kMissionButtons[nTutorialProgress].image.sprite = m_kAvailableMission;
 		
