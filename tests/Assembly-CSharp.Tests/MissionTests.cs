@@ -134,4 +134,107 @@ public class MissionTests
             play("call MainMenuScripts onSubMenuNew 1", "show \"Menu Canvas\""));
         Assert.True(Tools.findGameObject<MissionSettingFunctions>("SettingScripts").m_kMissionButtons[10].interactable);
     }
+
+    // a mission of the campaign started from the menu in its office
+    static GameData startMission(int nMission)
+    {
+        boot();
+        play("call MainMenuScripts onShowGamePanel 1", "call MainMenuScripts onSubMenuNew 1", "call SettingScripts onMissionSelect " + nMission,
+            "call SettingScripts onStartMission", "wait 1");
+        return GameData.Instance;
+    }
+
+    // a day of the calendar; its check of the goal shows the win note
+    static bool wonNextDay()
+    {
+        play("key LeftControl+Alpha1", "wait 2");
+        return GameData.Instance.WaitForMissionEnd;
+    }
+
+    [Fact]
+    public void TechnologyConsoleHandheldAndSequelGoalsAreMetOnlyByWhatTheirTextsName()
+    {
+        // mission 8: a feature bought beside three technologies is not the fourth technology
+        GameData kData = startMission(8);
+        const string R = "\"Office Canvas/Research/";
+        play("call Scripts onStartResearch", "click " + R + "Technologies/2D graphics\"", "call Scripts onBtn_ResearchBuy",
+            "click " + R + "Features/Parallax scrolling\"", "call Scripts onBtn_ResearchBuy", "call Scripts onBtn_SelectTech 2",
+            "click " + R + "Technologies/Joystick\"", "call Scripts onBtn_ResearchBuy", "call Scripts onBtn_SelectTech 3",
+            "click " + R + "Technologies/Beeper sound\"", "call Scripts onBtn_ResearchBuy");
+        Assert.Equal(4, kData.Researched.Count(o => o.Own));
+        Assert.False(wonNextDay());
+        play("call Scripts onBtn_SelectTech 6", "click " + R + "Technologies/Highscore list\"", "call Scripts onBtn_ResearchBuy");
+        Assert.True(wonNextDay());
+
+        // missions 13 and 19: a released game for the PC alone is not one for a console or a handheld
+        foreach (ProductPlatform ePlatform in new[] { ProductPlatform.Console, ProductPlatform.Handheld })
+        {
+            kData = startMission(ePlatform == ProductPlatform.Console ? 13 : 19);
+            Game kGame = new Game("Moon Raid") { State = State.Released };
+            kGame.Platforms[(int)ProductPlatform.PC].Add(1);
+            kData.Games.Add(kGame);
+            Assert.False(wonNextDay());
+            kGame.Platforms[(int)ePlatform].Add(1);
+            Assert.True(wonNextDay());
+        }
+
+        // mission 17: a released add-on has its game as predecessor but is no sequel; the game's successor is
+        kData = startMission(17);
+        Game kBase = new Game("Moon Raid") { State = State.Released };
+        kData.Games.Add(kBase);
+        kData.Games.Add(new Game("Moon Raid Add-on 1") { State = State.Released, Predecessor = kBase });
+        kData.AddOns.Add(new AddOn("Moon Raid Add-on 1"));
+        Assert.False(wonNextDay());
+        kData.Games.Add(new Game("Moon Raid 2") { State = State.Released, Predecessor = kBase });
+        Assert.True(wonNextDay());
+    }
+
+    [Fact]
+    public void TheSportsDealIsWonByTheBoxTakenToMarketThroughItsContract()
+    {
+        GameData kData = startMission(14);
+        Game kGame = new Game("Goal Rush") { Genre = Genre.Sports, State = State.Released };
+        kGame.Platforms[(int)ProductPlatform.PC].Add(1);
+        kGame.Technologies.Add(Tools.findGameObject<GameManager>("GameManager").Technology.getTechnologyDataByID("Graphic.2"));
+        Box kBox = new Box(50f) { sBoxName = "Goal Rush (Apex II)", ePlatform = ProductPlatform.PC, nSystem = 1, eState = ProductionState.Released, nInStorage = 1000 };
+        kBox.akIncludedProducts.Add(kGame);
+        kData.Games.Add(kGame);
+        kData.Boxes.Add(kBox);
+
+        play("call Scripts onBack", "call Map onProduction", "call Scripts onStartStorage", "click \"Production Canvas/Storage/Boxes/List/Goal Rush (Apex II)/m_kButton\"",
+            "call \"Production Canvas/Storage/Distributor\" SelectItem 1", "call Scripts onBoxMarket", "call Scripts onPopUpOK", "call Hud onHideMiddleNote", "key LeftControl+Alpha1");
+        Assert.Equal("Cheetah GlobalGaming Inc.", kBox.sDistributor);
+        Assert.DoesNotContain(kData.Contracts, o => o.sContractName == "Cheetah Mission Contract");
+        Assert.True(wonNextDay());
+        Assert.False(kData.MISSION_FAILED);
+    }
+
+    [Fact]
+    public void ATradeFairStandCancelledTakesBackOnlyTheCountOfItsBooking()
+    {
+        GameData kData = startMission(20);
+        play("call Scripts onBack", "call Map onAdvertisingAgency", "call Scripts onEnterAdverticingAgency", "call Scripts onBtnAdvert 2",
+            "call Scripts onTradefairSlider 0", "wait 1", "call Scripts onBtnTradefairNew", "call Scripts onBtnTradefairCancel",
+            "call Scripts onBtnTradefairNew", "call Scripts onBtnTradefairCancel", "call Scripts onBtnTradefairNew");
+        Assert.Single(kData.Tradefair);
+        Assert.Equal(0, kData.MISSION_COUNTER);
+        Assert.False(wonNextDay());
+    }
+
+    [Fact]
+    public void AfterTheLastMissionTheMenuOffersItAgainAndStartsATutorial()
+    {
+        GameData kData = startMission(25);
+        kData.CorporateAccount = 10000000;
+        Assert.True(wonNextDay());
+        play("call Hud onHideMiddleNote");
+        Assert.Contains("MissionSettings/Title:  Market leader", play("call MainMenuScripts onSubMenuNew 1", "show \"Menu Canvas\""));
+
+        // a later start of the game: the first tutorial is started from the menu
+        Commands.boot();
+        play("key Space", "call MainMenuScripts onShowGamePanel 0", "call MainMenuScripts onSubMenuNew 0", "call SettingScripts onStartMission", "wait 1");
+        Assert.Equal("Office", Application.loadedLevelName);
+        Assert.Equal(1, GameData.Instance.MISSION_NUMBER);
+        File.Delete("missionOverview.gt2s");
+    }
 }
