@@ -91,6 +91,8 @@ public class AdvertTests
             Assert.Equal(1, kData.PRID);
             Assert.Equal(new System.DateTime(1995, 2, 1), kData.PR.SaveData);
             Assert.Contains("PRTour/National/Price: BOOKED", sPR);
+            Assert.Contains("PRTour/Content0: 40,000 persons", sPR);
+            Assert.Contains("PRTour/Content1: $ 75,000.00", sPR);
 
             // market analysis: each competitor with its popularity
             string sAnalysis = play("call Scripts onBtnAdvert 4", "show " + A + "/Analysis\"");
@@ -106,6 +108,14 @@ public class AdvertTests
 
             // back through the map: the Hud shows the account
             Assert.Contains("m_kMoneyText: $ 190,390", play("call Scripts onBack", "call Scripts onBack", "call Map onAdvertisingAgency", "show Hud"));
+
+            // February's tour is paid at its end and reaches its 40,000 persons: 1 % of reputation each 20,000; -0.5 % a month
+            kData.Reputation = 0.5f;
+            play("call Hud onPauseGame", "key LeftControl+Alpha4");
+            for (int i = 0; i < 20 && Timeline.Instance.Month < 3; i++)
+                play("wait 2", "call Hud onHideMiddleNote", "key Mouse0", "key LeftControl+Alpha4");
+            Assert.Equal(75000f, kData.BalanceSheets.Sum(o => o.OutgoingsPR));
+            Assert.Equal(0.5f - 0.01f + 0.02f, kData.Reputation, 3);
         }
         finally
         {

@@ -30,7 +30,13 @@ public class BankTests
     public void ALoanIsSteppedWithinItsLimitsListedAndRepaidEarlyWithHalfTheInterest()
     {
         GameData kData = enterBank();
-        play("call BankScripts onBtnFinances", "call BankScripts onBtnFinanceCreditNew",
+        // a right click closes the pop-up without taking the loan
+        play("call BankScripts onBtnFinances", "call BankScripts onBtnFinanceCreditNew", "call BankScripts onBtnFinanceCreditNew 2", "key Mouse1");
+        Assert.Null(GameObject.Find("Bank Canvas/PopUp"));
+        Assert.Equal(0, count(FinancialType.Credit));
+        Assert.Equal(275000m, kData.CorporateAccount);
+
+        play("call BankScripts onBtnFinanceCreditNew",
             "call BankScripts onBtnFinanceCreditNew 0", "call BankScripts onBtnFinanceCreditNew 2", "call BankScripts onBtnFinanceCreditNew 3");
         Assert.Contains("CreditPaybackContent: $ 958.00", play("show PopUp"));
         play("call BankScripts onBtnPopUpFinalize");
@@ -38,12 +44,15 @@ public class BankTests
         FinancialItem kLoan = kData.Financials.Single(o => o.Type == FinancialType.Credit);
         Assert.Equal(new object[] { "Loan #1", 20000f, 2, 7.5f }, new object[] { kLoan.Name, kLoan.Value, kLoan.Runtime, kLoan.Rent });
         Assert.Equal(295000m, kData.CorporateAccount);
-        Assert.Contains("Credit/List/Loan #1/m_kValue: $ 20,000.00", play("show \"Bank Canvas/Finance/Credit\""));
+        string sList = play("show \"Bank Canvas/Finance/Credit\"");
+        Assert.Contains("Credit/List/Loan #1/m_kValue: $ 20,000.00", sList);
+        // outstanding: the 24 instalments of (20,000 + 3,000) / 24 still to pay
+        Assert.Contains("Credit/List/Loan #1/m_kPaid: $ 23,000.00", sList);
 
-        // 25 months left of 24 instalments of (20,000 + 1,500) / 24: half of the interest is written off
+        // the 24 instalments still to pay of (20,000 + 1,500) / 24: half of the interest is written off
         play("call BankScripts onClickCredit \"Loan #1\"");
-        Assert.Equal(295000m - 22395.83m, kData.CorporateAccount);
-        Assert.Equal(1562.5f, kData.BalanceSheets.Last().OutgoingsRent, 2);
+        Assert.Equal(295000m - 21500m, kData.CorporateAccount);
+        Assert.Equal(1500f, kData.BalanceSheets.Last().OutgoingsRent, 2);
         Assert.Equal(0, count(FinancialType.Credit));
 
         // at most 100,000 a loan and 250,000 together; then no new loan
@@ -81,6 +90,7 @@ public class BankTests
         Assert.Equal(new object[] { "Investment #1", 20000f, 2, 32f }, new object[] { kInvestment.Name, kInvestment.Value, kInvestment.Runtime, kInvestment.Rent });
         Assert.InRange(kInvestment.EndDate.SaveData, new System.DateTime(1980, 1, 1), new System.DateTime(1981, 12, 31));
         Assert.Equal(255000m, kData.CorporateAccount);
+        Assert.Equal(0f, kData.BalanceSheets.Last().OutgoingsMisc);   // money put into a fund is no expense
         Assert.Contains("Investment/List/Investment #1/m_kPaid: $ 32,800.00", play("show \"Bank Canvas/Finance/Investment\""));
 
         // no more than the account holds

@@ -191,5 +191,34 @@ public class DevOfficeTests
         Assert.Equal(kOnline.fIncomeSoldCopies, fIncome);
         int nCopies = (int)(kOnline.SalesTrend.Last());
         Assert.Equal(nCopies * 30f * kContract.fShare * (0.5f + 0.5f * kData.PercentageAntiVirus), fIncome, 1);
+        // the copies sold online are counted: an online contract has no guaranteed purchase
+        Assert.Equal(nCopies, kData.getProductStatistics(Statistics.AmountOfAllSoldCopies));
+    }
+
+    [Fact]
+    public void AGameFinishedTheDayBeforeTheTurnSellsItsFirstMonthAsAGameOfAMonthAndCopiesSoldCountWhatWasSold()
+    {
+        newGame(0);
+        GameData kData = newGame2000();
+        Game kOld = game("Old Quest", Genre.Adventure, ProductPlatform.PC, 1), kNew = game("New Quest", Genre.Adventure, ProductPlatform.PC, 1);
+        kNew.fRandomQuality = kOld.fRandomQuality;
+        kNew.BugValue = kOld.BugValue;
+        kNew.DevelopmentFinished = Timeline.Instance.Time.AddDays(30.5);
+        play("call Scripts on3dObject 1", "call DeveloperOffice onServer 0", "wait 0.5");
+        foreach (string sGame in new[] { "Old Quest", "New Quest" })
+            play("click \"DeveloperOffice Canvas/Server/List/" + sGame + "/m_kButton\"", "call DeveloperOfficeGuiHelper changePrice 15", "call DeveloperOfficeGuiHelper release", "wait 0.5");
+
+        // a publisher's guaranteed purchase not yet sold is no copy sold
+        Contract kPublisher = kData.Contracts.First(o => o.eType == ContractType.Publisher);
+        kPublisher.fPurchase = 6500f;
+        kData.Games.Add(new Game("Shelf Quest") { State = State.Published, Publisher = kPublisher });
+        Assert.Equal(0, kData.getProductStatistics(Statistics.AmountOfAllSoldCopies));
+
+        // a month old at the turn or a day old: the same formula, within its random spread (-5 % to +15 %)
+        nextMonth();
+        int[] anCopies = kData.Games.Where(o => o.State == State.Online).Select(o => o.SalesTrend.Last()).ToArray();
+        Assert.Equal(2, anCopies.Length);
+        Assert.InRange(anCopies[1], anCopies[0] * 0.8f, anCopies[0] * 1.25f);
+        Assert.Equal(anCopies.Sum() + (int)Mathf.Max(0f, -kPublisher.fPurchase), kData.getProductStatistics(Statistics.AmountOfAllSoldCopies));
     }
 }

@@ -33,8 +33,9 @@ public class EconomyTests
 
         hire(EmployeeContract.Employee, 2000);
         hire(EmployeeContract.Projectbased, 6000);
+        // a loan over a year taken on 1 February 1979: this turn is due its 12th and last instalment
         kData.Financials.Add(new FinancialItem(FinancialType.Credit, "Loan #1", 12000f, 1, 7f,
-            new SaveData_DateTime(Timeline.Instance.Time), false, null));
+            new SaveData_DateTime(Timeline.Instance.Time.AddMonths(-11)), false, null));
 
         // a box of a game finished two months ago, on the market with 30 % for the company
         Game kGame = new Game("Test Game");
@@ -66,11 +67,31 @@ public class EconomyTests
         Assert.InRange(kData.CorporateAccount, dExpected - 1m, dExpected + 1m);
         Assert.Equal(0.995f, kData.Reputation, 3);
 
-        // the credit is paid off after its year and leaves the bank's list
-        FinancialItem kCredit = kData.Financials.First(o => o.Type == FinancialType.Credit);
-        kCredit.StartDate = new SaveData_DateTime(Timeline.Instance.Time.AddYears(-1).AddDays(-2));
-        Timeline.Instance.checkFinancials();
+        // the credit has paid its 12 instalments and leaves the bank's list at the next turn
+        FinancialItem kCredit = kData.Financials.Single(o => o.Type == FinancialType.Credit);
+        play("wait 30");
+        Assert.Equal(3, Timeline.Instance.Month);
         Assert.DoesNotContain(kCredit, kData.Financials);
+        Assert.Equal(0f, kData.BalanceSheets.First(o => o.Month == 2).OutgoingsRent);
+    }
+
+    [Fact]
+    public void AFundPaysWhatItPromisedAtItsEndOfContractAndAFailingOneIsLostAtItsDrawnDate()
+    {
+        newGame();
+        GameData kData = GameData.Instance;
+        Func<string, int, bool, FinancialItem> fund = (sName, nMonthsAgo, bFail) => new FinancialItem(FinancialType.Investment, sName, 10000f, 1, 16f,
+            new SaveData_DateTime(Timeline.Instance.Time.AddMonths(-nMonthsAgo)), bFail, new SaveData_DateTime(Timeline.Instance.Time.AddDays(5)));
+        // 10,000 at 16 % over a year: its end of contract (a year and a month) comes at the turn; two more of this month
+        // whose drawn dates come before the turn, one of them failing
+        kData.Financials.AddRange(new[] { fund("Investment #1", 12, false), fund("Investment #2", 0, false), fund("Investment #3", 0, true) });
+
+        play("call Hud onPauseGame", "wait 33");
+
+        Assert.Equal(2, Timeline.Instance.Month);
+        Assert.Equal(new[] { "Investment #2" }, kData.Financials.Where(o => o.Type == FinancialType.Investment).Select(o => o.Name));
+        Assert.Contains(kData.MessageLog, s => s.EndsWith("Investment #1 has ended. $ 11,600.00 are paid back to your corporate account."));
+        Assert.Equal(1600f, kData.BalanceSheets.First(o => o.Month == 1).IncomeRent);
     }
 
     [Fact]

@@ -27,7 +27,9 @@ public class StateTests
         Assert.Equal(1980, kData.StartDate.SaveData.Year);
         Assert.Equal(6, kData.AvailableProgrammer.Count);
         Assert.Equal(9, kData.AdditionalAvailableSoundDesigner.Count);
-        Assert.All(kData.AvailableGraphicArtists, o => Assert.InRange(o.Quality, 1, o.GetMaxStars(o.Position)));
+        // 1 to 5 stars a skill; quality and speed together within the position's maximum + 2, as the office's training counts
+        Assert.All(kData.AvailableGraphicArtists.Concat(kData.AdditionalAvailableProgrammer), o => {
+            Assert.InRange(o.Quality, 1, 5); Assert.InRange(o.Speed, 1, 5); Assert.InRange(o.Quality + o.Speed, 2, o.GetMaxStars(o.Position) + 2); });
 
         Assert.Contains(kData.Companies, o => o.IsEnemy);
         Assert.Contains(kData.Companies, o => !o.IsEnemy);

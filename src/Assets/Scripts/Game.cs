@@ -405,7 +405,7 @@ public class Game : Product
         float fLicensePopilarity = 0.0f;
         float fReleaseDays = 0.0f;
 
-        fReleaseDays += (Timeline.Instance.Time - DevelopmentFinished).Days;
+        fReleaseDays += Mathf.Max(365.0f / 12.0f, (Timeline.Instance.Time - DevelopmentFinished).Days);   // a game younger than a month sells as one of a month
 
         if (Technologies.FindAll(item => item.TechnologyType == FeatureTechnology.Multiplayer).Count == 0)
             bMultiplayerFeature = false;

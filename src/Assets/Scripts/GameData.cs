@@ -523,11 +523,10 @@ public class GameData
                     break;
             }
 
-            // stars between the ones of the position below and the maximum of this one
-            int nMaxStars = kEmployee.GetMaxStars(ePosition);
-            int nMinStars = Mathf.Max(1, kEmployee.GetMaxStars((Position)((int)ePosition - 1)));
-            kEmployee.Quality = UnityEngine.Random.Range(nMinStars, nMaxStars + 1);
-            kEmployee.Speed = UnityEngine.Random.Range(nMinStars, nMaxStars + 1);
+            // quality and speed together (a position's maximum + 2, as the office's training counts) from the position below's maximum to this one's, each of 1 to 5 stars
+            int nStars = UnityEngine.Random.Range(Mathf.Max(2, kEmployee.GetMaxStars((Position)((int)ePosition - 1)) + 2), kEmployee.GetMaxStars(ePosition) + 3);
+            kEmployee.Quality = UnityEngine.Random.Range(Mathf.Max(1, nStars - 5), Mathf.Min(5, nStars - 1) + 1);
+            kEmployee.Speed = nStars - kEmployee.Quality;
             kEmployee.AssignedProject = string.Empty;
         }
     }
@@ -645,10 +644,10 @@ public class GameData
                 nProducts++;
                 fPrices += kGame.Price;
             }
-            // a publisher contract counts the sold copies as a negative purchase
+            // a publisher or online contract counts the sold copies as a negative purchase
             if (kGame.Publisher != null)
             {
-                fCopies -= kGame.Publisher.fPurchase;
+                fCopies += Mathf.Max(0.0f, -kGame.Publisher.fPurchase);
             }
         }
 
@@ -780,7 +779,7 @@ public class GameData
 
                 float fQuality = round(UnityEngine.Random.Range(0.40f, 0.90f), 0.0025f);
                 float fShare = round(UnityEngine.Random.Range(0.10f, 0.35f), 0.0025f);
-                float fPurchase = round(UnityEngine.Random.Range(5000f, 40000f), 250f);
+                float fPurchase = eType == ContractType.Online ? 0.0f : round(UnityEngine.Random.Range(5000f, 40000f), 250f);
                 float fPenalty = round(UnityEngine.Random.Range(5000f, 50000f), 250f);
 
                 m_akContracts.Add(new Contract(getContractName(kCompany), kCompany, eType, kDeadline,
@@ -948,7 +947,7 @@ public class GameData
         if (m_kPR != null && m_nPRID >= 0)
         {
             float[] afPrice = { 35000.0f, 75000.0f, 220000.0f };
-            float[] afPersons = { 35000.0f, 75000.0f, 220000.0f };
+            float[] afPersons = { 15000.0f, 40000.0f, 150000.0f };
             int[] anDays = { 14, 45, 75 };
             DateTime kStart = m_kPR.SaveData.Date;
 
@@ -1065,7 +1064,7 @@ public class GameData
     }
 
     // the monthly instalments of the credits (the bank's formula: amount plus the yearly interest over the runtime,
-    // in equal months); investments at their end are paid out, or lost
+    // in equal months); investments are paid out with their interest at the end of contract, or lost at their drawn date
     public void calculateMonthlyPayments()
     {
         DateTime kToday = Timeline.Instance.Time;
@@ -1081,7 +1080,7 @@ public class GameData
 
         foreach (FinancialItem kItem in m_akFinancials.FindAll(delegate(FinancialItem o) { return o.Type == FinancialType.Investment; }))
         {
-            if (kItem.EndDate.SaveData > kToday)
+            if ((kItem.WillFail ? kItem.EndDate.SaveData : kItem.StartDate.SaveData.AddYears(kItem.Runtime).AddMonths(1)) > kToday)
             {
                 continue;
             }
@@ -1091,8 +1090,10 @@ public class GameData
             }
             else
             {
-                m_dCorporateAccount += (decimal)kItem.Value;
-                hud().showNote(Texts.Misc("181").Replace("%X", kItem.Name).Replace("%Y", money(kItem.Value)));
+                float fInterest = kItem.Value * kItem.Rent / 100.0f * kItem.Runtime;
+                m_dCorporateAccount += (decimal)(kItem.Value + fInterest);
+                kSheet.IncomeRent += fInterest;
+                hud().showNote(Texts.Misc("181").Replace("%X", kItem.Name).Replace("%Y", money(kItem.Value + fInterest)));
             }
             m_akFinancials.Remove(kItem);
         }
@@ -1195,6 +1196,7 @@ public class GameData
                 continue;
             }
             int nCopies = (int)monthlyCopies(kGame.calculateGameTOTALSell());
+            kGame.Publisher.fPurchase -= nCopies;
             float fIncome;
 
             if (kGame.State == State.Online)

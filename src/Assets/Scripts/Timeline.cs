@@ -110,16 +110,16 @@ public class Timeline
         }
     }
 
-    // credits whose runtime is over are paid off and leave the bank's list
+    // credits whose 12 instalments a year of runtime are paid off leave the bank's list
     public void checkFinancials()
     {
         GameData.Instance.Financials.RemoveAll(delegate(FinancialItem o)
         {
-            return o.Type == FinancialType.Credit && o.StartDate.SaveData.AddYears(o.Runtime) < m_kTime;
+            return o.Type == FinancialType.Credit && (m_kTime.Year - o.StartDate.SaveData.Year) * 12 + m_kTime.Month - o.StartDate.SaveData.Month > 12 * o.Runtime;
         });
     }
 
-    // the month's interest: the passbook's at the rate the bank sets for the month, the running investments' at theirs
+    // the month's interest of the passbook at the rate the bank sets for the month (an investment pays its interest at its end)
     public void addRent()
     {
         GameData kData = GameData.Instance;
@@ -129,16 +129,6 @@ public class Timeline
         int nRent = (int)(kData.BankBookMoney * kData.BankBookRent / 12.0f);
         kData.BankBookMoney += nRent;
         kSheet.IncomeRent += nRent;
-
-        foreach (FinancialItem kItem in kData.Financials)
-        {
-            if (kItem.Type == FinancialType.Investment)
-            {
-                float fRent = kItem.Value * kItem.Rent / 100.0f / 12.0f;
-                kData.CorporateAccount += (decimal)fRent;
-                kSheet.IncomeRent += fRent;
-            }
-        }
     }
 
     // the work of a new day: seminars, research, box production and contract deadlines that end today; a mission's goal

@@ -1021,7 +1021,6 @@ public class BankGUIHelper : MonoBehaviour {
 			);
 
 			GameData.Instance.CorporateAccount										-= (decimal)m_fCreditValue;
-			GameData.Instance.BalanceSheets.Last ().OutgoingsMisc					+= m_fCreditRent;
 			m_fCreditValue															= 0;
 			m_fCreditPeriod															= 0;
 			m_fCreditRent															= 0;

@@ -202,7 +202,7 @@ public class Bank : Scene
 
             m_bPopUpIsOpen = false;
 
-            m_kBankGUIHelper.deinitializePopUp();
+            m_kBankGUIHelper.deinitializePopUp(true);
         }
         // finance-panel is open
         else if (m_kFinancePanel.activeSelf == true)
@@ -722,7 +722,7 @@ public class Bank : Scene
         {
             if (a.Name == sArgs)
             {
-                float fMonthsLeft = Tools.getMonths((int)(a.StartDate.SaveData.AddYears(a.Runtime).AddMonths(1).Subtract(Timeline.Instance.Time)).TotalDays) [0];
+                float fMonthsLeft = 12 * a.Runtime - ((Timeline.Instance.Year - a.StartDate.SaveData.Year) * 12 + Timeline.Instance.Month - a.StartDate.SaveData.Month);
                 float fWorth = (a.Value + (a.Value * a.Rent / 100.0f) * a.Runtime / 2);
                 float fMonths = (float.Parse((12.0f * a.Runtime).ToString("0.00")));
 

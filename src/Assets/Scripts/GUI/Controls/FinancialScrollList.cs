@@ -53,8 +53,8 @@ public class FinancialScrollList : CreateScrollList
 
                 if (sFinancial.Type == FinancialType.Credit)
                 {
-                    pListButton.m_kPaid.text = Tools.getMoneyNumber((Tools.getMonths((int)sFinancial.StartDate.SaveData.AddYears(
-                        sFinancial.Runtime).AddMonths(1).Subtract(Timeline.Instance.Time).TotalDays)[0] * (sFinancial.Value + 
+                    pListButton.m_kPaid.text = Tools.getMoneyNumber(((12 * sFinancial.Runtime - (Timeline.Instance.Year - sFinancial.StartDate.SaveData.Year) * 12
+                        - Timeline.Instance.Month + sFinancial.StartDate.SaveData.Month) * (sFinancial.Value + 
                         sFinancial.Value * sFinancial.Rent / 100f * sFinancial.Runtime) / (12f * sFinancial.Runtime)).ToString("0.00"), 2);
 
                     pListButton.m_kButton.GetComponentInChildren<Text>().text = Texts.Bank("Repay");

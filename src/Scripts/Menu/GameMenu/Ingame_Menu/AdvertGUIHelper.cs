@@ -576,20 +576,20 @@ public class AdvertGUIHelper : MonoBehaviour
 		switch (nID)
 		{
 			case 0:
-				akLbPRContent[0].text = Tools.getMoneyNumber("15000.00", 2, true);
-				akLbPRContent[1].text = Tools.getMoneyNumber("35000", 0, false) + " " + Texts.Advert("persons");
+				akLbPRContent[0].text = Tools.getMoneyNumber("15000", 0, true) + " " + Texts.Advert("persons");
+				akLbPRContent[1].text = Tools.getMoneyNumber("35000.00", 2, false);
 				akLbPRContent[2].text = "14 " + Texts.Advert("days");
 				akLbPRContent[3].text = "01." + Timeline.Instance.Time.AddMonths(1).Month.ToString("00") + "." + (Timeline.Instance.Time.AddMonths(1).Year < 1995 ? 1995 : Timeline.Instance.Time.AddMonths(1).Year);
 				break;
 			case 1:
-				akLbPRContent[0].text = Tools.getMoneyNumber("40000.00", 2, true);
-				akLbPRContent[1].text = Tools.getMoneyNumber("75000", 0, false) + " " + Texts.Advert("persons");
+				akLbPRContent[0].text = Tools.getMoneyNumber("40000", 0, true) + " " + Texts.Advert("persons");
+				akLbPRContent[1].text = Tools.getMoneyNumber("75000.00", 2, false);
 				akLbPRContent[2].text = "1,5 " + Texts.Advert("months");
 				akLbPRContent[3].text = "01." + Timeline.Instance.Time.AddMonths(1).Month.ToString("00") + "." + (Timeline.Instance.Time.AddMonths(1).Year < 1995 ? 1995 : Timeline.Instance.Time.AddMonths(1).Year);
 				break;
 			case 2:
-				akLbPRContent[0].text = Tools.getMoneyNumber("150000.00", 2, true);
-				akLbPRContent[1].text = Tools.getMoneyNumber("220000", 0, false) + " " + Texts.Advert("persons");
+				akLbPRContent[0].text = Tools.getMoneyNumber("150000", 0, true) + " " + Texts.Advert("persons");
+				akLbPRContent[1].text = Tools.getMoneyNumber("220000.00", 2, false);
 				akLbPRContent[2].text = "2,5 " + Texts.Advert("months");
 				akLbPRContent[3].text = "01." + Timeline.Instance.Time.AddMonths(1).Month.ToString("00") + "." + (Timeline.Instance.Time.AddMonths(1).Year < 1995 ? 1995 : Timeline.Instance.Time.AddMonths(1).Year);
 				break;
