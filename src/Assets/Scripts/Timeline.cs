@@ -71,7 +71,9 @@ public class Timeline
     public void update(float fDeltaTime)
     {
         if (m_nSpeed <= 0 || fDeltaTime <= 0.0f)
+        {
             return;
+        }
 
         m_kTime = m_kTime.AddDays(fDeltaTime * m_nSpeed / DaySeconds);
 
@@ -94,7 +96,9 @@ public class Timeline
         GameManager kGameManager = Tools.findGameObject<GameManager>("GameManager");
 
         if (kGameManager == null)
+        {
             return;
+        }
 
         kGameManager.newMonth();
 
@@ -142,13 +146,19 @@ public class Timeline
         {
             string[] asKey = sKey.Split('/');
             if (new DateTime(int.Parse(asKey[2]), int.Parse(asKey[1]), int.Parse(asKey[0])) > m_kTime)
+            {
                 continue;
+            }
 
             Employee kEmployee = kData.Seminar[sKey];
             if (asKey[3] == "Q")
+            {
                 kEmployee.Quality++;
+            }
             else
+            {
                 kEmployee.Speed++;
+            }
             kEmployee.InProject = false;
             kEmployee.AssignedProject = string.Empty;
             kData.Seminar.Remove(sKey);
@@ -172,7 +182,9 @@ public class Timeline
         foreach (Box kBox in kData.Boxes)
         {
             if (!kBox.bInProduction || new DateTime(kBox.nFinishYear, kBox.nFinishMonth, kBox.nFinishDay) > m_kTime)
+            {
                 continue;
+            }
 
             kBox.bInProduction = false;
             kBox.nInStorage += kBox.nReProduction;
@@ -189,7 +201,9 @@ public class Timeline
         {
             float fPenalty = kContract.fPenalty;
             if (kContract.eType == ContractType.PublisherJob)
+            {
                 fPenalty *= (kContract.sMilestone != string.Empty ? 2.5f : 1.0f) * 1.5f;
+            }
 
             kData.CorporateAccount -= (decimal)fPenalty;
             kData.BalanceSheets[kData.BalanceSheets.Count - 1].OutgoingsPenalties += fPenalty;
@@ -213,7 +227,9 @@ public class Timeline
         foreach (Company kCompany in GameData.Instance.Companies)
         {
             if (kCompany.IsEnemy)
+            {
                 kCompany.resetProducts();
+            }
         }
 
         kGameManager.StartCoroutine(kGameManager.Hud.showMiddleNote(MiddleNodeType.BalanceSheet,
@@ -240,22 +256,28 @@ public class Timeline
         foreach (EnemyProduct kGame in kData.EnemyGames)
         {
             if (kGame.ReleaseDate.Year == nYear)
+            {
                 akEntries.Add(new ChartEntry { sCompany = kGame.CompanyName, sName = kGame.Name, eGenre = kGame.Genre,
                     afValues = new float[] { kGame.calculateGameRating(), kGame.getTechnology(), kGame.calculateGameQuality(), -kGame.Bugs, kGame.Languages },
                     bNewcomer = !kData.EnemyGames.Exists(delegate(EnemyProduct o) { return o.CompanyName == kGame.CompanyName && o.ReleaseDate.Year < nYear; }) });
+            }
         }
         bool bNewcomer = kData.StartDate != null && kData.StartDate.SaveData.Year == nYear;
         foreach (Box kBox in kData.Boxes)
         {
             if (kBox.bRelease && kBox.nReleaseYear == nYear && kBox.akIncludedProducts.Count != 0)
+            {
                 akEntries.Add(new ChartEntry { sCompany = kData.CompanyName, sName = kBox.sBoxName, eGenre = kBox.akIncludedProducts[0].Genre, bNewcomer = bNewcomer,
                     afValues = new float[] { kBox.calculateGameRating(), kBox.getTechnology(), kBox.calculateGameQuality(), -kBox.getBugs(), kBox.getLanguage() } });
+            }
         }
         foreach (Game kGame in kData.Games)
         {
             if (kGame.Publisher != null && kGame.PublishingDate.Year == nYear)
+            {
                 akEntries.Add(new ChartEntry { sCompany = kData.CompanyName, sName = kGame.Name, eGenre = kGame.Genre, bNewcomer = bNewcomer,
                     afValues = new float[] { kGame.calculateGameRating(), kGame.getTechnology(), kGame.calculateGameQuality(), -kGame.Bugs, kGame.Languages } });
+            }
         }
 
         List<ChartEntry> akWinners = new List<ChartEntry>();
@@ -285,11 +307,15 @@ public class Timeline
             {
                 kHud.changeReputationRelative(2.0f);
                 if (i < 3)
+                {
                     kHud.startCoRoutineShowMiddleNote(MiddleNodeType.ProductInCharts, Texts.Mall("TOP CHARTS") + " " + nYear,
                         (i + 1) + ". " + kEntry.sName, "Textures/Awards/" + i);
+                }
                 else
+                {
                     kHud.startCoRoutineShowMiddleNote(MiddleNodeType.ProductGetsTrophy, Texts.Misc((88 + i - 3).ToString()) + " " + nYear,
                         kEntry.sName, "Textures/Awards/" + i);
+                }
             }
         }
     }
@@ -301,7 +327,9 @@ public class Timeline
         {
             if ((aeGenres == null || Array.IndexOf(aeGenres, kEntry.eGenre) >= 0) && (!bNewcomer || kEntry.bNewcomer) &&
                 (kBest == null || kEntry.afValues[nValue] > kBest.afValues[nValue]))
+            {
                 kBest = kEntry;
+            }
         }
         return kBest;
     }
