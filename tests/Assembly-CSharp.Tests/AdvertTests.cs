@@ -9,23 +9,12 @@ public class AdvertTests
 {
     const string A = "\"Advert Canvas/Advert";
 
-
-    static void newGame(int nStartYearSteps)
-    {
-        newEndlessGame("call GameSettings onStartYear " + nStartYearSteps, "call GameSettings onStart");
-    }
-
     // a new endless game (easy: 275000) in the agency, its advert panel open; 1995 is a start year once a game reached it
     static void agency(bool b1995)
     {
-        if (b1995)
-        {
-            newGame(0);
-            play("call GameManager archiveYear 1995");
-        }
-        newGame(b1995 ? 3 : 0);
+        if (b1995) newGameIn(1995, 3);
+        else newGame(0);
         play("call Map onAdvertisingAgency", "call Scripts onEnterAdverticingAgency");
-        Assert.Equal(b1995 ? 1995 : 1980, Timeline.Instance.Year);
     }
 
     [Fact]

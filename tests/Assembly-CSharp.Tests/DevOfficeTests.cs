@@ -9,11 +9,6 @@ using static Player;
 // start's typed commands; the month's income comes from the calendar.
 public class DevOfficeTests
 {
-    static void newGame(int nStartYearSteps)
-    {
-        newEndlessGame("call GameSettings onStartYear " + nStartYearSteps, "call GameSettings onStart", "call Map onOffice");
-    }
-
     // a game as the development leaves it, released on the market
     static Game game(string sName, Genre eGenre, ProductPlatform ePlatform, int nSystem)
     {
@@ -31,11 +26,9 @@ public class DevOfficeTests
     // after a game of 1980 reached 2000: a new endless game of 1 January 2000 in the office, the calendar paused
     static GameData newGame2000()
     {
-        play("call GameManager archiveYear 2000");
-        newGame(4);
+        GameData kData = newGameIn(2000, 4, "call Map onOffice");
         File.Delete("startData.gt2s");
-        Assert.Equal(2000, Timeline.Instance.Year);
-        return GameData.Instance;
+        return kData;
     }
 
     // a month of the calendar: the release's note away, then at full speed into February
@@ -120,7 +113,6 @@ public class DevOfficeTests
     [Fact]
     public void TheServerTakesBrowserGamesOnlyAsAPurchaseOrFree2PlayAndItsAntivirusIsUpdated()
     {
-        newGame(0);
         GameData kData = newGame2000();
         game("Net Quest", Genre.Adventure, ProductPlatform.PC, 1);
         Game kGame = game("Web Quest", Genre.Adventure, ProductPlatform.Browser, 1);
@@ -161,7 +153,6 @@ public class DevOfficeTests
     [Fact]
     public void TheOnlinePublisherPublishesAGameOfTheContractsGenreAndPaysItsShare()
     {
-        newGame(0);
         GameData kData = newGame2000();
         Contract kContract = kData.Contracts.First(o => o.eType == ContractType.Online);
         kContract.bSigned = true;
@@ -198,7 +189,6 @@ public class DevOfficeTests
     [Fact]
     public void AGameFinishedTheDayBeforeTheTurnSellsItsFirstMonthAsAGameOfAMonthAndCopiesSoldCountWhatWasSold()
     {
-        newGame(0);
         GameData kData = newGame2000();
         Game kOld = game("Old Quest", Genre.Adventure, ProductPlatform.PC, 1), kNew = game("New Quest", Genre.Adventure, ProductPlatform.PC, 1);
         kNew.fRandomQuality = kOld.fRandomQuality;

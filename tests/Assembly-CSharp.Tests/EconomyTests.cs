@@ -47,9 +47,14 @@ public class EconomyTests
         kData.Boxes.Add(kBox);
         decimal dStart = kData.CorporateAccount;
 
-        play("call Hud onPauseGame", "wait 33");
+        Assert.Equal(0, Timeline.Instance.Speed);   // a new calendar is paused
+        play("call Hud onPauseGame");
+        Assert.Equal(1, Timeline.Instance.Speed);
+        play("wait 33");
 
         Assert.Equal(2, Timeline.Instance.Month);
+        // the turn adds the new month's balance sheet
+        Assert.Equal(new[] { 1, 2 }, kData.BalanceSheets.Select(o => o.Month));
         BalanceSheet kJanuary = kData.BalanceSheets.First(o => o.Month == 1 && o.Year == 1980);
         // wages: a permanent employee costs 120 %, the project-based one was paid when hired; the owner's 1000
         Assert.Equal(2000f * 1.2f + 1000f, kJanuary.OutgoingsPersonal, 2);
@@ -112,6 +117,11 @@ public class EconomyTests
         Assert.True(kData.MISSION);
         Assert.True(kData.MISSION_FAILED);
         Assert.Contains(kData.MessageLog, s => s.Contains(Texts.Misc("158") + ": ") && s.Contains("bankrupt"));
+        // the bankrupt's achievement reaches Steam, once
+        bool bAchieved;
+        Steamworks.SteamUserStats.GetAchievement("STEAM_ACHIEVEMENT_LOSER_1", out bAchieved);
+        Assert.True(bAchieved);
+        Assert.False(Tools.findGameObject<GameManager>("GameManager").SET_STEAM_ACHIEVEMENT("STEAM_ACHIEVEMENT_LOSER_1"));
         // the note stops the calendar
         DateTime kStopped = Timeline.Instance.Time;
         play("wait 3");

@@ -11,28 +11,12 @@ public class FairUniversityTests
     const string T = "\"Tradefair Canvas/Tradefair\"";
     const string K = "\"University Canvas/Kiosk\"";
 
-
-    static void newGame(int nStartYearSteps)
-    {
-        newEndlessGame("call GameSettings onStartYear " + nStartYearSteps, "call GameSettings onStart");
-    }
-
-    // a new endless game (easy: 275,000) on 1 January 1995, the map shown; 1995 is a start year once a game reached it
-    static GameData newGame1995()
-    {
-        newGame(0);
-        play("call GameManager archiveYear 1995");
-        newGame(3);
-        Assert.Equal(1995, Timeline.Instance.Year);
-        return GameData.Instance;
-    }
-
     [Fact]
     public void AtTheBookedFairTheOptionsAreOrderedForTheirCostsAndAfterItTheGameReturnsToTheOffice()
     {
         try
         {
-            GameData kData = newGame1995();
+            GameData kData = newGameIn(1995, 3);   // easy: 275,000 on 1 January 1995, the map shown
 
             // a medium stand at the USA fair, booked at the agency; then in the office at full speed to 14 May
             play("call Map onAdvertisingAgency", "call Scripts onEnterAdverticingAgency", "call Scripts onBtnAdvert 2",
@@ -94,7 +78,7 @@ public class FairUniversityTests
     {
         try
         {
-            GameData kData = newGame1995();
+            GameData kData = newGameIn(1995, 3);   // easy: 275,000 on 1 January 1995, the map shown
             play("call Map onUniversity");
             Assert.Equal("University", Application.loadedLevelName);
 

@@ -205,10 +205,9 @@ public class MapHudTests
     }
 
     [Fact]
-    public void AnAchievementReachesSteamOnceAndNeverForACheater()
+    public void ABankruptCheaterGetsNoAchievement()
     {
-        // a cheater goes bankrupt: no achievement
-        GameManager kGameManager = newGame("onHardDifficulty");
+        newGame("onHardDifficulty");
         play("call Map onOffice");
         play(CHEAT_KEYS);
         play("type m_kConsoleInput dagobert duck.-1", "key Return", "call Hud onPauseGame", "key LeftControl+Alpha4", "wait 16");
@@ -216,16 +215,6 @@ public class MapHudTests
         bool bAchieved;
         Steamworks.SteamUserStats.GetAchievement("STEAM_ACHIEVEMENT_LOSER_1", out bAchieved);
         Assert.False(bAchieved);
-
-        // an honest bankrupt gets it, once
-        kGameManager = newGame("onHardDifficulty");
-        play("call Map onOffice");
-        GameData.Instance.CorporateAccount = -1;
-        play("call Hud onPauseGame", "key LeftControl+Alpha4", "wait 16");
-        Assert.Contains("kMiddleNote/kLbMiddleNoteTitle: Game over", play("show Hud"));
-        Steamworks.SteamUserStats.GetAchievement("STEAM_ACHIEVEMENT_LOSER_1", out bAchieved);
-        Assert.True(bAchieved);
-        Assert.False(kGameManager.SET_STEAM_ACHIEVEMENT("STEAM_ACHIEVEMENT_LOSER_1"));
         File.Delete("startData.gt2s");
     }
 

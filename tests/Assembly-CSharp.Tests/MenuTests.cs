@@ -104,8 +104,26 @@ public class MenuTests
         Assert.Equal(1, GameData.Instance.Logo);
         Assert.Equal(1, GameData.Instance.Character);
         Assert.Equal(1980, Timeline.Instance.Year);
-        Assert.NotEmpty(GameData.Instance.AvailableProgrammer);
-        Assert.Contains(GameData.Instance.Companies, k => k.IsEnemy);
+        // the new world: job market, companies, shares, contracts, engines, licences and the systems on the market
+        GameData kData = GameData.Instance;
+        Assert.Equal(1980, kData.StartDate.SaveData.Year);
+        Assert.Equal(6, kData.AvailableProgrammer.Count);
+        Assert.Equal(9, kData.AdditionalAvailableSoundDesigner.Count);
+        // 1 to 5 stars a skill; quality and speed together within the position's maximum + 2, as the office's training counts
+        Assert.All(kData.AvailableGraphicArtists.Concat(kData.AdditionalAvailableProgrammer), o => {
+            Assert.InRange(o.Quality, 1, 5); Assert.InRange(o.Speed, 1, 5); Assert.InRange(o.Quality + o.Speed, 2, o.GetMaxStars(o.Position) + 2); });
+        Assert.Contains(kData.Companies, k => k.IsEnemy);
+        Assert.Contains(kData.Companies, o => !o.IsEnemy);
+        Assert.Contains(kData.Financials, o => o.Type == FinancialType.Share && o.MaxShareOwnable > 0);
+        foreach (ContractType eType in new[] { ContractType.Publisher, ContractType.Distributor, ContractType.Online, ContractType.PublisherJob })
+            Assert.Contains(kData.Contracts, o => o.eType == eType && !o.bSigned && o.fQuality > 0.25f && o.fShare >= 0.05f);
+        Assert.Contains(kData.PublicEngines, o => o.State == State.Released && !o.SelfDevelopment && o.Price > 0);
+        Assert.NotEmpty(kData.Licenses);
+        Assert.Single(kData.BalanceSheets);
+        // Pc 1 (1977) and Console 1 (1977) are on the market in January 1980
+        GameManager kGameManager = Tools.findGameObject<GameManager>("GameManager");
+        Assert.Contains("1", kGameManager.Pc.m_asReleasedPlatforms);
+        Assert.Contains("1", kGameManager.Console.m_asReleasedPlatforms);
         Assert.Contains("m_kMoneyText: $ 125,000", play("show Hud"));
         // the menu's loading screen and background are gone, its Status is empty
         Assert.Equal(string.Empty, play("show \"Menu Canvas\""));

@@ -25,4 +25,21 @@ static class Player
         Commands.boot();
         return play(new[] { "key Space", "call MainMenuScripts onShowGamePanel 2", "call MainMenuScripts onBtnGameMenu_New" }.Concat(asLines).ToArray());
     }
+
+    /// <summary>A new endless game (easy) whose start year is that many steps on from 1980, on the map; then the lines.</summary>
+    public static void newGame(int nStartYearSteps, params string[] asLines)
+    {
+        newEndlessGame(new[] { "call GameSettings onStartYear " + nStartYearSteps, "call GameSettings onStart" }.Concat(asLines).ToArray());
+    }
+
+    /// <summary>A game of 1980 reaches the year (a start year from then on), then a new endless game of that year (its start year
+    /// steps), on the map; then the lines.</summary>
+    public static GameData newGameIn(int nYear, int nStartYearSteps, params string[] asLines)
+    {
+        newGame(0);
+        play("call GameManager archiveYear " + nYear);
+        newGame(nStartYearSteps, asLines);
+        Assert.Equal(nYear, Timeline.Instance.Year);
+        return GameData.Instance;
+    }
 }
