@@ -22,6 +22,29 @@ public class MissionTests
         play("key Space");
     }
 
+    // a mission of the campaign started from the menu in its office
+    static GameData startMission(int nMission)
+    {
+        boot();
+        play("call MainMenuScripts onShowGamePanel 1", "call MainMenuScripts onSubMenuNew 1", "call SettingScripts onMissionSelect " + nMission,
+            "call SettingScripts onStartMission", "wait 1");
+        return GameData.Instance;
+    }
+
+    // the first tutorial started from the menu in its office
+    static void startTutorial()
+    {
+        boot();
+        play("call MainMenuScripts onShowGamePanel 0", "call MainMenuScripts onSubMenuNew 0", "call SettingScripts onStartMission", "wait 1");
+    }
+
+    // a day of the calendar; its check of the goal shows the win note
+    static bool wonNextDay()
+    {
+        play("key LeftControl+Alpha1", "wait 2");
+        return GameData.Instance.WaitForMissionEnd;
+    }
+
     [Fact]
     public void TheFirstTutorialLeadsThroughOfficeUniversityAndDeveloperOfficeAndUnlocksTheSecond()
     {
@@ -88,18 +111,16 @@ public class MissionTests
     [Fact]
     public void TheAdvisersButtonsStepItsTextOnAndBack()
     {
-        boot();
-        play("call MainMenuScripts onShowGamePanel 0", "call MainMenuScripts onSubMenuNew 0", "call SettingScripts onStartMission", "wait 1",
-            "click \"Mission Canvas/BtnNext\"", "click \"Mission Canvas/BtnNext\"", "click \"Mission Canvas/BtnNext\"", "click \"Mission Canvas/BtnBack\"");
+        startTutorial();
+        play("click \"Mission Canvas/BtnNext\"", "click \"Mission Canvas/BtnNext\"", "click \"Mission Canvas/BtnNext\"", "click \"Mission Canvas/BtnBack\"");
         Assert.Equal(GameData.Instance.MISSION_DATA.GetAdviserText(3), advice());
     }
 
     [Fact]
     public void ANewEndlessGameAfterATutorialOpensTheOfficeAndItsMapWithoutTheAdviser()
     {
-        boot();
-        play("call MainMenuScripts onShowGamePanel 0", "call MainMenuScripts onSubMenuNew 0", "call SettingScripts onStartMission", "wait 1",
-            "call Map visible True False");
+        startTutorial();
+        play("call Map visible True False");
         Assert.Contains("Map Canvas/Mission Canvas/Advice: " + GameData.Instance.MISSION_DATA.GetAdviserText(36), play("show \"Map Canvas\""));
         Office kTutorial = Tools.findGameObject<Office>("Scripts");
 
@@ -113,10 +134,7 @@ public class MissionTests
     [Fact]
     public void AMissionOfItsYearIsLostWhenItsContractRunsOutAndWonByTheGameDeliveredForIt()
     {
-        boot();
-        play("call MainMenuScripts onShowGamePanel 1", "call MainMenuScripts onSubMenuNew 1", "call SettingScripts onMissionSelect 10",
-            "call SettingScripts onStartMission", "wait 1");
-        GameData kData = GameData.Instance;
+        GameData kData = startMission(10);
         Contract kContract = kData.Contracts.Single(o => o.sContractName == "Cheetah Mission Contract");
         Assert.Equal(new DateTime(1985, 1, 1), Timeline.Instance.Time);
         Assert.True(kContract.bSigned);
@@ -158,22 +176,6 @@ public class MissionTests
         Assert.Contains("MissionSettings/Title:  " + kData.MISSION_DATA.GetMissionData("11")[0].Split(':')[1].Trim(),
             play("call MainMenuScripts onSubMenuNew 1", "show \"Menu Canvas\""));
         Assert.True(Tools.findGameObject<MissionSettingFunctions>("SettingScripts").m_kMissionButtons[10].interactable);
-    }
-
-    // a mission of the campaign started from the menu in its office
-    static GameData startMission(int nMission)
-    {
-        boot();
-        play("call MainMenuScripts onShowGamePanel 1", "call MainMenuScripts onSubMenuNew 1", "call SettingScripts onMissionSelect " + nMission,
-            "call SettingScripts onStartMission", "wait 1");
-        return GameData.Instance;
-    }
-
-    // a day of the calendar; its check of the goal shows the win note
-    static bool wonNextDay()
-    {
-        play("key LeftControl+Alpha1", "wait 2");
-        return GameData.Instance.WaitForMissionEnd;
     }
 
     [Fact]
