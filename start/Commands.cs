@@ -1,6 +1,7 @@
 // The start's typed commands, the player's clicks and keys:
 //   call <object> <method> [args]   a click on a control wired to that method (object by name or path a/b): through the Button the scene
-//                                    wires to it, refused while that is hidden or disabled; a method no Button is wired to is called
+//                                    wires to it (that passes args), refused while that is hidden or disabled or where no Button passes
+//                                    args; a method no Button is wired to is called
 //   type <object path> <text>        typing into an InputField (ends the edit), or a value for a Slider
 //   toggle <object path>             a click on a Toggle
 //   click <object path>              a click on a Button (a list row's, say)
@@ -87,7 +88,8 @@ public static class Commands
     }
 
     /// <summary>Calls the method on the first component of the object that has it, the arguments converted to its parameters; where the
-    /// scene wires Buttons to that method, a click on the shown one instead, refused while none is shown or it is disabled.</summary>
+    /// scene wires Buttons to that method, a click on the shown one that passes the arguments instead, refused while none is shown or it
+    /// is disabled.</summary>
     public static void call(string sObject, string sMethod, params string[] asArgs)
     {
         GameObject go = GameObject.Find(sObject);
@@ -97,9 +99,11 @@ public static class Commands
             MethodInfo m = k.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
                 .FirstOrDefault(x => x.Name == sMethod && x.GetParameters().Length == asArgs.Length);
             if (m == null) continue;
-            Button[] akButtons = SceneTable.Wired.Where(w => w.Value.Target == (object)k && w.Value.Method.Name == sMethod).Select(w => w.Key).ToArray();
-            if (akButtons.Length > 0)
+            var akWired = SceneTable.Wired.Where(w => w.kScript == k && w.sMethod == sMethod).ToArray();
+            if (akWired.Length > 0)
             {
+                Button[] akButtons = akWired.Where(w => w.sArgument == null || w.sArgument == string.Join(" ", asArgs)).Select(w => w.kButton).ToArray();
+                if (akButtons.Length == 0) throw new InvalidOperationException("refused: no Button passes " + string.Join(" ", asArgs));
                 Button kButton = akButtons.FirstOrDefault(b => b.isActiveAndEnabled) ?? akButtons[0];
                 if (!kButton.isActiveAndEnabled || !kButton.interactable)
                     throw new InvalidOperationException("refused: " + path(kButton.transform) + (kButton.isActiveAndEnabled ? " is disabled" : " is hidden"));

@@ -1,7 +1,8 @@
 // The start's scene and prefab tables: what Unity's scenes and prefabs would hold for the scripts. Each scene lists its
 // objects as "path: Component, Component" ("!" before the path: inactive; "path @ x,y,z": its position), field links as "Type.field = path" (an array's
 // elements: "path | path", where "path#3" stands for path0, path1, path2; "Type.field @ path = ..." only for the component at path; a field of a plain
-// type takes the value written), array lengths as "Type.field # n", a script's method wired to Buttons (a click on one calls it) as "Type.method = path".
+// type takes the value written), array lengths as "Type.field # n", a script's method wired to Buttons (a click on one calls it) as "Type.method = path"
+// ("Type.method(argument) = path": the Button passes that argument).
 // Components are found by name in the game's scripts, the start and the Unity stand-in; an unknown name is an error.
 using System;
 using System.Collections.Generic;
@@ -166,6 +167,31 @@ public static class SceneTable
             MissionSettingFunctions.akMissionTitle = Menu Canvas/TutorialSettings/Title | Menu Canvas/MissionSettings/Title
             MissionSettingFunctions.akMissionDesc = Menu Canvas/TutorialSettings/Description | Menu Canvas/MissionSettings/Description
             MissionSettingFunctions.m_kMissionButtons = Menu Canvas/TutorialSettings/Mission#5 | Menu Canvas/MissionSettings/Mission#20
+            MissionSettingFunctions.onMissionSelect(1) = Menu Canvas/TutorialSettings/Mission0
+            MissionSettingFunctions.onMissionSelect(2) = Menu Canvas/TutorialSettings/Mission1
+            MissionSettingFunctions.onMissionSelect(3) = Menu Canvas/TutorialSettings/Mission2
+            MissionSettingFunctions.onMissionSelect(4) = Menu Canvas/TutorialSettings/Mission3
+            MissionSettingFunctions.onMissionSelect(5) = Menu Canvas/TutorialSettings/Mission4
+            MissionSettingFunctions.onMissionSelect(6) = Menu Canvas/MissionSettings/Mission0
+            MissionSettingFunctions.onMissionSelect(7) = Menu Canvas/MissionSettings/Mission1
+            MissionSettingFunctions.onMissionSelect(8) = Menu Canvas/MissionSettings/Mission2
+            MissionSettingFunctions.onMissionSelect(9) = Menu Canvas/MissionSettings/Mission3
+            MissionSettingFunctions.onMissionSelect(10) = Menu Canvas/MissionSettings/Mission4
+            MissionSettingFunctions.onMissionSelect(11) = Menu Canvas/MissionSettings/Mission5
+            MissionSettingFunctions.onMissionSelect(12) = Menu Canvas/MissionSettings/Mission6
+            MissionSettingFunctions.onMissionSelect(13) = Menu Canvas/MissionSettings/Mission7
+            MissionSettingFunctions.onMissionSelect(14) = Menu Canvas/MissionSettings/Mission8
+            MissionSettingFunctions.onMissionSelect(15) = Menu Canvas/MissionSettings/Mission9
+            MissionSettingFunctions.onMissionSelect(16) = Menu Canvas/MissionSettings/Mission10
+            MissionSettingFunctions.onMissionSelect(17) = Menu Canvas/MissionSettings/Mission11
+            MissionSettingFunctions.onMissionSelect(18) = Menu Canvas/MissionSettings/Mission12
+            MissionSettingFunctions.onMissionSelect(19) = Menu Canvas/MissionSettings/Mission13
+            MissionSettingFunctions.onMissionSelect(20) = Menu Canvas/MissionSettings/Mission14
+            MissionSettingFunctions.onMissionSelect(21) = Menu Canvas/MissionSettings/Mission15
+            MissionSettingFunctions.onMissionSelect(22) = Menu Canvas/MissionSettings/Mission16
+            MissionSettingFunctions.onMissionSelect(23) = Menu Canvas/MissionSettings/Mission17
+            MissionSettingFunctions.onMissionSelect(24) = Menu Canvas/MissionSettings/Mission18
+            MissionSettingFunctions.onMissionSelect(25) = Menu Canvas/MissionSettings/Mission19
             GameSettingFunctions.m_kLoadingScreen = Menu Canvas/LoadingScreen
             GameSettingFunctions.kImgBackground = Menu Canvas/SubMenuBackground
             GameSettingFunctions.m_kGameSettingsPanel = Menu Canvas/GameSettings
@@ -629,6 +655,7 @@ public static class SceneTable
             BankGUIHelper.m_kLbPopUpTitle = Bank Canvas/PopUp/Title
             BankGUIHelper.m_kLbPopUpContent = Bank Canvas/PopUp/Content
             BankGUIHelper.m_kBtnPopUpOkBtn = Bank Canvas/PopUp/BtnOk
+            Bank.onBtnPopUpFinalize = Bank Canvas/PopUp/BtnOk
             BankGUIHelper.m_kBtnPopUpOk = Bank Canvas/PopUp/BtnOk/Text
             BankGUIHelper.m_kLbPopUpCreditValue = Bank Canvas/PopUp/CreditValue
             BankGUIHelper.m_kLbPopUpCreditPeriod = Bank Canvas/PopUp/CreditPeriod
@@ -1675,20 +1702,20 @@ public static class SceneTable
         if (!s_akScenes.TryGetValue(sScene, out sTable)) return;
         if (sTable.Contains("Hud Canvas/Hud: Hud")) sTable += HUD;
         if (sScene != Names[0]) restart();
-        Wired.RemoveAll(w => w.Key == null);
+        Wired.RemoveAll(w => w.kButton == null);
         UnityEngine.Engine.BeginLoad();
         assemble(sTable, null, new List<GameObject>());
         UnityEngine.Engine.EndLoad();
     }
 
-    // what StartScene keeps starts each other scene as its table has it (no script resets it there): the menu's panels hidden, its
-    // Status and the map's adviser without text
+    // what StartScene keeps starts each other scene as its table has it (no script resets it there): the menu's objects shown and
+    // hidden as there, its Status and the map's adviser without text
     private static void restart()
     {
         Transform[] akKept = Resources.FindObjectsOfTypeAll<Transform>().Where(t => t.parent == null).ToArray();
         Transform kMenu = akKept.Single(t => t.name == "Menu Canvas");
-        foreach (string sLine in lines(s_akScenes[Names[0]]).Where(s => s.StartsWith("!Menu Canvas/")))
-            kMenu.Find(sLine.Substring("!Menu Canvas/".Length).Split(':', '@')[0].Trim()).gameObject.SetActive(false);
+        foreach (string sLine in lines(s_akScenes[Names[0]]).Where(s => s.TrimStart('!').StartsWith("Menu Canvas/")))
+            kMenu.Find(sLine.Substring(sLine.IndexOf('/') + 1).Split(':', '@')[0].Trim()).gameObject.SetActive(!sLine.StartsWith("!"));
         foreach (Text k in kMenu.Find("Status").GetComponents<Text>().Concat(akKept.Single(t => t.name == "Map Canvas").Find("Mission Canvas").gameObject.GetComponentsInChildren<Text>(true)))
             k.text = string.Empty;
     }
@@ -1813,18 +1840,21 @@ public static class SceneTable
         }
     }
 
-    /// <summary>The Buttons the tables wire to a script's method, each with the call a click on it makes.</summary>
-    public static readonly List<KeyValuePair<Button, UnityAction>> Wired = new List<KeyValuePair<Button, UnityAction>>();
+    /// <summary>The Buttons the tables wire to a script's method, each with the script, the method and the argument it passes (null: none).</summary>
+    public static readonly List<(Button kButton, Component kScript, string sMethod, string sArgument)> Wired = new List<(Button, Component, string, string)>();
 
-    // a method linked in the table is wired to the Buttons at those paths: a click on one calls it
+    // a method linked in the table ("method(argument)": with that argument) is wired to the Buttons at those paths: a click on one calls it
     private static void wire(Component k, string sMethod, IEnumerable<GameObject> akButtons)
     {
-        UnityAction kCall = (UnityAction)Delegate.CreateDelegate(typeof(UnityAction), k, sMethod);
+        string[] asCall = sMethod.TrimEnd(')').Split('(');
+        MethodInfo m = k.GetType().GetMethods().First(x => x.Name == asCall[0] && x.GetParameters().Length == asCall.Length - 1);
+        object[] aoArgs = asCall.Skip(1).Select(s => Convert.ChangeType(s, m.GetParameters()[0].ParameterType, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+        UnityAction kCall = () => m.Invoke(k, aoArgs);
         foreach (GameObject go in akButtons)
         {
             Button kButton = (Button)target(go, typeof(Button));
             kButton.onClick.AddListener(kCall);
-            Wired.Add(new KeyValuePair<Button, UnityAction>(kButton, kCall));
+            Wired.Add((kButton, k, asCall[0], asCall.Skip(1).FirstOrDefault()));
         }
     }
 }

@@ -33,6 +33,7 @@ public class BankTests
         // a right click closes the pop-up without taking the loan
         play("call BankScripts onBtnFinances", "call BankScripts onBtnFinanceCreditNew", "call BankScripts onBtnFinanceCreditNew 2", "key Mouse1");
         Assert.Null(GameObject.Find("Bank Canvas/PopUp"));
+        Assert.Contains("refused: Bank Canvas/PopUp/BtnOk is hidden", play("call BankScripts onBtnPopUpFinalize"));
         Assert.Equal(0, count(FinancialType.Credit));
         Assert.Equal(275000m, kData.CorporateAccount);
 

@@ -22,11 +22,11 @@ public class MissionTests
         play("key Space");
     }
 
-    // a mission of the campaign started from the menu in its office
+    // a mission of the campaign, the one before it won, started from the menu in its office
     static GameData startMission(int nMission)
     {
         boot();
-        play("call MainMenuScripts onShowGamePanel 1", "call MainMenuScripts onSubMenuNew 1", "call SettingScripts onMissionSelect " + nMission,
+        play("call GameManager archiveMission " + (nMission - 1), "call MainMenuScripts onShowGamePanel 1", "call MainMenuScripts onSubMenuNew 1", "call SettingScripts onMissionSelect " + nMission,
             "call SettingScripts onStartMission", "wait 1");
         return GameData.Instance;
     }
@@ -132,6 +132,17 @@ public class MissionTests
     }
 
     [Fact]
+    public void TheCampaignsButtonsSelectTheirMissionAndALockedOneIsRefused()
+    {
+        boot();
+        play("call GameManager archiveMission 7", "call MainMenuScripts onShowGamePanel 1", "call MainMenuScripts onSubMenuNew 1",
+            "click \"Menu Canvas/MissionSettings/Mission0\"");
+        Assert.Contains("refused: Menu Canvas/MissionSettings/Mission3 is disabled", play("call SettingScripts onMissionSelect 9"));
+        Assert.Contains("refused: no Button passes 26", play("call SettingScripts onMissionSelect 26"));
+        Assert.Contains("MissionSettings/Header: Mission 1", play("show \"Menu Canvas/MissionSettings\""));
+    }
+
+    [Fact]
     public void AMissionOfItsYearIsLostWhenItsContractRunsOutAndWonByTheGameDeliveredForIt()
     {
         GameData kData = startMission(10);
@@ -148,9 +159,8 @@ public class MissionTests
         Assert.Contains("kMiddleNote/kLbMiddleNoteTitle: Game over", sNote);
         Assert.Contains(kData.MISSION_DATA.GetMissionData("10")[0], sNote);
         Assert.True(kData.MISSION_FAILED);
-        play("call Hud onHideMiddleNote");
-        Assert.True(GameObject.Find("Main Menu Panel") != null);
-        Assert.False(File.Exists("missionOverview.gt2s"));
+        Assert.Contains("GoMainMenu/BtnEndless: Endless", play("call Hud onHideMiddleNote", "show \"Main Menu Panel\""));
+        Assert.Equal(9, Tools.findGameObject<MissionSettingFunctions>("SettingScripts").checkMissionProgress()[1]);
 
         // again: an adventure of the contract's quality handed to Cheetah at the lawyer wins it the next day
         play("call MainMenuScripts onSubMenuNew 1", "call SettingScripts onMissionSelect 10", "call SettingScripts onStartMission", "wait 1",
