@@ -84,6 +84,8 @@ public class SaveData_Game : SaveData_Engine
             SAVE_Publisher = new SaveData_Contract(game.Publisher);
             SAVE_PublishingDate = new SaveData_DateTime(game.PublishingDate);
         }
+        else
+            SAVE_Publisher = null;
 
         SAVE_RandomQuality = game.fRandomQuality;
 
