@@ -413,9 +413,9 @@ public class MissionBank : MonoBehaviour
     private IEnumerator StopGivingAdvice(float fTimeInSeconds)
     {
         //skip Voices and just replace the time with that of the longest voice
+        m_nAnimStops++;
         if (fTimeInSeconds > m_fSecondsToStop)
         {
-            m_nAnimStops++;
             m_fSecondsToStop = fTimeInSeconds;
         }
 
@@ -426,6 +426,7 @@ public class MissionBank : MonoBehaviour
             m_kAdviserAnim.CrossFade("Advisor_idle");
             m_kAdviserAnim.wrapMode = WrapMode.Loop;
             m_nAnimStops = 0;
+            m_fSecondsToStop = 0.0f;
         }
         else
         {
