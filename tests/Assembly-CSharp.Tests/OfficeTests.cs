@@ -173,6 +173,12 @@ public class OfficeTests
         string sScreen = play("call Scripts onBtnStatistics", "show \"Office Canvas/Statistics\"");
         Assert.Contains("Figure0: Products on the market: 0", sScreen);
         Assert.Contains("kLbProductName: Pixel Engine", sScreen);
+
+        // the details of the second engine stay open on it when the first is deleted
+        kData.Engines.Add(new Engine("Forge Engine") { State = State.Released });
+        Assert.DoesNotContain("!", play("call Scripts onBack", "call Scripts onBtnStatistics", "click \"Office Canvas/Statistics/List/Forge Engine/kBtnOnEntry\"",
+            "click \"Office Canvas/Statistics/List/Pixel Engine/kBtnRemove\""));
+        Assert.Equal("Forge Engine", GameObject.Find("Office Canvas").GetComponentsInChildren<GameStatsEntryOverview>().Single(k => k.bDetailed).name);
         play("call Scripts onBack");
         Assert.Empty(GameObject.Find("Office Canvas").GetComponentsInChildren<GameStatsEntryOverview>(true));
 

@@ -1006,6 +1006,19 @@ public class GameStatsScrollList : CreateScrollList
                 break;
         }
 
+        foreach (GameObject kInner in m_akListObjects)
+        {
+            GameStatsEntryOverview kEntry = kInner.GetComponent<GameStatsEntryOverview>();
+            if (kEntry.nID == nID)
+            {
+                kEntry.bDetailed = false;
+            }
+            else if (kEntry.nID > nID)
+            {
+                kEntry.nID--;
+            }
+        }
+
         updateDetails();
     }
 
