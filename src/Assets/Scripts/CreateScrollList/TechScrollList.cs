@@ -221,7 +221,7 @@ public class TechScrollList : CreateScrollList
             {
                 foreach (NewTechnology kTech in GameData.Instance.Researched)
                 {
-                    if (kTech.Own)
+                    if (Tools.findGameObject<GameManager>("GameManager").Technology.getTechnologyNameByID(kTech.ID) == sFeature && kTech.Own)
                     {
                         kEntryValues.m_kImage.sprite = kArchivedBackground;
                     }
@@ -271,7 +271,7 @@ public class TechScrollList : CreateScrollList
                     if (bSetItBack)
                     {
                         kButton.m_kImage.overrideSprite = null;
-                        return;
+                        continue;
                     }
 
                     if (kButton.m_kImage.sprite == kLightBackground)
