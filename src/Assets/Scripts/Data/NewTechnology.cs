@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using System.Collections.Generic;
 
@@ -28,9 +29,9 @@ public class NewTechnology
 		this.m_sID = asData[0];
 		this.m_nYear = Convert.ToInt32(asData[1]);
 		this.m_nProductionDays = Convert.ToInt32(asData[2]);
-		this.m_fCostsFactor = Convert.ToSingle(asData[3]);
-		this.m_fCostsReducingFactor = Convert.ToSingle(asData[4]);
-		this.m_fCostsMinimumFactor = Convert.ToSingle(asData[5]);
+		this.m_fCostsFactor = Convert.ToSingle(asData[3], CultureInfo.InvariantCulture);
+		this.m_fCostsReducingFactor = Convert.ToSingle(asData[4], CultureInfo.InvariantCulture);
+		this.m_fCostsMinimumFactor = Convert.ToSingle(asData[5], CultureInfo.InvariantCulture);
 		if ( asData[6] != string.Empty )
 		{
 			foreach ( string sPopularity in asData[6].Split(','))
@@ -38,9 +39,9 @@ public class NewTechnology
 				this.m_asPopularity.Add(sPopularity);
 			}
 		}
-		this.m_fShareProgramming = Convert.ToSingle(asData[7]);
-		this.m_fShareGraphic = Convert.ToSingle(asData[8]);
-		this.m_fShareSound = Convert.ToSingle(asData[9]);
+		this.m_fShareProgramming = Convert.ToSingle(asData[7], CultureInfo.InvariantCulture);
+		this.m_fShareGraphic = Convert.ToSingle(asData[8], CultureInfo.InvariantCulture);
+		this.m_fShareSound = Convert.ToSingle(asData[9], CultureInfo.InvariantCulture);
 		if ( asData[10] != string.Empty )
 		{
 			foreach ( string sRequired in asData[10].Split(','))
