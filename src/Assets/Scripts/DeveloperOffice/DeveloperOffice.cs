@@ -220,6 +220,8 @@ public class DeveloperOffice : Scene
             {
                 try
                 {
+                    if (m_kProduct.Programmers.Count >= m_kProduct.MaxProgrammer)
+                        return;
                     m_kProduct.Programmers.Add((Programmer)m_kEmployee);
                 }
                 catch
@@ -234,6 +236,8 @@ public class DeveloperOffice : Scene
             {
                 try
                 {
+                    if (m_kProduct.GraphicArtist.Count >= m_kProduct.MaxGraphicArtists)
+                        return;
                     m_kProduct.GraphicArtist.Add((GraphicArtist)m_kEmployee);
                 }
                 catch
@@ -248,6 +252,8 @@ public class DeveloperOffice : Scene
             {
                 try
                 {
+                    if (m_kProduct.SoundDesigner.Count >= m_kProduct.MaxSoundDesigner)
+                        return;
                     m_kProduct.SoundDesigner.Add((SoundDesigner)m_kEmployee);
                 }
                 catch
