@@ -149,13 +149,13 @@ public class FinancialScrollList : CreateScrollList
                 {
                     pListButton.m_kPaid.text = Tools.getMoneyNumber(((Tools.getMonths((int)pPayback.Subtract(
                         Timeline.Instance.Time).TotalDays)[0] + 1f) * (float.Parse(sFinancial[2]) +
-                        float.Parse(sFinancial[2]) * float.Parse(sFinancial[4]) / 100f) / (12f * float.Parse(sFinancial[3]))).ToString("0.00"));
+                        float.Parse(sFinancial[2]) * float.Parse(sFinancial[4]) / 100f * float.Parse(sFinancial[3])) / (12f * float.Parse(sFinancial[3]))).ToString("0.00"));
 
                     pListButton.m_kButton.GetComponentInChildren<Text>().text = Texts.Bank("Repay");
                 }
                 else
                 {
-                    float f = float.Parse(sFinancial[2]) + float.Parse(sFinancial[2]) * float.Parse(sFinancial[4]) / 100f;
+                    float f = float.Parse(sFinancial[2]) + float.Parse(sFinancial[2]) * float.Parse(sFinancial[4]) / 100f * float.Parse(sFinancial[3]);
                     pListButton.m_kPaid.text = Tools.getMoneyNumber(f.ToString("0.00"));
 
                     pListButton.m_kButton.GetComponentInChildren<Text>().text = Texts.Bank("Withdraw");
@@ -187,8 +187,8 @@ public class FinancialScrollList : CreateScrollList
     {
         foreach (GameObject pButtonGameObject in m_akListObjects)
         {
-            ListButton pButton = pButtonGameObject.GetComponent<ListButton>();
-            if (pButton.m_kNameLabel.text == sFeature)
+            FinancialListButton pButton = pButtonGameObject.GetComponent<FinancialListButton>();
+            if (pButton.m_kName.text == sFeature)
             {
                 if (bSetItBack)
                 {
