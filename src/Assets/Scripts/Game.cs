@@ -85,7 +85,7 @@ public class Game : Product
         fRandomQuality = _game.fRandomQuality;
         Engine = _game.Engine;
         Platforms = _game.Platforms;
-        m_fBugs = _game.Bugs;
+        m_fBugs = _game.BugValue;
         Price = _game.Price;
         Free2Play = _game.Free2Play;
         fCostsPersonnel = _game.fCostsPersonnel;
