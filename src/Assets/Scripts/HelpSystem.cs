@@ -13,11 +13,11 @@ public class HelpSystem : MonoBehaviour
         GameObject kParent = new GameObject("HelpSystemBox");
         kParent.transform.SetParent(Tools.findGameObject<RectTransform>("Hud Canvas"), false);
         m_kBackground = kParent.AddComponent<Image>();
-        m_kBackground.rectTransform.parent.SetParent(kParent.transform);
+        m_kBackground.rectTransform.SetParent(kParent.transform.parent, false);
         GameObject kText = new GameObject("HelpSystemText");
         kText.transform.SetParent(kParent.GetComponent<Image>().rectTransform, false);
         m_kText = kText.AddComponent<Text>();
-        m_kText.rectTransform.parent.SetParent(kText.transform);
+        m_kText.rectTransform.SetParent(kParent.transform, false);
         Sprite kSprite = (Sprite)Resources.Load("Textures/_HelperGraphics/info_icon_box4", typeof(Sprite));
         m_kBackground.sprite = kSprite;
         m_kBackground.type = Image.Type.Sliced;
@@ -39,11 +39,11 @@ public class HelpSystem : MonoBehaviour
         GameObject kParent = new GameObject("HelpSystemBox");
         kParent.transform.SetParent(Tools.findGameObject<RectTransform>("Hud Canvas"), false);
         m_kBackground = kParent.AddComponent<Image>();
-        m_kBackground.rectTransform.parent.SetParent(kParent.transform);
+        m_kBackground.rectTransform.SetParent(kParent.transform.parent, false);
         GameObject kText = new GameObject("HelpSystemText");
         kText.transform.SetParent(kParent.GetComponent<Image>().rectTransform, false);
         m_kText = kText.AddComponent<Text>();
-        m_kText.rectTransform.parent.SetParent(kText.transform);
+        m_kText.rectTransform.SetParent(kParent.transform, false);
         Sprite kSprite = (Sprite)Resources.Load("Textures/_HelperGraphics/info_icon_box4", typeof(Sprite));
         m_kBackground.sprite = kSprite;
         m_kBackground.type = Image.Type.Sliced;
