@@ -471,9 +471,9 @@ public class LawGUIHelper : MonoBehaviour {
                 aDatetimes1.Add(dtFuture);
             }
 
-            DateTime dtNearest = aDatetimes1.OrderBy(o => Math.Abs((o - Timeline.Instance.Time).Ticks)).First();
+            DateTime dtNearest = aDatetimes1.OrderBy(o => Math.Abs((o - Timeline.Instance.Time).Ticks)).FirstOrDefault();
             aDatetimes1.RemoveAll(o => o.Year == dtNearest.Year && o.Month == dtNearest.Month);
-            DateTime dtNearest2 = aDatetimes1.OrderBy(o => Math.Abs((o - dtNearest).Ticks)).First();
+            DateTime dtNearest2 = aDatetimes1.OrderBy(o => Math.Abs((o - dtNearest).Ticks)).FirstOrDefault();
 
             string sNear1 = string.Empty;
             string sNear2 = string.Empty;
@@ -899,8 +899,8 @@ public class LawGUIHelper : MonoBehaviour {
             m_kSelectedContract.fShare = 0.05f;
         }
 
-        if (m_kSelectedContract.fQuality > 0.985f) {
-            m_kSelectedContract.fQuality = 0.985f;
+        if (m_kSelectedContract.fQuality < 0.25f) {
+            m_kSelectedContract.fQuality = 0.25f;
         }
 
         if (m_kSelectedContract.fPurchase < 1000f) {
