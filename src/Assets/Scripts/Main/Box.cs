@@ -502,7 +502,7 @@ public class Box {
         		break;
         }
         
-        days = days / amt / 365.0f;;
+        days = Mathf.Max(days / amt, 365.0f / 12.0f) / 365.0f;;
         return (sell*calculateGameQuality()/100.0f*(1.5f/days)* GameData.Instance.Reputation < 0.0f) ? 0.0f : sell*calculateGameQuality()/100.0f*(1.0f/days)* GameData.Instance.Reputation;
     }
 
