@@ -25,7 +25,7 @@ public class Company {
 		
 		if (this.bIsEnemy) {
 			this.eAI = (ArtificialIntelligence)((int)GameData.Instance.Difficulty+UnityEngine.Random.Range(0,2));
-			this.nReleasesPerYear = ((int)this.eAI-UnityEngine.Random.Range(0,3) <= 0) ? 1 : (int)this.eAI-UnityEngine.Random.Range(0,3);
+			this.nReleasesPerYear = Mathf.Max(1, (int)this.eAI-UnityEngine.Random.Range(0,3));
 			this.nBaseYear = Timeline.Instance.Year;
 		} else {
 			this.eAI = ArtificialIntelligence.None;
