@@ -103,6 +103,9 @@ public class Parser
 
             ++nColumn;
         }
+
+        if (nColumn > 0)
+            addRow(asRow);
     }
 
     // add one row to the list
