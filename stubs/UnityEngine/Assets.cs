@@ -48,6 +48,7 @@ namespace UnityEngine
         private float m_fStarted;
         public bool isPlaying { get { return m_bPlaying && (loop || clip == null || Time.time - m_fStarted < clip.length); } }
         public void Play() { m_bPlaying = true; m_fStarted = Time.time; }
+        public void PlayOneShot(AudioClip kClip, float fVolumeScale) { }
         public void Stop() { m_bPlaying = false; }
         public void Pause() { m_bPlaying = false; }
     }

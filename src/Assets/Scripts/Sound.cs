@@ -85,10 +85,8 @@ public class Sound : MonoBehaviour
 
 		string sFileName		= "Sound/SFX/" + sName;
 
-		m_kVoiceFile				= load(sFileName);
-		m_kVoiceSource.clip			= m_kVoiceFile;
 		m_kVoiceSource.volume		= GameData.Instance.SfxVolume / 1.25f;
-		m_kVoiceSource.Play();
+		m_kVoiceSource.PlayOneShot(load(sFileName), fVolume);
 	}
 
 	public void stop(string sName, float fTime)
@@ -151,8 +149,8 @@ public class Sound : MonoBehaviour
 
 	private IEnumerator fade(float fTimer, Fade kFadeType, int nSound, int nClip)
 	{
-		float fStart =  kFadeType == Fade.Out ? 0.0f : 1.0f;
-		float fEnd	 =  kFadeType == Fade.Out ? 1.0f : 0.0f;
+		float fStart =  kFadeType == Fade.Out ? 1.0f : 0.0f;
+		float fEnd	 =  kFadeType == Fade.Out ? 0.0f : 1.0f;
 
 		float fLoweredTime	= 0.0f;
 		float fRate			= 1.0f / fTimer;
@@ -170,6 +168,7 @@ public class Sound : MonoBehaviour
 			yield return null;
 		}
 
+		m_akSource[nSound].Stop();
 		m_akSource.RemoveAt(nSound);
 		m_akClips.RemoveAt(nClip);
 	}
