@@ -399,7 +399,7 @@ public static class Tools
 
         while (nDays > 0)
         {
-            if (nDays >= 30)
+            if (nDays >= (((nMonth % 2) != 0) ? 31 : 30))
             {
                 if ((nMonth % 2) != 0)
                 {
