@@ -269,7 +269,7 @@ public class NewTechnologyData {
 		
 		if (sID.Contains("-")) {
             // retrieve features
-            if (sID.Contains("+")) sID = sID.Split('+')[0];
+            if (sID.Contains("+")) sID = sID.Split('+')[1];
 	        string sType = sID.Split('-')[0];
 	    	
 	        switch (sType) {
