@@ -205,9 +205,9 @@ public class MissionAdvert : MonoBehaviour
 	
 	private IEnumerator StopGivingAdvice(float fTimeInSeconds)
 	{
+		m_nAnimStops++;
 		if (fTimeInSeconds > m_fSecondsToStop)
 		{
-			m_nAnimStops++;
 			m_fSecondsToStop = fTimeInSeconds;
 		}
 		
