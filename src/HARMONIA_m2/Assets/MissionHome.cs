@@ -192,9 +192,9 @@ public class MissionHome : MonoBehaviour
 
     IEnumerator StopGivingAdvice(float fTimeInSeconds)
     {
+        m_nAnimStops += 1;
         if (fTimeInSeconds > m_fSecondsToStop)
         {
-            m_nAnimStops += 1;
             m_fSecondsToStop = fTimeInSeconds;
         }
 
