@@ -181,9 +181,9 @@ public class MissionMall : MonoBehaviour
 
     IEnumerator StopGivingAdvice(float fTimeInSeconds)
     {
+        m_nAnimStops += 1;
         if (fTimeInSeconds > m_fSecondsToStop)
         {
-            m_nAnimStops += 1;
             m_fSecondsToStop = fTimeInSeconds;
         }
 
@@ -193,6 +193,7 @@ public class MissionMall : MonoBehaviour
             m_kAdviserAnim.CrossFade("Advisor_idle");
             m_kAdviserAnim.wrapMode = WrapMode.Loop;
             m_nAnimStops = 0;
+            m_fSecondsToStop = 0.0f;
         }
         else { m_nAnimStops -= 1; }
     }
