@@ -69,7 +69,7 @@ public class FinancialItem
     public float getCurrentShareValue()
     {
 
-        return Value * (System.Convert.ToSingle(SharePoints[0]) / 4f) + Value * System.Convert.ToSingle(CompanyPoints[0] / 2);
+        return Value * (System.Convert.ToSingle(SharePoints[0]) / 4f) + Value * (System.Convert.ToSingle(CompanyPoints[0]) / 2f);
     }
 
     public bool updateSharesDaily()
