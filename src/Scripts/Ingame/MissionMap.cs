@@ -334,8 +334,8 @@ public class MissionMap : MonoBehaviour {
 
   IEnumerator StopGivingAdvice (float fTimeInSeconds) {
 
+    m_nAnimStops++;
     if (fTimeInSeconds > m_fSecondsToStop) {
-      m_nAnimStops++;
       m_fSecondsToStop = fTimeInSeconds;
     }
     yield return new WaitForSeconds (fTimeInSeconds * 0.95f);
