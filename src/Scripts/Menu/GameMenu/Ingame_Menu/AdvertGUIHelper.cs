@@ -144,9 +144,9 @@ public class AdvertGUIHelper : MonoBehaviour
 		kLbProductStartContent.text = string.Empty;
 
 		kLbBtnTradefair1Country.text = Texts.Advert("USA");
-		kLbBtnTradefair1Year.text = (Timeline.Instance.Month <= 5 && Timeline.Instance.Day <= 24) ? (Timeline.Instance.Year < 1995 ? 1995 : Timeline.Instance.Year).ToString() : (Timeline.Instance.Year + 1 < 1995 ? 1995 : Timeline.Instance.Year + 1).ToString();
+		kLbBtnTradefair1Year.text = (Timeline.Instance.Month < 5 || (Timeline.Instance.Month == 5 && Timeline.Instance.Day <= 24)) ? (Timeline.Instance.Year < 1995 ? 1995 : Timeline.Instance.Year).ToString() : (Timeline.Instance.Year + 1 < 1995 ? 1995 : Timeline.Instance.Year + 1).ToString();
 		kLbBtnTradefair2Country.text = Texts.Advert("Germany");
-		kLbBtnTradefair2Year.text = (Timeline.Instance.Month <= 8 && Timeline.Instance.Day <= 24) ? (Timeline.Instance.Year < 1995 ? 1995 : Timeline.Instance.Year).ToString() : (Timeline.Instance.Year + 1 < 1995 ? 1995 : Timeline.Instance.Year + 1).ToString();
+		kLbBtnTradefair2Year.text = (Timeline.Instance.Month < 8 || (Timeline.Instance.Month == 8 && Timeline.Instance.Day <= 24)) ? (Timeline.Instance.Year < 1995 ? 1995 : Timeline.Instance.Year).ToString() : (Timeline.Instance.Year + 1 < 1995 ? 1995 : Timeline.Instance.Year + 1).ToString();
 		kLbBtnTradefairContractNew.text = Texts.Advert("Book fair booth");
 		kLbBtnTradefairContractCancel.text = Texts.Advert("Cancel fair booth");
 
@@ -393,7 +393,7 @@ public class AdvertGUIHelper : MonoBehaviour
 	{
 		m_nSlider = 1;
 		initializeTradefairDetails(1);
-		this.kSlider.transform.localPosition = new Vector3(-436 * (m_nSlider - 1), this.kSlider.transform.position.y);
+		this.kSlider.transform.localPosition = new Vector3(-436 * (m_nSlider - 1), this.kSlider.transform.localPosition.y);
 		m_bSliderIsRunning = false;
 	}
 
@@ -451,7 +451,7 @@ public class AdvertGUIHelper : MonoBehaviour
 			}
 		}
 
-		this.kLbTradefairNameContent.text = Texts.Advert("Trade fair ") + (m_kSelectedTradefair.eTradefairCountry == TradefairCountry.USA ? Texts.Advert("USA") : Texts.Advert("Germany")) + " " + ((Timeline.Instance.Month <= (m_kSelectedTradefair.eTradefairCountry == TradefairCountry.USA ? 5 : 8) && Timeline.Instance.Day <= 24) ? (Timeline.Instance.Year < 1995 ? 1995 : Timeline.Instance.Year).ToString() : (Timeline.Instance.Year + 1 < 1995 ? 1995 : Timeline.Instance.Year + 1).ToString());
+		this.kLbTradefairNameContent.text = Texts.Advert("Trade fair ") + (m_kSelectedTradefair.eTradefairCountry == TradefairCountry.USA ? Texts.Advert("USA") : Texts.Advert("Germany")) + " " + ((Timeline.Instance.Month < (m_kSelectedTradefair.eTradefairCountry == TradefairCountry.USA ? 5 : 8) || (Timeline.Instance.Month == (m_kSelectedTradefair.eTradefairCountry == TradefairCountry.USA ? 5 : 8) && Timeline.Instance.Day <= 24)) ? (Timeline.Instance.Year < 1995 ? 1995 : Timeline.Instance.Year).ToString() : (Timeline.Instance.Year + 1 < 1995 ? 1995 : Timeline.Instance.Year + 1).ToString());
 		float fConst = (float)40.10025;
 
 		if (nID == 1)
