@@ -62,6 +62,9 @@ public class OfficeTests
         play("call Scripts onDismissEmployee");
         Assert.Equal(new[] { akApplicants[0] }, kData.Programmers);
         Assert.Contains(akApplicants[1].Name, kData.MessageLog.Last());
+        decimal dAccount = kData.CorporateAccount;   // a second dismiss has no one to dismiss
+        play("call Scripts onDismissEmployee");
+        Assert.Equal(dAccount, kData.CorporateAccount);
 
         play("call Scripts onBack", "call Scripts onStartGeneralEmployeeSettings", "call Scripts onChangeWorkingType 2",
             "call Scripts onChangeWorkingHours 5", "call Scripts onChangeHolidays -30", "call Scripts onChangeWorkingBonus 3");

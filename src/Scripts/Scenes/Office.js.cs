@@ -995,6 +995,7 @@ public class Office : Scene
 		}
 		
 		GameData.Instance.removeEmployee(m_kEmployee);
+		m_kEmployee = null;
 		m_kGameManager.Hud.changeReputationRelative(-5.0f);
 		m_kOfficeHelper.resetEmployeeData();
 		createScrollList();
