@@ -247,6 +247,7 @@ namespace UnityEngine
     {
         public Coroutine StartCoroutine(IEnumerator kRoutine) { return Engine.startCoroutine(this, kRoutine); }
         public void StopAllCoroutines() { Engine.stopCoroutines(this); }
+        public void StopCoroutine(Coroutine kRoutine) { kRoutine.m_bDone = true; }
     }
 
     [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }

@@ -89,6 +89,25 @@ public class MapHudTests
     }
 
     [Fact]
+    public void ANoteHiddenByAClickLeavesTheNextNotesToShowAndHideByThemselves()
+    {
+        try
+        {
+            newGameIn(1995, 3, "call Map onOffice");
+            // a click on the note panel hides the first note; the second then hides by itself, so the third shows
+            play("call Hud showNote First", "wait 0.5");
+            Input.mousePosition = new Vector3(1600, 100, 0);
+            play("key Mouse0", "wait 3", "call Hud showNote Second", "wait 6", "call Hud showNote Third", "wait 0.5");
+            Assert.Contains("m_kNote90/Text: Third", play("show Hud"));
+        }
+        finally
+        {
+            Input.mousePosition = Vector3.zero;
+            File.Delete("startData.gt2s");
+        }
+    }
+
+    [Fact]
     public void TheHudQueuesAndLogsNotesMiddleNotesPauseTheInfoPanelListsAndTheMenuPausesAndResumes()
     {
         GameManager kGameManager = newGame();

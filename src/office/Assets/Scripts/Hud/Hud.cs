@@ -108,6 +108,7 @@ public class Hud : MonoBehaviour
     public Image m_kNote10;
     public Image m_kNote20;
     private decimal m_dMoney;
+    private Coroutine m_kMoneyCo;
     public Sprite kBlink;
     public Sprite kNoneBlink;
 
@@ -139,6 +140,7 @@ public class Hud : MonoBehaviour
     private int m_nNoteHiddenOnClick;
     private bool m_bStopFading;
     private Image m_kActiveNotePanel;
+    private Coroutine m_kNoteCo;
 
     // -- Saves the actual pixels per unit of the portraits
     private bool m_bSet90;
@@ -409,7 +411,10 @@ public class Hud : MonoBehaviour
     private void updateMoney() {
 
         if (m_dMoney != GameData.Instance.CorporateAccount) {
-            StartCoroutine(changeMoneyDisplay(m_dMoney, GameData.Instance.CorporateAccount));
+            if (m_kMoneyCo != null) {
+                StopCoroutine(m_kMoneyCo);
+            }
+            m_kMoneyCo = StartCoroutine(changeMoneyDisplay(m_dMoney, GameData.Instance.CorporateAccount));
         }
 
         if (m_dMoney < 0) {
@@ -642,7 +647,7 @@ public class Hud : MonoBehaviour
             return;
         }
 
-        StartCoroutine(showNoteCo(sText));
+        startNoteCo(sText);
 
         GameData.Instance.MessageLog.Add(Timeline.Instance.Day.ToString("00") + "." +
             Timeline.Instance.Month.ToString("00") + "." + Timeline.Instance.Year.ToString() + ";" + sText);
@@ -664,6 +669,7 @@ public class Hud : MonoBehaviour
 
         m_bShowNote = true;
         m_sActiveNote = sText;
+        m_nNoteHiddenOnClick = 0;
 
 
         if (Timeline.Instance.Time.Year < 1990) {
@@ -697,7 +703,7 @@ public class Hud : MonoBehaviour
             kNoteText.text = string.Empty;
             m_bShowNote = false;
             if (m_asNoteQueue.Count > 0) {
-                StartCoroutine(showNoteCo(m_asNoteQueue[0]));
+                startNoteCo(m_asNoteQueue[0]);
                 m_asNoteQueue.RemoveAt(0);
             }
         } else {
@@ -747,8 +753,17 @@ public class Hud : MonoBehaviour
         if (m_bNoteVisible && m_bShowNote) {
             m_nNoteHiddenOnClick = 1;
             m_bNoteVisible = false;
-            StopAllCoroutines();
+            StopCoroutine(m_kNoteCo);
             StartCoroutine(hideNote());
+        }
+    }
+
+    private void startNoteCo(string sText) {
+
+        bool bQueued = m_bShowNote;
+        Coroutine kCo = StartCoroutine(showNoteCo(sText));
+        if (!bQueued) {
+            m_kNoteCo = kCo;
         }
     }
 
@@ -989,7 +1004,7 @@ public class Hud : MonoBehaviour
         kNoteText.text = string.Empty;
         m_bShowNote = false;
         if(m_asNoteQueue.Count > 0) {
-            StartCoroutine(showNoteCo(m_asNoteQueue[0]));
+            startNoteCo(m_asNoteQueue[0]);
             m_asNoteQueue.RemoveAt(0);
         }
 
