@@ -256,8 +256,9 @@ public abstract class Product  {
 
             if (Programmers.Count < nProgrammer || GraphicArtist.Count < nGraphicArtists || SoundDesigner.Count < nSoundDesignes)
             {
+                if (State != State.Paused)
+                    PauseProductionDate = Timeline.Instance.Time;
                 State = State.Paused;
-                PauseProductionDate = Timeline.Instance.Time;
             }
             else if (Programmers.Count >= nProgrammer || GraphicArtist.Count >= nGraphicArtists || SoundDesigner.Count >= nSoundDesignes)
             {
