@@ -740,8 +740,8 @@ public class MissionOffice : MonoBehaviour {
     // fTimeInSeconds: Playtime of audio of given advice
     //
     private IEnumerator StopGivingAdvice(float fTimeInSeconds) {
+        m_nAnimStops++;
         if(fTimeInSeconds > m_fSecondsToStop) {
-            m_nAnimStops++;
             m_fSecondsToStop = fTimeInSeconds;
         }
 

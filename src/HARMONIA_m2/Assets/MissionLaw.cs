@@ -263,9 +263,9 @@ public class MissionLaw : MonoBehaviour
 
     IEnumerator StopGivingAdvice(float fTimeInSeconds)
     {
+        m_nAnimStops += 1;
         if (fTimeInSeconds > m_fSecondsToStop)
         {
-            m_nAnimStops += 1;
             m_fSecondsToStop = fTimeInSeconds;
         }
 

@@ -215,8 +215,8 @@ public class MissionDevOffice : MonoBehaviour {
 	
 	private IEnumerator StopGivingAdvice(float fTimeInSeconds) {
 
+		m_nAnimStops++;
 		if(fTimeInSeconds > m_fSecondsToStop) {
-			m_nAnimStops++;
 			m_fSecondsToStop = fTimeInSeconds;
 		}
 

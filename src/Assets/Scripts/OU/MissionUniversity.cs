@@ -170,9 +170,9 @@ public class MissionUniversity : MonoBehaviour {
 	
 	private IEnumerator StopGivingAdvice( float fTimeInSeconds)
 	{
+		this.m_nAnimStops += 1;
 		if ( fTimeInSeconds > this.m_fSecondsToStop )
 		{
-			this.m_nAnimStops += 1;
 			this.m_fSecondsToStop = fTimeInSeconds;
 		}
 		yield return new WaitForSeconds(fTimeInSeconds*0.95f);
