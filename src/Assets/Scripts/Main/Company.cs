@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text.RegularExpressions;
 
 [System.Serializable]
@@ -119,7 +120,7 @@ public class Company {
                     // check if this name is already taken
                     if (GameData.Instance.EnemyGames.FindAll(delegate(EnemyProduct o) { return o.Name == Texts.AIGameName(sID); }).Count <= 0) {
                         bFound = true;
-                        KIGame = new EnemyProduct(this.LongName, Texts.AIGameName(sID), this.eAI, (Genre)(int.Parse(Texts.AIGameGenre(sID))), float.Parse(Texts.AIGameQuality(sID)), string.Empty);
+                        KIGame = new EnemyProduct(this.LongName, Texts.AIGameName(sID), this.eAI, (Genre)(int.Parse(Texts.AIGameGenre(sID))), float.Parse(Texts.AIGameQuality(sID), CultureInfo.InvariantCulture), string.Empty);
                         break;
                     }
                     aBreak++;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -197,7 +198,7 @@ public class AdvertGUIHelper : MonoBehaviour
 				if (i <= this.akCompanyMarketingOptions.Length)
 				{
 					this.akCompanyMarketingOptions[i - nTreatedRows - 1].setMarketingOption(kMarketingLoc.text(zeile[0].ToString(), GameData.Instance.Language + 1), int.Parse(zeile[0]), int.Parse(zeile[1]), float.Parse(zeile[2]), float.Parse(zeile[3]),
-									 int.Parse(zeile[4]), float.Parse(zeile[5]), int.Parse(zeile[6]), int.Parse(zeile[7]), bool.Parse(zeile[8]));
+									 int.Parse(zeile[4]), float.Parse(zeile[5], CultureInfo.InvariantCulture), int.Parse(zeile[6]), int.Parse(zeile[7]), bool.Parse(zeile[8]));
 					this.akCompanyMarketingOptions[i - nTreatedRows - 1].setBooked(false);
 
 					foreach (MarketingOption kMarketingOption in GameData.Instance.MarketingOptions)
@@ -294,7 +295,7 @@ public class AdvertGUIHelper : MonoBehaviour
 				if (i <= this.akProductMarketingOptions.Length)
 				{
 					this.akProductMarketingOptions[i - nTreatedRows - 1].setMarketingOption(kMarketingLoc.text(zeile[0].ToString(), GameData.Instance.Language + 1), int.Parse(zeile[0]), int.Parse(zeile[1]), float.Parse(zeile[2]), float.Parse(zeile[3]),
-									 int.Parse(zeile[4]), float.Parse(zeile[5]), int.Parse(zeile[6]), int.Parse(zeile[7]), bool.Parse(zeile[8]));
+									 int.Parse(zeile[4]), float.Parse(zeile[5], CultureInfo.InvariantCulture), int.Parse(zeile[6]), int.Parse(zeile[7]), bool.Parse(zeile[8]));
 					nLoop++;
 				}
 			}
