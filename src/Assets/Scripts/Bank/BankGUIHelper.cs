@@ -606,7 +606,7 @@ public class BankGUIHelper : MonoBehaviour {
 			m_kLbPopUpContent.text										= Texts.Bank ("Consider this move carefully! Once you go public, you cannot go back.") + 
 				"\n\n" + Texts.Bank ("Avantages:") + 
 				"\n " + Tools.getMoneyNumber(((int)( 100000 * (GameData.Instance.Reputation + fRand > 1 ? GameData.Instance.Reputation + (fRand / 2) : GameData.Instance.Reputation + fRand < 0.1f ? GameData.Instance.Reputation + (fRand / 2) : GameData.Instance.Reputation + fRand))).ToString(),0, true) + " " + Texts.Bank ("shares") + " " + Texts.Bank ("each") 
-				+ " " + Tools.getMoneyNumber(((fShareValue * Convert.ToSingle(((int)(GameData.Instance.Reputation * 10)) / 4)) + (fShareValue * Convert.ToSingle((((int)(GameData.Instance.Reputation * 10)) + (((Timeline.Instance.Year - GameData.Instance.StartDate.SaveData.Year) * GameData.Instance.getProductStatistics (Statistics.AmountOfSoldProducts)) / 12)) / 2))).ToString("0.00") , 2) + " " + Texts.Bank ("in your possession") +
+				+ " " + Tools.getMoneyNumber(((fShareValue * (Convert.ToSingle((int)(GameData.Instance.Reputation * 10)) / 4f)) + (fShareValue * (Convert.ToSingle(((int)(GameData.Instance.Reputation * 10)) + (((Timeline.Instance.Year - GameData.Instance.StartDate.SaveData.Year) * GameData.Instance.getProductStatistics (Statistics.AmountOfSoldProducts)) / 12)) / 2f))).ToString("0.00") , 2) + " " + Texts.Bank ("in your possession") +
 				"\n\n" + Texts.Bank ("Disadvantages:") + 
 				"\n" + Regex.Replace(Texts.Bank ("Eight board members with a monthly salary of %X each."), "%X", Tools.getMoneyNumber (("5000.00"), 2)) +
 				"\n" + Texts.Bank ("One-time fee") + " " + Tools.getMoneyNumber(("500000.00") ,2);
