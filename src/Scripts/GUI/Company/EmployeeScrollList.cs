@@ -64,8 +64,8 @@ public class EmployeeScrollList : CreateScrollList
     {
         int i = 0;
 
-        Sprite eOne = (Sprite)Resources.Load("Textures/DeveloperOffice/developer_menu_stripe_dark", typeof(Sprite));
-        Sprite eZwo = (Sprite)Resources.Load("Textures/DeveloperOffice/developer_menu_stripe_light", typeof(Sprite));
+        Sprite kDarkStripe = (Sprite)Resources.Load("Textures/DeveloperOffice/developer_menu_stripe_dark", typeof(Sprite));
+        Sprite kLightStripe = (Sprite)Resources.Load("Textures/DeveloperOffice/developer_menu_stripe_light", typeof(Sprite));
 
         foreach (Employee pEmployee in m_akEmployees)
         {
@@ -81,11 +81,11 @@ public class EmployeeScrollList : CreateScrollList
 
             if (i % 2 == 0)
             {
-                pListButton.m_kImage.sprite = eOne;
+                pListButton.m_kImage.sprite = kDarkStripe;
             }
             else
             {
-                pListButton.m_kImage.sprite = eZwo;
+                pListButton.m_kImage.sprite = kLightStripe;
             }
 
             passLambdaFunction(pListButton, i, kLambdaFunction);

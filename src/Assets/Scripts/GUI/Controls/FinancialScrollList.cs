@@ -20,10 +20,8 @@ public class FinancialScrollList : CreateScrollList
     {
         int i = 0;
 
-        Sprite eOne = (Sprite)Resources.Load("Textures/DeveloperOffice/developer_menu_stripe_dark", typeof(Sprite));
-        Sprite eZwo = (Sprite)Resources.Load("Textures/DeveloperOffice/developer_menu_stripe_light", typeof(Sprite));
-
-        Sprite eWatta = (Sprite)Resources.Load("Textures/DeveloperOffice/developer_menu_stripe_archive", typeof(Sprite));
+        Sprite kDarkStripe = (Sprite)Resources.Load("Textures/DeveloperOffice/developer_menu_stripe_dark", typeof(Sprite));
+        Sprite kLightStripe = (Sprite)Resources.Load("Textures/DeveloperOffice/developer_menu_stripe_light", typeof(Sprite));
         
         foreach (FinancialItem sFinancial in asFinancial)
         {
@@ -75,11 +73,11 @@ public class FinancialScrollList : CreateScrollList
 
                 if (i % 2 == 0)
                 {
-                    pListButton.m_kImage.sprite = eOne;
+                    pListButton.m_kImage.sprite = kDarkStripe;
                 }
                 else
                 {
-                    pListButton.m_kImage.sprite = eZwo;
+                    pListButton.m_kImage.sprite = kLightStripe;
                 }
 
                 passLambdaFunction(pListButton, sFinancial.Name, kLambdaFunction);
@@ -104,10 +102,8 @@ public class FinancialScrollList : CreateScrollList
     {
         int i = 0;
 
-        Sprite eOne = (Sprite)Resources.Load("Textures/DeveloperOffice/developer_menu_stripe_dark", typeof(Sprite));
-        Sprite eZwo = (Sprite)Resources.Load("Textures/DeveloperOffice/developer_menu_stripe_light", typeof(Sprite));
-
-        Sprite eWatta = (Sprite)Resources.Load("Textures/DeveloperOffice/developer_menu_stripe_archive", typeof(Sprite));
+        Sprite kDarkStripe = (Sprite)Resources.Load("Textures/DeveloperOffice/developer_menu_stripe_dark", typeof(Sprite));
+        Sprite kLightStripe = (Sprite)Resources.Load("Textures/DeveloperOffice/developer_menu_stripe_light", typeof(Sprite));
 
         foreach (string[] sFinancial in asFinancial)
         {
@@ -168,11 +164,11 @@ public class FinancialScrollList : CreateScrollList
 
                 if (i % 2 == 0)
                 {
-                    pListButton.m_kImage.sprite = eOne;
+                    pListButton.m_kImage.sprite = kDarkStripe;
                 }
                 else
                 {
-                    pListButton.m_kImage.sprite = eZwo;
+                    pListButton.m_kImage.sprite = kLightStripe;
                 }
 
                 passLambdaFunction(pListButton, sFinancial[1], kLambdaFunction);
