@@ -193,7 +193,6 @@ public class MissionMall : MonoBehaviour
             m_kAdviserAnim.CrossFade("Advisor_idle");
             m_kAdviserAnim.wrapMode = WrapMode.Loop;
             m_nAnimStops = 0;
-            m_fSecondsToStop = 0.0f;
         }
         else { m_nAnimStops -= 1; }
     }

@@ -426,7 +426,6 @@ public class MissionBank : MonoBehaviour
             m_kAdviserAnim.CrossFade("Advisor_idle");
             m_kAdviserAnim.wrapMode = WrapMode.Loop;
             m_nAnimStops = 0;
-            m_fSecondsToStop = 0.0f;
         }
         else
         {
