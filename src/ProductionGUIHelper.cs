@@ -1434,12 +1434,12 @@ public class ProductionGUIHelper : MonoBehaviour
 				{
 					if (GameData.Instance.MISSION_NUMBER > 6)
 					{
-						this.m_kGameManager.Hud.changeReputationRelative(box.calculateGameRating() > 0.5f ? (box.calculateGameRating() - 0.5f) * 100f : (0.5f - box.calculateGameRating()) * 100f);
+						this.m_kGameManager.Hud.changeReputationRelative(box.calculateGameRating() > 0.5f ? (box.calculateGameRating() - 0.5f) * 100f : -(0.5f - box.calculateGameRating()) * 100f);
 					}
 				}
 				else
 				{
-					this.m_kGameManager.Hud.changeReputationRelative(box.calculateGameRating() > 0.5f ? (box.calculateGameRating() - 0.5f) * 100f : (0.5f - box.calculateGameRating()) * 100f);
+					this.m_kGameManager.Hud.changeReputationRelative(box.calculateGameRating() > 0.5f ? (box.calculateGameRating() - 0.5f) * 100f : -(0.5f - box.calculateGameRating()) * 100f);
 				}
 				this.m_kGameManager.Hud.startCoRoutineShowMiddleNote(MiddleNodeType.ProductReleased, box.sBoxName, string.Empty, "Textures/Production/PreviewCover/" + ((int)box.eBox).ToString(), string.Empty, (int)(box.calculateGameRating() * 100f), 0f, false);
 				break;

@@ -187,6 +187,7 @@ public class LawTests
         enterLaw(2);
         GameData kData = GameData.Instance;
         Contract kContract = kData.Contracts.First(o => o.eType == ContractType.Publisher);
+        kContract.fQuality = 0.5f;
         Game kGame = game("Space Duel", kContract, State.Released);
         play("call Scripts onScrollLawyerClick " + quoted(kContract.sContractName), "call Scripts onBtnLawyerSign",
             "call Scripts onBtnLawyerSignedClick", "call Scripts onScrollLawyerClick " + quoted(kContract.sContractName), "wait 0.5");
@@ -199,9 +200,12 @@ public class LawTests
         Assert.Equal(275000m, kData.CorporateAccount);
         Assert.EndsWith("does not meet the quality requirements of the contract!", kData.MessageLog.Last());
 
+        // a game rated below one half costs reputation
         setQuality(kGame, kContract.fQuality * 100 + 1);
+        kData.Reputation = 0.5f;
         play("call Scripts onBtnLawyerPublishGame");
         Assert.Equal(State.Published, kGame.State);
+        Assert.Equal(0.5f + kGame.calculateGameRating() - 0.5f, kData.Reputation, 4);
         Assert.Same(kContract, kGame.Publisher);
         Assert.DoesNotContain(kContract, kData.Contracts);
         float fIncome = kGame.fIncomeContract;

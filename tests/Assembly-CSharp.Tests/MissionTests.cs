@@ -14,6 +14,12 @@ public class MissionTests
         return GameObject.Find("Mission Canvas/Advice").GetComponent<Text>().text;
     }
 
+    // the adviser is back in its idle animation once the voices of its advice have ended
+    static bool adviserIdle()
+    {
+        return GameObject.Find("Mission Canvas/Adviser").GetComponent<Animation>().IsPlaying("Advisor_idle");
+    }
+
     static void boot()
     {
         PlayerPrefs.DeleteAll();
@@ -58,6 +64,7 @@ public class MissionTests
         Assert.Equal(new[] { "Graphic.1", "Control.1" }, kData.Researched.Where(o => o.Own).Select(o => o.ID));
         Assert.Equal(new object[] { 275000m, "Sunlight Games", 1 }, new object[] { kData.CorporateAccount, kData.CompanyName, kData.MISSION_NUMBER });
         Assert.Equal(kData.MISSION_DATA.GetAdviserText(1), advice());
+        Assert.True(adviserIdle());
         Assert.Null(GameObject.Find("TutorialSettings"));
 
         // the computer stays blocked until the adviser points at it
@@ -89,12 +96,15 @@ public class MissionTests
         play("call University onChangeEmployeeBoard 1", "call University onEmployee 0", "call University onChangeEmployeeBoard 1",
             "call University onEmployee 0", "wait 1.5");
         Assert.False(kUniversity.bBlockEscape);
+        Assert.True(adviserIdle());
         Assert.Equal(new[] { 1, 1, 1 }, new[] { kData.Programmers.Count, kData.GraphicArtists.Count, kData.SoundDesigner.Count });
 
         // back to the office and into the developer office, where the adviser ends the tutorial
         play("call University onBack", "call University onBack", "call Map onOffice", "wait 0.5", "call Scripts on3dObject 1", "wait 0.5",
             "call DeveloperOffice onNext", "call DeveloperOffice onNext", "call DeveloperOffice onShowProjectsPanel", "wait 1.5");
         for (int i = 0; i < 3; i++) play("call DeveloperOffice onNext");
+        play("wait 0.5");
+        Assert.True(adviserIdle());
         Assert.Contains("Mission Canvas/BtnNext/Text: Quit", play("show \"Mission Canvas\""));
         Assert.False(File.Exists("missionOverview.gt2s"));
         play("call DeveloperOffice onNext");

@@ -127,7 +127,7 @@ public class ProductionTests
         Assert.Equal(0.25f, kBox.fYourShare);
         Assert.Equal(kContract.kCompany.LongName, kBox.sDistributor);
         Assert.DoesNotContain(kContract, kData.Contracts);
-        Assert.Equal(0.5f + Math.Abs(kBox.calculateGameRating() - 0.5f), kData.Reputation, 4);
+        Assert.Equal(0.5f + kBox.calculateGameRating() - 0.5f, kData.Reputation, 4);
 
         // the month's end sells from the warehouse at the company's share
         play("call Hud onHideMiddleNote", "key Mouse0");

@@ -1156,11 +1156,11 @@ public class LawGUIHelper : MonoBehaviour {
                 rGame.Price = (int)fRandom;
                 if (GameData.Instance.MISSION) {
                     if (GameData.Instance.MISSION_NUMBER > 6) {
-                        m_kGameManager.Hud.changeReputationRelative(rGame.calculateGameRating() > 0.5f ? (rGame.calculateGameRating() - 0.5f) * 100 : (0.5f - rGame.calculateGameRating()) * 100);
+                        m_kGameManager.Hud.changeReputationRelative(rGame.calculateGameRating() > 0.5f ? (rGame.calculateGameRating() - 0.5f) * 100 : -(0.5f - rGame.calculateGameRating()) * 100);
                     }
                 }
                 else {
-                    m_kGameManager.Hud.changeReputationRelative(rGame.calculateGameRating() > 0.5f ? (rGame.calculateGameRating() - 0.5f) * 100 : (0.5f - rGame.calculateGameRating()) * 100);
+                    m_kGameManager.Hud.changeReputationRelative(rGame.calculateGameRating() > 0.5f ? (rGame.calculateGameRating() - 0.5f) * 100 : -(0.5f - rGame.calculateGameRating()) * 100);
                 }
                 m_kGameManager.Hud.startCoRoutineShowMiddleNote(MiddleNodeType.ProductReleased, rGame.Name, string.Empty, "Textures/Production/PreviewCover/" + ((int)rGame.Budget + 2).ToString(), string.Empty, (int)(rGame.calculateGameRating() * 100), 0f, false);
 
